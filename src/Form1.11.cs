@@ -1,0 +1,819 @@
+using Microsoft.Win32;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VFD_Setup
+{
+    public partial class Form1 : Form
+    {
+        private void DownFont_Bt_Click(object sender, EventArgs e)
+        {
+            var flag = false;
+            byte[] array = null;
+            var cserial = new CSerial();
+            // Value is set to 0 first, and then Minimum takes that same 0.
+            FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+            FUprogressBar.Maximum = 8192;
+            try
+            {
+                Application.DoEvents();
+                AllEnabled(false);
+                var num = 0.0;
+                if (Model_CB.SelectedItem.ToString() == "LS2" || Model_CB.SelectedItem.ToString() == "FontModel2")
+                {
+                    var flag2 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    var openFileDialog = new OpenFileDialog
+                    {
+                        InitialDirectory = Application.StartupPath + (flag2 ? "\\Data" : ""),
+                        Filter = "png files (*.png)|*.png|bin files (*.bin)|*.bin",
+                        Title = "Please select the file you want to update."
+                    };
+                    openFileDialog.ShowDialog();
+                    if (openFileDialog.FileName.Length > 0)
+                    {
+                        var fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                        array = new byte[fileStream.Length];
+                        fileStream.Read(array, 0, (int)fileStream.Length);
+                        fileStream.Close();
+                    }
+                    else
+                        return;
+                    if (array == null) return;
+                    // On this model the file is handed to UpdateFontTD8XX, and a false result is
+                    // reported through the shared failure flag.
+                    if (UpdateFontTD8XX(array, false, openFileDialog.SafeFileName))
+                        label10.Text = "Ready";
+                    else                    
+                        flag = true;    
+                    Application.DoEvents();
+                }
+                else
+                {
+                    label10.Text = "Step1. ";
+                    var num2 = ByteConverter.ToInt(textBox06.Text);
+                    var num3 = System.IO.Directory.GetFiles(Application.StartupPath, "*.png").Length + System.IO.Directory.GetFiles(Application.StartupPath, "*.bin").Length;
+                    var flag3 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    // && binds tighter than ||, so this reads (!auto && Data folder exists) || any
+                    // png/bin in the startup folder. When neither holds, no dialog is shown and
+                    // the embedded font below is used.
+                    if (!CK_Auto_C_F.Checked && flag3 || num3 > 0)
+                    {
+                        var openFileDialog2 = new OpenFileDialog
+                        {
+                            InitialDirectory = Application.StartupPath + (flag3 ? "\\Data" : ""),
+                            Filter = "bin files (*.bin)|*.bin",
+                            Title = "Please select the file you want to update."
+                        };
+                        openFileDialog2.ShowDialog();
+                        if (openFileDialog2.FileName.Length > 0)
+                        {
+                            var fileStream2 = new System.IO.FileStream(openFileDialog2.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                            array = new byte[fileStream2.Length];
+                            fileStream2.Read(array, 0, (int)fileStream2.Length);
+                            fileStream2.Close();
+                        }
+                        else return;
+                    }
+                    // Reached with a null array only when no dialog was shown, so the embedded
+                    // font resource is the default source.
+                    if (array == null) array = Properties.Resources.LCM_Unicode_16x16_110;
+                    // Flash window handled for Mx-Pro: start 1048576 (0x100000), end 3145728
+                    // (0x300000). The same start address is reused for the block writes below.
+                    uint num4 = 1048576U;
+                    uint num5 = 3145728U;
+                    System.Threading.Thread.Sleep(500);
+                    Application.DoEvents();
+                    // The port name is the text before the first space of the combo entry, e.g.
+                    // "COM3 (USB Serial)" gives "COM3". An entry without a space makes IndexOf
+                    // return -1, and Substring then throws.
+                    string portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                    cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
+                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
+                    {
+                        var array6 = new byte[]
+                        {
+                            29, 73, 160, 216, 0, 0, 0
+                        };
+                        // One command per 65536-byte step gives (3145728 - 1048576) / 65536 = 32
+                        // commands. Each must be acknowledged with 170 within 5 s, or the whole
+                        // update is reported as failed.
+                        for (var i = num4; i < num5; i += 65536U)
+                        {
+                            // The address is sent big-endian in the last three bytes. For example,
+                            // 1048576 becomes 16, 0, 0, and 1114112 becomes 17, 0, 0.
+                            array6[4] = (byte)(i >> 16);
+                            array6[5] = (byte)(i >> 8);
+                            array6[6] = (byte)i;
+                            cserial.SendData(array6);
+                            if (cserial.ReadByte(1, 5000)[0] != 170)
+                            {
+                                flag = true;
+                                return;
+                            }
+                            label10.Text = "Step2. ";
+                            Application.DoEvents();
+                        }
+                    }
+                    else
+                    {
+                        cserial.SendData(CMD.sSetSetting_LCM);
+                        System.Threading.Thread.Sleep(1000);
+                        // A 1048576-byte file is sent as 4096 blocks of 256 bytes with the second
+                        // download command. Anything else is sent as 8192 blocks, i.e. 2097152
+                        // bytes. The loop below reads 256 * Maximum bytes, so a shorter array
+                        // throws.
+                        if (array.Length == 1048576)
+                        {
+                            FUprogressBar.Maximum = 4096;
+                            cserial.SendData(CMD.DownloadFont_LCM2);
+                        }
+                        else
+                        {
+                            FUprogressBar.Maximum = 8192;
+                            cserial.SendData(CMD.DownloadFont_LCM);
+                        }
+                        label10.Text = "Step2. ";
+                        // Here the port is reopened at 115200 and an extra handshake is sent,
+                        // unless firmware type is non-zero with textBox06 at or below 130000. The
+                        // value 657300 always takes this path.
+                        if (!(Firmware_type != 0 && num2 <= 130000) || 657300 == num2)
+                        {
+                            cserial.Close();
+                            System.Threading.Thread.Sleep(300);
+                            cserial.Open(portName, 115200);
+                            cserial.SendData(ByteConverter.ToByteArray("1d4900"));
+                            // Each ReadByte here may wait up to 40 s. On this path two such waits
+                            // happen in a row, and their results are not compared.
+                            cserial.ReadByte(1, 40000);
+                        }
+                        cserial.ReadByte(1, 40000);
+                    }
+                    var array7 = new byte[]
+                    {
+                        29, 73, 160, 2, 0, 0, 0
+                    };
+                    var num6 = num4;
+                    // One 256-byte block per step with a 1 s acknowledgement timeout. The first
+                    // reply other than 170 sets the failure flag and stops the loop.
+                    for (var j = 0; j < FUprogressBar.Maximum; j++)
+                    {
+                        if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
+                        {
+                            // For Mx-Pro every block is preceded by an address command, starting
+                            // at 1048576 and advancing by 256. For example, the second block goes
+                            // to 1048832, i.e. 16, 1, 0.
+                            array7[4] = (byte)(num6 >> 16);
+                            array7[5] = (byte)(num6 >> 8);
+                            array7[6] = (byte)num6;
+                            num6 += 256U;
+                            cserial.SendData(array7);
+                        }
+                        cserial.ComPortWrite(array, 256 * j, 256);
+                        if (cserial.ReadByte(1, 1000)[0] != 170)
+                        {
+                            flag = true;
+                            break;
+                        }
+                        FUprogressBar.Value++;
+                        // Percentage of blocks sent, e.g. 2048 of 8192 shows "25.00 %".
+                        num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                        label10.Text = "Updating Font.." + num.ToString("0.00") + " %  ";
+                        Application.DoEvents();
+                    }
+                    label10.Text = "Ready";
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                array = null;
+                GC.Collect();
+                cserial.Close();
+                FUprogressBar.Value = 0;
+                AllEnabled(true);
+                Application.DoEvents();
+                if (flag)
+                {
+                    bError = true;
+                    MessageBox.Show("Update Fail!");
+                }
+                else
+                {
+                    // Only a successful Mx-Pro font load continues with the BIDI table, on a newly
+                    // opened port.
+                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
+                    {
+                        LM930_BIID_Update();
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Writes the embedded BIDI table after a single erase command. The table is sent as 256
+        /// blocks of 256 bytes, so the resource must hold at least 65536 bytes or the write throws
+        /// and false is returned.
+        /// </summary>
+        private bool LM930_BIID_Update()
+        {
+            var flag = false;
+            var cserial = new CSerial();
+            // The byte 14 at index 4 is the high address byte, so 14 << 16 = 917504, the same base
+            // as num2 below.
+            var array = new byte[]
+            {
+                29, 73, 160, 216, 14, 0, 0
+            };
+            var array2 = new byte[]
+            {
+                29, 73, 160, 2, 0, 0, 0
+            };
+            var array3 = Properties.Resources.BIDI;
+            FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+            FUprogressBar.Maximum = 256;
+            var num = 0.0;
+            // The write range runs from 917504 to 917504 + 256 * 256 = 983040.
+            var num2 = 917504U;
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
+                AllEnabled(false);
+                Application.DoEvents();
+                cserial.SendData(array);
+                if (cserial.ReadByte(1, 5000)[0] != 170)
+                {
+                    flag = true;
+                    // The finally block still runs here, so the failure message is shown before
+                    // false is returned.
+                    return false;
+                }
+                label10.Text = "Earase BIID..";
+                Application.DoEvents();
+                var num3 = num2;
+                for (var i = 0; i < 256; i++)
+                {
+                    array2[4] = (byte)(num3 >> 16);
+                    array2[5] = (byte)(num3 >> 8);
+                    array2[6] = (byte)num3;
+                    num3 += 256U;
+                    cserial.SendData(array2);
+                    cserial.ComPortWrite(array3, 256 * i, 256);
+                    if (cserial.ReadByte(1, 1000)[0] != 170)
+                    {
+                        flag = true;
+                        // After a break the method still reaches "return true". The failure is
+                        // surfaced only through flag, which triggers the message in finally.
+                        break;
+                    }
+                    FUprogressBar.Value++;
+                    num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                    label10.Text = "Updating BIID.." + num.ToString("0.00") + " %  ";
+                    Application.DoEvents();
+                }
+                label10.Text = "Ready";
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                array3 = null;
+                FUprogressBar.Value = 0;
+                cserial.Close();
+                AllEnabled(true);
+                Application.DoEvents();
+                if (flag)
+                {
+                    bError = true;
+                    MessageBox.Show("Update Fail!");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends Bin in 4-byte words from the top of a 64 KiB image downward, each word
+        /// byte-reversed, and then sends a final 8-byte tail. Bin must be at least 65536 bytes
+        /// long.
+        /// </summary>
+        private bool UpdateLD960_V2(byte[] Bin)
+        {
+            var cserial = new CSerial();
+            var return_sCommand = new byte[]
+            {
+                28, 62, 3
+            };
+            var item_Check_Setting = new byte[]
+            {
+                27, 234, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
+            };
+            var item_Set_Setting = new byte[]
+            {
+                0, 9, 6
+            };
+            var return_Check_Bin = new byte[]
+            {
+                1, 10, 7
+            };
+            var item_sEnd = new byte[]
+            {
+                5, 85, 170
+            };
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                label10.Text = "Step1. " + sStatus;
+                if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text)))	return false;
+                cserial.ClearComPortBuff();
+                // A 170 reply at the user-selected speed is required before the port is reopened
+                // at 115200. The device must then announce itself with 187 within 2 s.
+                if (!cserial.Check_return(return_sCommand, 170, 1)) return false;
+                cserial.Close();
+                if (!cserial.Open(portName, 115200)) return false;
+                if (cserial.ReadByte(1, 2000)[0] != 187) return false;
+
+                cserial.SendData(item_Check_Setting);
+                cserial.SendData(item_Set_Setting);
+                // The two reply bytes after the settings commands are waited for and consumed
+                // without checking their values. Only the next Check_return decides whether to
+                // continue.
+                cserial.CheckComPortBuffSize(2, 2000);
+                cserial.ReadByte(2, 800);
+                label10.Text = "Step2. " + sStatus;
+
+                if (!cserial.Check_return(return_Check_Bin, 170, 1)) return false;
+
+                // The loop runs (65532 - 7172) / 4 + 1 = 14591 times. Starting Value at 1 keeps it
+                // within the Maximum of 14593.
+                FUprogressBar.Maximum = 14593;
+                FUprogressBar.Value = 1;
+                var array4 = new byte[4];
+                var array5 = new byte[1];
+                for (var i = 65532; i >= 7172; i -= 4)
+                {
+                    // The bytes of each word are reversed, e.g. Bin[65532..65535] is sent as
+                    // Bin[65535], Bin[65534], Bin[65533], Bin[65532].
+                    array4[0] = Bin[i + 3];
+                    array4[1] = Bin[i + 2];
+                    array4[2] = Bin[i + 1];
+                    array4[3] = Bin[i];
+                    cserial.SendData(array4);
+                    cserial.Read(ref array5, 1, 800);
+                    if (array5[0] != 170) return false;
+                    FUprogressBar.Value++;
+                    label10.Text = "Step2. " + (FUprogressBar.Value * 100 /
+                                   FUprogressBar.Maximum) + " %  " + sStatus;
+                    Application.DoEvents();
+                }
+                var array6 = new byte[8];
+                // The tail is Bin[7171] down to Bin[7164], which are the 8 bytes just below the
+                // last word sent in the loop.
+                for (var j = 0; j < 8; j++) array6[j] = Bin[7171 - j];
+                cserial.SendData(array6);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                cserial.Close();
+            }
+        }
+
+        /// <summary>
+        /// Loads the intermediate firmware, waits 7.5 s, and then retries the bootloader transfer
+        /// up to 100 times. The result of UpdateLD960_V2 does not stop the sequence.
+        /// </summary>
+        private bool JumpToLD960_V3()
+        {
+            sStatus = "Firmware Updating...";
+            UpdateLD960_V2(Properties.Resources.HP_v288);
+            sStatus = "Buffering,. Wait for a few seconds.";
+            label10.Text = "Step1. " + sStatus;
+            FUprogressBar.Value = 0;
+            Application.DoEvents();
+
+            System.Threading.Thread.Sleep(7500);
+
+            var cserial = new CSerial();
+
+            var item_Jump_To_Bootloader = new byte[]
+            {
+                27, 239, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
+            };
+            var item_EndUpload = new byte[]
+            {
+                0, 9, 6
+            };
+            var return_Download_BootLoader = new byte[]
+            {
+                1, 10, 7
+            };
+            var return_All_End = new byte[]
+            {
+                5, 85, 170
+            };
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
+                cserial.ClearComPortBuff();
+                cserial.SendData(item_Jump_To_Bootloader);
+                label10.Text = "Step2. " + sStatus;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(500);
+
+                int i;
+                // Each attempt needs three handshakes in order. Any failure skips to the next
+                // attempt, and a ReadByte may wait up to 10 s, so the worst case is long.
+                for (i = 0; i < 100; i++)
+                {
+                    if (!cserial.Check_return(item_EndUpload, 170, 1))
+                    {
+                        continue;
+                    }
+                    if (cserial.ReadByte(1, 10000)[0] != 170)  continue;
+                    if (!cserial.Check_return(return_Download_BootLoader, 170, 1)) continue;
+                    var array = Properties.Resources.LD960_BootLoader_103;
+                    var array2 = new byte[4];
+                    var array3 = new byte[1];
+                    var flag = true;
+                    FUprogressBar.Maximum = array.Length/4;
+                    FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+                    // The bootloader resource is sent in 4-byte words, and its length must be a
+                    // multiple of 4. Otherwise the index runs past the end, the exception is
+                    // caught, and false is returned.
+                    for (var j = 0; j < array.Length; j += 4)
+                    {
+                        array2[0] = array[j];
+                        array2[1] = array[j + 1];
+                        array2[2] = array[j + 2];
+                        array2[3] = array[j + 3];
+                        cserial.SendData(array2);
+                        cserial.Read(ref array3, 1, 800);
+                        // A bad acknowledgement does not stop the transfer. The whole attempt is
+                        // only judged after all words are sent, and a failed attempt is then
+                        // repeated from the handshake.
+                        if (array3[0] != 170) flag = false;
+                        FUprogressBar.Value++;
+                        label10.Text = "Step2. " +
+                                       (FUprogressBar.Value*100/FUprogressBar.Maximum) + " %  " + sStatus;
+                        Application.DoEvents();
+                    }
+                    if (flag)
+                    {
+                        break;
+                    }
+                }
+                // The loop only reaches 100 when no attempt completed with every word
+                // acknowledged.
+                if (i >= 100)
+                {
+                    MessageBox.Show("Bootloader Loading Fail!");
+                    return false;
+                }
+
+                return cserial.Check_return(return_All_End, 170, 1);
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                cserial.Close();
+            }
+        }
+
+        private bool UpdateLD960(byte[] Bin)
+        {
+            var cserial = new CSerial();
+            var return_Download_Bin = new byte[]
+            {
+                0, 85, 170
+            };
+            var item_Check_Setting = new byte[]
+            {
+                2, 85, 170
+            };
+            var return_All_End = new byte[]
+            {
+                5, 85, 170
+            };
+            var blDelay = new byte[]
+            {
+                27, 234, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
+            };
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                label10.Text = "Step1. " + sStatus;
+                if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
+                cserial.ClearComPortBuff();
+
+                // If the device does not answer the check, the same command used in UpdateLD960_V2
+                // is sent, followed by a 1 s pause and a single recheck.
+                if (!cserial.Check_return(item_Check_Setting, 170, 1))
+                {
+                    cserial.SendData(blDelay);
+                    System.Threading.Thread.Sleep(1000);
+                    cserial.ClearComPortBuff();
+                    if (!cserial.Check_return(item_Check_Setting, 170, 1)) return false;
+                    
+                }
+                label10.Text = "Step2. " + sStatus;
+                cserial.SendData(return_Download_Bin);
+                if (cserial.ReadByte(1, 10000)[0] != 170) return false;
+
+                // Frame layout: 3 header bytes, 3 address bytes, and 256 data bytes, 262 bytes in
+                // all.
+                var array = new byte[262]; 
+                array[0] = 1;
+                array[1] = 85;
+                array[2] = 170;
+                // There are 240 blocks from 65280 downward in steps of 256, so the last block
+                // starts at 65280 - 239 * 256 = 4096. Bin must hold at least 65536 bytes.
+                var num = 65280;
+                var bPUdata = 1;
+                var num2 = 0;
+                var num3 = 0;
+                FUprogressBar.Maximum = 240;
+                FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
+
+                
+                for (var i = 0; i < FUprogressBar.Maximum; i++, num -= 256)
+                {
+                    // In RDmode, num2 stays below 3, so every block is scanned and a block of all
+                    // zero bytes is not sent.
+                    if(RDmode==true)
+                    {
+                        if (num2 < 3)
+                        {
+                            bPUdata = 0;
+                            for (var j = 0; j < 256; j++)
+                            {
+                                array[j + 6] = Bin[num + j];
+                                if (array[j + 6] != 0) bPUdata = 1;
+                            }
+                        }
+                        else
+                        {
+                            num2++;
+                            for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                        }
+                    }
+                    else
+                    {
+                        num2++;
+                        for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                    }
+                    FUprogressBar.Value++;
+                    // For a skipped block, Minimum and num3 are both reduced, so the percentage
+                    // counts only blocks that are actually sent.
+                    if (bPUdata == 0)
+                    {
+                        bPUdata = 1;
+                        num3--;
+                        FUprogressBar.Minimum++;
+                        Application.DoEvents();
+                    }
+                    else
+                    {
+                        array[3] = 0;
+                        // The address goes into bytes 4 and 5 only, and byte 3 stays 0. For
+                        // example, 65280 gives 0, 255, 0.
+                        array[4] = (byte)(num >> 8 & 255);
+                        array[5] = (byte)(num & 255);
+                        var num4 = 0;
+                        bool flag;
+                        // Each block is tried at most three times: num4 is 0, 1, then 2, and the
+                        // third failure returns false.
+                        do
+                        {
+                            flag = cserial.Check_return(array, 170, 1);
+                            if (!flag)
+                            {
+                                if (num4 == 2) return false;
+                                num4++;
+                            }
+                        }
+                        while (!flag);
+                    }
+                    label10.Text = "Step2. " + ((FUprogressBar.Value-FUprogressBar.Minimum)*100/num3) + " %  " + sStatus;
+                    Application.DoEvents();
+                }
+                System.Threading.Thread.Sleep(10);
+                return cserial.Check_return(return_All_End, 170, 1);
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                cserial.Close();
+            }
+        }
+
+        /// <summary>
+        /// Same frame format as UpdateLD960, but with a 3-byte address and no block skipping. Bin
+        /// must hold at least 130816 + 256 = 131072 bytes.
+        /// </summary>
+        private bool UpdateLM381(byte[] Bin)
+        {
+            var cserial = new CSerial();
+            var return_Download_Bin = new byte[]
+            {
+                0, 85, 170
+            };
+            var item_Check_Setting = new byte[]
+            {
+                2, 85, 170
+            };
+            var return_All_End = new byte[]
+            {
+                5, 85, 170
+            };
+            var blDelay = new byte[]
+            {
+                29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
+            };
+            var return_Bin_Info = new byte[]
+            {
+                29, 73, 246
+            };
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                label10.Text = "Step1. " + sStatus;
+                if (!cserial.Open(portName, 115200)) return false;
+                cserial.ClearComPortBuff();
+
+                // Without a reply at 115200, the entry command is sent at the selected speed. The
+                // port is then reopened at 115200 after 4 s, and the check is not repeated.
+                if (!cserial.Check_return(item_Check_Setting, 170, 1))
+                {
+                    cserial.Close();
+                    System.Threading.Thread.Sleep(10);
+                    if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
+                    cserial.SendData(blDelay);
+                    System.Threading.Thread.Sleep(10);
+                    cserial.Close();
+                    System.Threading.Thread.Sleep(4000);
+                    if (!cserial.Open(portName, 115200)) return false;
+                    cserial.ClearComPortBuff();                    
+                }
+                label10.Text = "Step2. " + sStatus;
+                cserial.SendData(return_Download_Bin);
+                if (cserial.ReadByte(1, 3000)[0] != 170) return false;
+
+                var array = new byte[262];
+                array[0] = 1;
+                array[1] = 85;
+                array[2] = 170;
+                var num = 130816;
+                var num2 = 0;
+                var num3 = 0;
+                // (130816 - 10240) / 256 + 1 gives 472 blocks, written from the highest address
+                // down to 10240.
+                FUprogressBar.Maximum = (num - 10240)/256 + 1 ;
+                FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; num >= 10240; num -= 256)
+                {
+                    num2++;
+                    for (var i = 0; i < 256; i++) array[i + 6] = Bin[num + i];
+                    FUprogressBar.Value++;
+                    // Big-endian 24-bit address. For example, 130816 gives 1, 255, 0.
+                    array[3] = (byte)(num >> 16);
+                    array[4] = (byte)(num >> 8);
+                    array[5] = (byte)num;
+                    // There is no retry here, so a single unacknowledged block ends the update.
+                    if (!cserial.Check_return(array, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num3) + " %  " + sStatus;
+                    Application.DoEvents();
+                }
+                System.Threading.Thread.Sleep(10);
+                return cserial.Check_return(return_All_End, 170, 1);
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                cserial.Close();
+            }
+        }
+
+        private bool UpdateLM930(byte[] Bin)
+        {
+            var cserial = new CSerial();
+            var return_Download_Bin = new byte[]
+            {
+                0, 85, 170
+            };
+            var item_Check_Setting = new byte[]
+            {
+                2, 85, 170
+            };
+            var return_All_End = new byte[]
+            {
+                5, 85, 170
+            };
+            var blDelay = new byte[]
+            {
+                29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
+            };
+            var return_Bin_Info = new byte[]
+            {
+                29, 73, 246
+            };
+            try
+            {
+                var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                label10.Text = "Step1. " + sStatus;
+                if (!cserial.Open(portName, 9600)) return false;
+                cserial.ClearComPortBuff();
+                cserial.Send(return_Bin_Info);
+                var array = new byte[12];
+                // The version is only enforced when the device answers the 9600-baud query.
+                // Silence lets the update go ahead.
+                var num = cserial.ReadData(ref array, array.Length, 800);
+                cserial.Close();
+                if (num > 0)
+                {
+                    // The dotted version with its dots removed is compared as an integer, e.g.
+                    // "2.05.03" becomes 20503, which is the lowest accepted value.
+                    int numver = System.Convert.ToInt32(ispFirmwareVer.Replace(".", ""));
+                    if (numver < 20503)
+                    {
+                        MessageBox.Show("Imposible Update\r\nThe firmware of Inverter is old.\r\nWe need more over 2.05 version.");
+                        return false;
+                    }
+                }
+                if (!cserial.Open(portName, 115200)) return false;
+                cserial.ClearComPortBuff();
+
+                if (!cserial.Check_return(item_Check_Setting, 170, 1))
+                {
+                    cserial.Close();
+                    System.Threading.Thread.Sleep(10);
+                    if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
+                    cserial.SendData(blDelay);
+                    System.Threading.Thread.Sleep(10);
+                    cserial.Close();
+                    System.Threading.Thread.Sleep(4000);
+                    if (!cserial.Open(portName, 115200)) return false;
+                    cserial.ClearComPortBuff();
+                }
+                label10.Text = "Step2. " + sStatus;
+                cserial.SendData(return_Download_Bin);
+                if (cserial.ReadByte(1, 3000)[0] != 170) return false;
+
+                var array2 = new byte[262];
+                array2[0] = 1;
+                array2[1] = 85;
+                array2[2] = 170;
+                var num2 = 98048;
+                var num3 = 0;
+                var num4 = 0;
+                // (98048 - 10240) / 256 + 1 gives 344 blocks. Bin must hold at least 98048 + 256 =
+                // 98304 bytes.
+                FUprogressBar.Maximum = (num2 - 10240) / 256 + 1;
+                FUprogressBar.Minimum = (FUprogressBar.Value = 0);
+                num4 = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; num2 >= 10240; num2 -= 256)
+                {
+                    num3++;
+                    for (var i = 0; i < 256; i++) array2[i + 6] = Bin[num2 + i];
+                    FUprogressBar.Value++;
+                    array2[3] = (byte)(num2 >> 16);
+                    array2[4] = (byte)(num2 >> 8);
+                    array2[5] = (byte)num2;
+                    if (!cserial.Check_return(array2, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num4) + " %  " + sStatus;
+                    Application.DoEvents();
+                }
+                System.Threading.Thread.Sleep(10);
+                return cserial.Check_return(return_All_End, 170, 1);
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                cserial.Close();
+            }
+        }
+    }
+}

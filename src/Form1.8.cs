@@ -1,0 +1,646 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Management;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+#pragma warning disable CS0162
+#pragma warning disable CS0414
+#pragma warning disable CS0162
+#pragma warning disable CS0219
+
+namespace VFD_Setup
+{
+    public partial class Form1 : global::System.Windows.Forms.Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool test2set(string oSet, string CBtext = "")
+        {
+            try
+            {
+                checked
+                {
+                    string[] array = new string[1] { "\t" };
+                    string[] separator = new string[1] { "," };
+                    if (CBtext == "")
+                    {
+                        string[] separator3 = new string[1] { "\r\n" };
+                        string[] array2 = oSet.Split(separator3, StringSplitOptions.RemoveEmptyEntries);
+                        if (array2.Length > 1)
+                        {
+                            oSet = array2[0];
+                            CBtext = array2[1];
+                        }
+
+                        // Only a block of three or more lines counts as a download with tagged
+                        // rows. Otherwise the advanced group is hidden.
+                        if (array2.Length > 2)
+                        {
+                            bDownload = true;
+                            int num = 2;
+                            int num2 = array2.Length - 1;
+                            while (num <= num2)
+                            {
+                                // Each row is tab-separated after "Row" is stripped. Field 0 is
+                                // the tag and unknown tags are skipped. A row missing fields
+                                // throws and the whole load returns false.
+                                string[] array3 = array2[num].Replace("Row", "").Split(array, StringSplitOptions.RemoveEmptyEntries);
+                                string text = array3[0];
+                                string text2 = text;
+                                switch (text2)
+                                {
+                                    case "0":
+                                        iBaudRateList = null;
+                                        iScreenModeList = null;
+                                        iInterCharList = null;
+                                        iCodePageList = null;
+                                        iCommandModeList = null;
+                                        iBaudRateList = SetupHelpers.aS2aInt(array3[1], separator);
+                                        iScreenModeList = SetupHelpers.aS2aInt(array3[2], separator);
+                                        iInterCharList = SetupHelpers.aS2aInt(array3[3], separator);
+                                        iCodePageList = SetupHelpers.aS2aInt(array3[4], separator);
+                                        iCommandModeList = SetupHelpers.aS2aInt(array3[5], separator);
+                                        break;
+                                    case "A":
+                                        // Each field starts with a one-char enable flag ('1' means
+                                        // on) and one separator char, so the text starts at index
+                                        // 2.
+                                        textBox01.Text = array3[1].Substring(2);
+                                        textBox02.Text = array3[2].Substring(2);
+                                        textBox03.Text = array3[3].Substring(2);
+                                        textBox05.Text = array3[4].Substring(2);
+                                        textBox08.Text = array3[5].Substring(2);
+                                        checkBox01.Checked = array3[1][0] == '1';
+                                        checkBox02.Checked = array3[2][0] == '1';
+                                        checkBox03.Checked = array3[3][0] == '1';
+                                        checkBox05.Checked = array3[4][0] == '1';
+                                        checkBox08.Checked = array3[5][0] == '1';
+                                        break;
+                                    case "B":
+                                        {
+                                            bAdvSup00 = null;
+                                            bAdvSet00 = null;
+                                            bAdvSup00 = SetupHelpers.aS2aInt(array3[1], separator);
+                                            bAdvSet00 = SetupHelpers.aS2aInt(array3[2], separator);
+                                            CheckBox[] array7 = new CheckBox[8] { CK_SP01, CK_SP02, CK_SP03, CK_SP04, CK_SP05, CK_SP06, CK_SP07, CK_SP08 };
+                                            int num3 = 0;
+                                            // Needs at least eight entries in both lists, one per
+                                            // box. A box is enabled only where support is 1, and
+                                            // the group shows only in R&D mode with at least one
+                                            // supported option.
+                                            for (int i = 0; i < array7.Length; i++)
+                                            {
+                                                num3 += bAdvSup00[i];
+                                                array7[i].Enabled = bAdvSup00[i] == 1;
+                                                array7[i].Checked = bAdvSet00[i] == 1;
+                                            }
+
+                                            if (RDmode && num3 > 0)
+                                                groupBox4.Visible = true;
+                                            else
+                                                groupBox4.Visible = false;
+                                        }
+                                        break;
+                                    case "C":
+                                        CK_MsgLogo.Checked = array3[1][0] == '1';
+                                        TX_Gsec.Text = SetupHelpers.ToInt(array3[2]).ToString();
+                                        if (array3.Length > 3)
+                                        {
+                                            string[] array5 = array3[3].Replace("Row", "").Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                                            LxB_G.Items.Clear();
+                                            LxB_G.Items.AddRange(array5);
+                                        }
+
+                                        break;
+                                    case "MSGQUEUE":
+                                        {
+                                            string[] array4 = array3[1].Split(',');
+                                            if (array3.Length > 2)
+                                                TX_Msg4_01.Text = array3[2];
+                                            if (array3.Length > 3)
+                                                TX_Msg4_02.Text = array3[3];
+                                            if (array3.Length > 4)
+                                                TX_Msg4_03.Text = array3[4];
+                                            if (array3.Length > 5)
+                                                TX_Msg4_04.Text = array3[5];
+                                            Scroll4_CK1.Checked = array4[0] == "True";
+                                            Scroll4_CK2.Checked = array4[1] == "True";
+                                            Scroll4_CK3.Checked = array4[2] == "True";
+                                            Scroll4_CK4.Checked = array4[3] == "True";
+                                        }
+                                        break;
+                                    case "PLAYLIST":
+                                        {
+                                            StringBuilder stringBuilder = new StringBuilder();
+                                            for (int i = 1; i < array3.Length; i++)
+                                            {
+                                                stringBuilder.AppendLine(array3[i]);
+                                            }
+
+                                            Properties.Settings.Default.playList = stringBuilder.ToString();
+                                            Properties.Settings.Default.Save();
+                                            TP_TDGraphic_Init();
+                                            checkFileStatus();
+                                        }
+                                        break;
+                                    case "COLOR":
+                                        PB_FontColor.BackColor = Color.FromArgb(Convert.ToInt32(array3[1]));
+                                        PB_FontbgColor.BackColor = Color.FromArgb(Convert.ToInt32(array3[2]));
+                                        LB_fontColorDemo.ForeColor = PB_FontColor.BackColor;
+                                        LB_fontColorDemo.BackColor = PB_FontbgColor.BackColor;
+                                        CB_Brightness.SelectedIndex = SetupHelpers.ToInt(array3[3]);
+                                        break;
+                                    // LED rows have no screen-mode list, so iScreenModeList stays
+                                    // null after this row.
+                                    case "LED-16D":
+                                    case "LED-32D":
+                                        iBaudRateList = null;
+                                        iScreenModeList = null;
+                                        iInterCharList = null;
+                                        iCodePageList = null;
+                                        iCommandModeList = null;
+                                        iBaudRateList = SetupHelpers.aS2aInt(array3[1], separator);
+                                        iInterCharList = SetupHelpers.aS2aInt(array3[2], separator);
+                                        iCodePageList = SetupHelpers.aS2aInt(array3[3], separator);
+                                        iCommandModeList = SetupHelpers.aS2aInt(array3[4], separator);
+                                        break;
+                                }
+
+                                num++;
+                            }
+                        }
+                        else
+                            groupBox4.Visible = false;
+                    }
+
+                    // All six option lists must be present, or indexing throws. The combo boxes
+                    // are refilled before the selected indexes below are set.
+                    if (CBtext.Length > 0)
+                    {
+                        string[] array8 = CBtext.Split(array, StringSplitOptions.RemoveEmptyEntries);
+                        CB_Basic01.Items.Clear();
+                        CB_Basic02.Items.Clear();
+                        CB_Basic03.Items.Clear();
+                        CB_Basic04.Items.Clear();
+                        CB_Basic05.Items.Clear();
+                        CB_Basic06.Items.Clear();
+                        sBaudRateList = null;
+                        sBaudRateList = array8[0].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sScreenModeList = null;
+                        sScreenModeList = array8[1].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sInterCharList = null;
+                        sInterCharList = array8[2].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sCodePageList = null;
+                        sCodePageList = array8[3].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sCommandModeList = null;
+                        sCommandModeList = array8[4].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sStandbyMode = null;
+                        sStandbyMode = array8[5].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        CB_Basic01.Items.AddRange(sBaudRateList);
+                        CB_Basic02.Items.AddRange(sScreenModeList);
+                        CB_Basic03.Items.AddRange(sInterCharList);
+                        CB_Basic04.Items.AddRange(sCodePageList);
+                        CB_Basic05.Items.AddRange(sCommandModeList);
+                        CB_Basic06.Items.AddRange(sStandbyMode);
+                    }
+
+                    string[] separator4 = new string[1] { "Row" };
+                    string[] array9 = oSet.Split(separator4, StringSplitOptions.RemoveEmptyEntries);
+                    // Settings fields: 0 firmware, 1 model, 2 to 7 combo indexes, 8 and 9 scroll
+                    // flags, 10 the seventh combo index. Messages follow as the second and third
+                    // "Row" parts.
+                    string[] array10 = array9[0].Split(new char[1] { ',' });
+                    Firmware_type = Convert.ToInt32(array10[0]);
+                    // The model is applied before the indexes, likely because changing it sets
+                    // which controls are visible.
+                    ChangeModel(array10[1]);
+                    CB_Basic01.SelectedIndex = Convert.ToInt32(array10[2]);
+                    CB_Basic02.SelectedIndex = Convert.ToInt32(array10[3]);
+                    CB_Basic03.SelectedIndex = Convert.ToInt32(array10[4]);
+                    CB_Basic04.SelectedIndex = Convert.ToInt32(array10[5]);
+                    CB_Basic05.SelectedIndex = Convert.ToInt32(array10[6]);
+                    CB_Basic06.SelectedIndex = Convert.ToInt32(array10[7]);
+                    if (CB_Basic07.Visible)
+                    {
+                        CB_Basic07.SelectedIndex = Convert.ToInt32(array10[10]);
+                    }
+
+                    // Firmware types 7, 8 and 12 carry no two-line message, so the fields at 8 and
+                    // 9 are not read.
+                    if (Firmware_type != 7 && Firmware_type != 8 && Firmware_type != 12)
+                    {
+                        SetMessage(array10[8] == "True", array10[9] == "True", array9[1], array9[2]);
+                    }
+                }
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetMessage(bool Scroll1, bool Scroll2, string M1, string M2)
+        {
+            // The scroll boxes are forced on and the text cleared first, so the Leave handlers see
+            // a change from the cached text and re-encode. The full 40-char second line is also
+            // built before the stored scroll state is restored.
+            Scroll_CK1.Checked = (Scroll_CK2.Checked = true);
+            TX_Msg01.Text = (TX_Msg02.Text = string.Empty);
+            Msg01_Leave(null, null);
+            Msg02_Leave(null, null);
+            // Zero-fills the first hex box to 160 digits before the real text is encoded, so no
+            // bytes from the previous device stay behind.
+            MsgL1[0].Text = "0000000000000000000000000000000000000000".PadRight(160, '0');
+            MsgL2[0].Text = "0000000000000000000000000000000000000000".PadRight(160, '0');
+            TX_Msg01.Text = M1;
+            TX_Msg02.Text = M2;
+            Msg01_Leave(null, null);
+            Msg02_Leave(null, null);
+            Scroll_CK1.Checked = Scroll1;
+            Scroll_CK2.Checked = Scroll2;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetMessage(bool Scroll1, bool Scroll2, bool Scroll3, bool Scroll4, string M1, string M2, string M3, string M4)
+        {
+            Scroll4_CK1.Checked = Scroll1;
+            Scroll4_CK2.Checked = Scroll2;
+            Scroll4_CK3.Checked = Scroll3;
+            Scroll4_CK4.Checked = Scroll4;
+            TX_Msg4_01.Text = M1;
+            TX_Msg4_02.Text = M2;
+            TX_Msg4_03.Text = M3;
+            TX_Msg4_04.Text = M4;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int CKBuad_Firmware(bool bShow = true)
+        {
+            string text;
+            checked
+            {
+                // The port name is the text before the first space. With no space, IndexOf returns
+                // -1 and Substring throws.
+                text = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                string[] array = new string[6]
+                {
+          "",
+          "",
+          "",
+          "",
+          "",
+          ""
+                };
+                TextBox[] array2 = new TextBox[8]
+                {
+          textBox01,
+          textBox02,
+          textBox03,
+          textBox04,
+          textBox05,
+          textBox06,
+          textBox07,
+          textBox08
+                };
+                int selectedIndex = Baudselect_CB.SelectedIndex;
+                Firmware_type = SetupHelpers.CKBuad_Firmware(text, sADBaudList, ref selectedIndex, ref array);
+                Baudselect_CB.SelectedIndex = selectedIndex;
+                // Field 5 of the reply holds the firmware number. Only the six reply fields fill
+                // the first six of the eight boxes.
+                Firmware_type_Number = SetupHelpers.ToInt(array[5]);
+                if (bShow)
+                {
+                    int num = array.Length - 1;
+                    for (int i = 0; i <= num; i++)
+                    {
+                        array2[i].Text = string.Empty;
+                        array2[i].Text = array[i];
+                    }
+                }
+                else
+                {
+                    badvError = false;
+                    // Flags an error unless the device reports a bootloader or flash-update state
+                    // and its model is known by one of the two checks.
+                    if ((array[0] != "Device in Bootloader modified" && array[0] != "Device in flash update mode") || (SetupHelpers.CheckDeviceModel(array[4]) == "" && SetupHelpers.ReCheckDeviceModel(array[4]) == ""))
+                    {
+                        badvError = true;
+                    }
+                }
+
+                if (array[3].Contains("Model"))
+                {
+                    ChangeModel(array[3]);
+                }
+                else if (Firmware_type == 0)
+                {
+                    ChangeModel(array[4]);
+                    if (Model_CB.SelectedItem.ToString() == "LED-16D")
+                    {
+                        Firmware_type = 9;
+                    }
+                    else if (Model_CB.SelectedItem.ToString() == "LED-32D")
+                    {
+                        Firmware_type = 10;
+                    }
+                    else if (Model_CB.SelectedItem.ToString() == "LED-32DK")
+                    {
+                        Firmware_type = 11;
+                    }
+                    else if (Model_CB.SelectedItem.ToString() == "LED-32DM" || Model_CB.SelectedItem.ToString() == "LED-32DMK")
+                    {
+                        Firmware_type = 13;
+                        sADBaudList = sADBaudList_N;
+                        Baudselect_CB.Items.Clear();
+                        Baudselect_CB.Items.AddRange(sADBaudList);
+                        Baudselect_CB.SelectedIndex = selectedIndex;
+                    }
+                }
+            }
+
+            return Firmware_type;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CB_Basic04.Text == "country" && CB_Basic04.SelectedIndex > -1)
+            {
+                try
+                {
+                    // Code page order: country mapping, then the number in the text, then 437. The
+                    // LED-16D with firmware always uses 437. GetEncoding only checks the page
+                    // exists, and any failure falls back to 437.
+                    CodePage = SetupHelpers.Country2Acp(CB_Basic03.Text);
+                    if (CodePage == 0)
+                        CodePage = SetupHelpers.ToInt(CB_Basic03.Text);
+                    if (CodePage == 0)
+                        CodePage = 437;
+                    if (Model_CB.SelectedItem.ToString() == "LED-16D" && Firmware_type > 0)
+                        CodePage = 437;
+                    Encoding encoding = Encoding.GetEncoding(CodePage);
+                }
+                catch
+                {
+                    CodePage = 437;
+                }
+                Acp_TB.Text = CodePage.ToString();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CB_Basic04.SelectedIndex > -1)
+            {
+                try
+                {
+                    // A "jp" entry means 932. Otherwise the number is parsed from the entry text.
+                    if (CB_Basic04.Text.ToLower().Contains("jp"))
+                        CodePage = 932;
+                    else
+                        CodePage = SetupHelpers.ToInt(CB_Basic04.Text);
+
+                    var iSelectIndex = CB_Basic03.SelectedIndex;
+                    // UTF and JP modes select the USA country entry, Korean selects Korea and Thai
+                    // selects Thai. With several matches the last one wins.
+                    if (CB_Basic04.Text.ToLower().Contains("utf") || CB_Basic04.Text.ToLower().Contains("jp"))
+                    {
+                        for (int i = 0; i < CB_Basic03.Items.Count; i++)
+                        {
+                            if ((CB_Basic03.Items[i].ToString()).ToLower().Contains("country_usa"))
+                            {
+                                CB_Basic03.SelectedIndex = i;
+                            }
+                        }
+                    }
+                    else if (CB_Basic04.Text.ToLower().Contains("korean"))
+                    {
+                        for (int i = 0; i < CB_Basic03.Items.Count; i++)
+                        {
+                            if ((CB_Basic03.Items[i].ToString()).ToLower().Contains("country_korea"))
+                            {
+                                CB_Basic03.SelectedIndex = i;
+                            }
+                        }
+                    }
+                    else if (CB_Basic04.Text.ToLower().Contains("thai"))
+                    {
+                        for (int i = 0; i < CB_Basic03.Items.Count; i++)
+                        {
+                            if ((CB_Basic03.Items[i].ToString()).ToLower().Contains("country_thai"))
+                            {
+                                CB_Basic03.SelectedIndex = i;
+                            }
+                        }
+                    }
+
+                    if (CodePage == 0)
+                        CodePage = SetupHelpers.ToInt(CB_Basic03.Text);
+                    if (CodePage == 0)
+                        CodePage = SetupHelpers.Country2Acp(CB_Basic03.Text);
+                    if (CodePage == 0)
+                        CodePage = 437;
+                    // Page 915 is sent on as 1201, which takes the UTF-16 big-endian folding path
+                    // on the LED-16D.
+                    if (CodePage == 915)
+                        CodePage = 1201;
+
+                    Encoding encoding = Encoding.GetEncoding(CodePage);
+                }
+                catch
+                {
+                    CodePage = 437;
+                }
+                Acp_TB.Text = CodePage.ToString();
+
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MsgL1_TextChanged(object sender, EventArgs e)
+        {
+            // Typing "R&D" into the first hex box toggles R&D mode, and text containing "VFD" sets
+            // the firmware type from its number.
+            if (MsgL1[0].Text == "R&D")
+                RDmode = !RDmode;
+            else if (MsgL1[0].Text.Contains("VFD"))
+                Firmware_type = SetupHelpers.ToInt(MsgL1[0].Text);
+
+            int num2;
+            for (num2 = 0; num2 < MsgL1.Length; num2++)
+            {
+                if (sender.Equals(MsgL1[num2]))
+                {
+                    Text_Change(MsgL1, num2);
+                    break;
+                }
+            }
+
+            // paste counts TextChanged events to ignore during a multi-box paste. Otherwise focus
+            // moves by move boxes, and a full box rebuilds the message text.
+            if (paste != 0)
+                paste--;
+            else if (checked(num2 + move) < MsgL1.Length)
+            {
+                if (MsgL1[(checked(num2 + move))].Text.Length == iMsgL)
+                    TX_Msg01.Text = Hex2String(MsgL1, false);
+                MsgL1[(checked(num2 + move))].Focus();
+                MsgL1[(checked(num2 + move))].Select(MsgL1[(checked(num2 + move))].Text.Length, 0);
+                move = 0;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MsgL2_TextChanged(object sender, EventArgs e)
+        {
+            int num2;
+            for (num2 = 0; num2 < MsgL2.Length; num2++)
+            {
+                if (sender.Equals(MsgL2[num2]))
+                {
+                    Text_Change(MsgL2, num2);
+                    break;
+                }
+            }
+
+            if (paste != 0)
+                paste--;
+            else if (checked(num2 + move) < MsgL2.Length)
+            {
+                if (MsgL2[(checked(num2 + move))].Text.Length == iMsgL)
+                    TX_Msg02.Text = Hex2String(MsgL2, Scroll_CK2.Checked);
+                MsgL2[(checked(num2 + move))].Focus();
+                MsgL2[(checked(num2 + move))].Select(MsgL2[(checked(num2 + move))].Text.Length, 0);
+                move = 0;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Msg_Enter(object sender, EventArgs e)
+        {
+            var item = (TextBox)sender;
+            item.Text = item.Text.TrimEnd(' ');
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Msg01_Leave(object sender, EventArgs e)
+        {
+            // Re-encodes only when the text differs from the last encoded copy, so a Leave with no
+            // edit keeps manual hex edits in the boxes.
+            if (reMsg1 != TX_Msg01.Text)
+            {
+                reMsg1 = TX_Msg01.Text;
+
+                // iMsgL appears to be hex digits per character box: 2 means one byte per char in
+                // the chosen code page, and any other value uses two-byte UTF-16 big-endian.
+                Encoding encoding = (iMsgL == 2)
+                    ? (Encoding.GetEncoding(CodePage))
+                    : (Encoding.BigEndianUnicode);
+
+                // On the LED-16D with code page 1201, each UTF-16 big-endian pair is folded to one
+                // byte: a pair whose high byte is nonzero becomes its low byte plus 160, otherwise
+                // the low byte alone. For example 'A' (00 41) gives 41, and a char 01 20 gives C0.
+                // The sum is checked, so a low byte above 95 with a nonzero high byte overflows
+                // and throws.
+                if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
+                {
+                    byte[] bytes = encoding.GetBytes(TX_Msg01.Text.PadRight(20));
+                    byte[] array = new byte[checked(bytes.Length / 2)];
+                    int num = 0;
+                    int num2 = checked(bytes.Length - 1);
+                    for (int i = 1; i <= num2; i += 2)
+                    {
+                        if (bytes[checked(i - 1)] > 0)
+                        {
+                            array[num++] = checked((byte)(bytes[i] + 160));
+                        }
+                        else
+                        {
+                            array[num++] = bytes[i];
+                        }
+                    }
+
+                    MsgL1[0].Text = BitConverter.ToString(array).Replace("-", "");
+                }
+                else
+                {
+                    MsgL1[0].Text = BitConverter.ToString(encoding.GetBytes(TX_Msg01.Text.PadRight(20))).Replace("-", "");
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Msg02_Leave(object sender, EventArgs e)
+        {
+
+            if (reMsg2 != TX_Msg02.Text)
+            {
+                reMsg2 = TX_Msg02.Text;
+
+                int num = Scroll_CK2.Checked ? 40 : 20;
+
+                Encoding encoding = (iMsgL == 2)
+                    ? (Encoding.GetEncoding(CodePage))
+                    : (Encoding.BigEndianUnicode);
+
+                // Same one-byte folding as line one. This path pads to 20 characters whatever the
+                // scroll setting, so a scrolling second line gets only 20 bytes here, not 40.
+                if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
+                {
+                    byte[] bytes = encoding.GetBytes(TX_Msg02.Text.PadRight(20));
+                    byte[] array = new byte[bytes.Length / 2];
+                    int num2 = 0;
+                    int num3 = bytes.Length - 1;
+                    for (int i = 1; i <= num3; i += 2)
+                    {
+                        if (bytes[i - 1] > 0)
+                        {
+                            array[num2++] = (byte)(bytes[i] + 160);
+                        }
+                        else
+                        {
+                            array[num2++] = bytes[i];
+                        }
+                    }
+                    MsgL2[0].Text = BitConverter.ToString(array).Replace("-", "");
+                }
+                else
+                {
+                    // Pads to 40 characters when scrolling and 20 when not, then cuts to that
+                    // length. Longer text is dropped, and the hex string holds two digits per
+                    // byte, so 20 single-byte chars give 40 hex digits.
+                    MsgL2[0].Text = BitConverter.ToString(encoding.GetBytes(TX_Msg02.Text.PadRight(num).Substring(0, num))).Replace("-", "");
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Scroll_CK2_CheckedChanged(object sender, EventArgs e)
+        {
+            checked
+            {
+                int num = MsgL2.Length - 1;
+                // Boxes from index 20 on hold the second half of the scrolling line, so they show
+                // only when scrolling.
+                for (int i = 20; i <= num; i++)
+                {
+                    MsgL2[i].Visible = Scroll_CK2.Checked;
+                }
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Msg_MouseDown(object sender, MouseEventArgs e)
+        {
+            var item = (TextBox)sender;
+            item.SelectAll();
+        }
+    }
+}
