@@ -409,7 +409,7 @@ namespace VFD_Setup
             }
         }
 
-        public string[] LM930_CodePage_Down_List { set { LM930_CodePage_List = value; } }
+        public string[] LM930_CodePage_Down_List { set { LM930_CodePage_List = SetupHelpers.ToInt(value); } }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DownCW_Bt_Click(object sender, EventArgs e)

@@ -118,7 +118,7 @@ namespace VFD_Setup
                     }
                     else
                     {
-                        cserial.SendData(CMD.sSetSetting_LCM);
+                        cserial.SendData(CMD.SetSetting_LCM);
                         System.Threading.Thread.Sleep(1000);
                         // A 1048576-byte file is sent as 4096 blocks of 256 bytes with the second
                         // download command. Anything else is sent as 8192 blocks, i.e. 2097152

@@ -451,7 +451,7 @@ namespace VFD_Setup
                 sendnum = Num_object;
                 cmd = new byte[] { 0x1D, 0x49, 0xE0, 0x00 };
                 sStatus = "Initial";
-                bFont = fo[0].Length > 0 ? File.ReadAllBytes(fo[0]) : Properties.Resources.Codepage107;
+                bFont = fo[0].Length > 0 ? File.ReadAllBytes(fo[0]) : Properties.Resources.Codepage_107;
                 serial.Open(sCOM, SetupHelpers.ToInt(Baudselect_CB.Text));
                 serial.Close();
                 // The upload always runs at 115200 baud, whatever speed is selected.

@@ -58,11 +58,11 @@ namespace VFD_Setup
                                         iInterCharList = null;
                                         iCodePageList = null;
                                         iCommandModeList = null;
-                                        iBaudRateList = SetupHelpers.aS2aInt(array3[1], separator);
-                                        iScreenModeList = SetupHelpers.aS2aInt(array3[2], separator);
-                                        iInterCharList = SetupHelpers.aS2aInt(array3[3], separator);
-                                        iCodePageList = SetupHelpers.aS2aInt(array3[4], separator);
-                                        iCommandModeList = SetupHelpers.aS2aInt(array3[5], separator);
+                                        iBaudRateList = SetupHelpers.SplitStringToInts(array3[1], separator);
+                                        iScreenModeList = SetupHelpers.SplitStringToInts(array3[2], separator);
+                                        iInterCharList = SetupHelpers.SplitStringToInts(array3[3], separator);
+                                        iCodePageList = SetupHelpers.SplitStringToInts(array3[4], separator);
+                                        iCommandModeList = SetupHelpers.SplitStringToInts(array3[5], separator);
                                         break;
                                     case "A":
                                         // Each field starts with a one-char enable flag ('1' means
@@ -83,8 +83,8 @@ namespace VFD_Setup
                                         {
                                             bAdvSup00 = null;
                                             bAdvSet00 = null;
-                                            bAdvSup00 = SetupHelpers.aS2aInt(array3[1], separator);
-                                            bAdvSet00 = SetupHelpers.aS2aInt(array3[2], separator);
+                                            bAdvSup00 = SetupHelpers.SplitStringToInts(array3[1], separator);
+                                            bAdvSet00 = SetupHelpers.SplitStringToInts(array3[2], separator);
                                             CheckBox[] array7 = new CheckBox[8] { CK_SP01, CK_SP02, CK_SP03, CK_SP04, CK_SP05, CK_SP06, CK_SP07, CK_SP08 };
                                             int num3 = 0;
                                             // Needs at least eight entries in both lists, one per
@@ -162,10 +162,10 @@ namespace VFD_Setup
                                         iInterCharList = null;
                                         iCodePageList = null;
                                         iCommandModeList = null;
-                                        iBaudRateList = SetupHelpers.aS2aInt(array3[1], separator);
-                                        iInterCharList = SetupHelpers.aS2aInt(array3[2], separator);
-                                        iCodePageList = SetupHelpers.aS2aInt(array3[3], separator);
-                                        iCommandModeList = SetupHelpers.aS2aInt(array3[4], separator);
+                                        iBaudRateList = SetupHelpers.SplitStringToInts(array3[1], separator);
+                                        iInterCharList = SetupHelpers.SplitStringToInts(array3[2], separator);
+                                        iCodePageList = SetupHelpers.SplitStringToInts(array3[3], separator);
+                                        iCommandModeList = SetupHelpers.SplitStringToInts(array3[4], separator);
                                         break;
                                 }
 

@@ -20,7 +20,7 @@ namespace VFD_Setup
     {
         int CodePage = 437;
         int paste = 0;
-        int MoveMode = 0;
+        int move = 0;
 
         bool bDownload = false;
         bool bAdvMode = false;
@@ -78,13 +78,13 @@ namespace VFD_Setup
 
         int[] LM930_CodePage_List = null;
 
-        Bitmap PreviewBitmap = new Bitmap(320, 32);
+        Bitmap SourceBitmap = GreyBitmap(320, 32);
         Bitmap oBitmap;
         byte[] BWcode = new byte[1280];
         byte[] BWShow = new byte[10240];
         int WBitmap;
         int HBitmap;
-        bool[] ChannelEnabled = new bool[128];
+        bool[] SlotOccupied = new bool[128];
 
         int iRDmode1 = 0;
         int iRDmode2 = 0;
