@@ -242,7 +242,7 @@ namespace VFD_Setup
                     {
                         CMD_Read[4] = (byte)(i + 1);
                         serialPort1.SendData(CMD_Read, false);
-                        byte[] msg = serialPort1.TransferComplete(0,999);
+                        byte[] msg = serialPort1.TransferComplete(170, 999);
                         if (msg.Length < 1) break;
                         // The reply has 2 header bytes (byte 1 is the scroll flag) and 2 trailing
                         // bytes. The text between them is UTF-16 little-endian, which is code page

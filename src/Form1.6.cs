@@ -27,7 +27,7 @@ namespace VFD_Setup
             #region Int load ComboBox items and value
             int[] iCBValue;
             byte[] RD;
-            string[] separator = new string[] { "\r", spr };
+            string[] separator = new string[] { "\n", spr };
             string[] separatorVar;
             string readData;
 

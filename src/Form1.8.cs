@@ -181,12 +181,6 @@ namespace VFD_Setup
                     if (CBtext.Length > 0)
                     {
                         string[] array8 = CBtext.Split(array, StringSplitOptions.RemoveEmptyEntries);
-                        CB_Basic01.Items.Clear();
-                        CB_Basic02.Items.Clear();
-                        CB_Basic03.Items.Clear();
-                        CB_Basic04.Items.Clear();
-                        CB_Basic05.Items.Clear();
-                        CB_Basic06.Items.Clear();
                         sBaudRateList = null;
                         sBaudRateList = array8[0].Split(separator, StringSplitOptions.RemoveEmptyEntries);
                         sScreenModeList = null;
@@ -199,6 +193,12 @@ namespace VFD_Setup
                         sCommandModeList = array8[4].Split(separator, StringSplitOptions.RemoveEmptyEntries);
                         sStandbyMode = null;
                         sStandbyMode = array8[5].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        CB_Basic01.Items.Clear();
+                        CB_Basic02.Items.Clear();
+                        CB_Basic03.Items.Clear();
+                        CB_Basic04.Items.Clear();
+                        CB_Basic05.Items.Clear();
+                        CB_Basic06.Items.Clear();
                         CB_Basic01.Items.AddRange(sBaudRateList);
                         CB_Basic02.Items.AddRange(sScreenModeList);
                         CB_Basic03.Items.AddRange(sInterCharList);

@@ -314,7 +314,7 @@ namespace VFD_Setup
                     }
                 }
             }
-            return tmp.Replace(Environment.NewLine, "\r\n").Replace("\r\n", "\n");
+            return tmp.Replace("\r\n", "\n");
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string Text2Unicode(string InS)

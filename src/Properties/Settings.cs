@@ -46,7 +46,7 @@ namespace VFD_Setup.Properties
 
         /// <summary>The playlist's header line: the columns of the device's media list.</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("MediaID,FileName,Second,FileSize")]
+        [global::System.Configuration.DefaultSettingValueAttribute("MediaID,FileName,FileSize,FilePath")]
         public string playListTitle
         {
             get

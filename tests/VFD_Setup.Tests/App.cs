@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -58,6 +60,34 @@ namespace VFD_Setup.Tests
         {
             FieldInfo field = typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             return (T)field.GetValue(Form);
+        }
+
+        /// <summary>
+        /// Clicks the control as a user does, answers every message box it shows with its first
+        /// button and returns their texts, once the click's handler has returned.
+        /// </summary>
+        public List<string> Press(Button button, int seconds = 120)
+        {
+            return Run(() => button.PerformClick(), seconds);
+        }
+
+        public List<string> Run(Action action, int seconds = 120)
+        {
+            List<string> shown = new List<string>();
+            bool done = false;
+            Form.BeginInvoke(new Action(() => { try { action(); } finally { done = true; } }));
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done)
+            {
+                Assert.True(DateTime.Now < end, "the handler did not return");
+                Thread.Sleep(100);
+                Form box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible));
+                if (box == null) continue;
+                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                shown.Add(text == null ? box.Text : (string)text.GetValue(box));
+                Do(() => box.Close());
+            }
+            return shown;
         }
 
         public void Dispose()

@@ -1,0 +1,258 @@
+// Device stand-in: a plain customer display for VFD_Setup's tests and tries. It is not the
+// real firmware. It reads the bytes the program sends on its standard input (socat joins it to
+// a pseudo-terminal, see start-device) and answers on its standard output, speaking the bytes
+// of the program's own CMD table (compiled in from src/self/CMD.cs) and the literal sequences
+// in the code.
+//
+//   mono Device.exe FOLDER [key=value ...]
+//
+// FOLDER/state.txt holds the display's state as key=value lines: its identity (type, vid, pid,
+// desc, name, firmware, ...), option lists, standby, messages. The key=value arguments set it
+// at start; Set commands change it; it is read again whenever the file changes, so a run can
+// change the display between two reads. FOLDER/device.log names each command received.
+// "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
+// the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
+// messages, colours, brightness, media list).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using self;
+
+class Device
+{
+    static Stream input = Console.OpenStandardInput();
+    static Stream output = Console.OpenStandardOutput();
+    static string folder;
+    static Dictionary<string, string> state = new Dictionary<string, string>();
+    static DateTime stateTime;
+
+    // Each command: its fixed bytes, and what the display does after them.
+    static List<KeyValuePair<byte[], Action>> commands = new List<KeyValuePair<byte[], Action>>();
+
+    static void Main(string[] args)
+    {
+        folder = args[0];
+        Directory.CreateDirectory(folder);
+        string[] defaults =
+        {
+            "type=0", "vid=1659", "pid=2008", "desc=Customer Display", "name=ADM2x20S-U1", "dotmatrix=", "firmware=1000",
+            "manufacture=Standin", "serial=00000001",
+            "baud=1|0:115200|1:57600|2:19200|3:9600", "screen=1|1:2x20|2:2x40", "inter=0|0:No Support|1:Ver.1|2:Ver.2",
+            "codepage=0|0:PC437 USA|2:PC850 Multilingual|3:PC860 Portuguese|16:WPC1252", "cmdmode=1|1:ESC/POS|2:Recserial|3:pos1",
+            "standby=0,0", "scroll1=0", "scroll2=0", "msg1=", "msg2=", "msgtype=0", "brightness=100",
+            "fontcolor=255,255,255", "bgcolor=0,0,0", "mount=0", "adv=1,255",
+        };
+        foreach (string kv in defaults) Set(kv.Substring(0, kv.IndexOf('=')), kv.Substring(kv.IndexOf('=') + 1));
+        if (File.Exists(StatePath)) Load();
+        foreach (string kv in args.Skip(1)) Set(kv.Substring(0, kv.IndexOf('=')), kv.Substring(kv.IndexOf('=') + 1));
+        Save();
+        Log("start");
+
+        Reply(HexBytes("1D 49 C0"));
+        Reply(HexBytes("1D 49 43 00"));
+        Reply(HexBytes("1A 02 7D"));
+        Reply(CMD.Reset);
+        Reply(CMD.GetSetting_HP220);
+        Text(CMD.GetVID, "vid", 0);
+        Text(CMD.GetPID, "pid", 0);
+        Text(CMD.Getdescription, "desc", 0xAA);
+        Text(CMD.GetDeviceName, "name", 0);
+        Text(CMD.GetDotMatrixSize, "dotmatrix", 0);
+        Text(CMD.GetFirmware, "firmware", 0);
+        Text(CMD.GetFirmware_R, "firmware", 0);
+        Text(CMD.GetManufacture, "manufacture", 0);
+        Text(CMD.GetSerial, "serial", 0);
+        Text(CMD.GetSerial_R, "serial", 0);
+        List(CMD.GetBaudRatelist, "baud", 0x0B);
+        List(CMD.GetScreenModelist, "screen", 0);
+        List(CMD.GetInterCharlist, "inter", 0x0B);
+        List(CMD.GetCodePagelist, "codepage", 0x0B);
+        List(CMD.GetCommandModelist, "cmdmode", 0x0B);
+        On(CMD.GetStandbyMode, () =>
+        {
+            int[] s = Ints("standby");
+            Write((byte)s[0], (byte)(s[1] & 0xFF), (byte)(s[1] >> 8), 0xAA);
+        });
+        On(CMD.GetWelcomemessage1.Take(4).ToArray(), () =>
+        {
+            int line = Next();
+            byte scroll = (byte)Int("scroll" + line);
+            byte[] body = Hex("msg" + line);
+            if (Int("type") == 13) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0, 0xAA }).ToArray());
+            else Write(new byte[] { 0xFF, scroll }.Concat(body).Concat(new byte[] { 0xFF, 0xAA }).ToArray());
+        });
+        On(CMD.GetMsgType, () => Write((byte)Int("msgtype"), 0xAA));
+        On(CMD.GetBrightness, () => Write((byte)Int("brightness"), 0xAA));
+        On(HexBytes("1A 24 62 26"), () =>
+        {
+            int[] a = Ints("adv");
+            Write((byte)a[0], (byte)a[1], 0);
+        });
+        On(HexBytes("1A 24 62 2C"), () =>
+        {
+            int[] f = Ints("fontcolor"), b = Ints("bgcolor");
+            Write(0x46, 0, (byte)f[2], (byte)f[1], (byte)f[0], 0, (byte)b[2], (byte)b[1], (byte)b[0], 0, 0, 0, 0, 0x0B);
+        });
+        On(CMD.GetSetting_LM930, () => Write(new byte[] { 0xAA }.Concat(LM930Block()).ToArray()));
+        // The media list: this display holds no playlist file yet.
+        On(HexBytes("35034576"), () =>
+        {
+            int n = Next();
+            for (int i = 0; i < n; i++) Next();
+            Write(1);
+        });
+
+        List<byte> pending = new List<byte>();
+        while (true)
+        {
+            int b = input.ReadByte();
+            if (b < 0) return;
+            pending.Add((byte)b);
+            while (pending.Count > 0)
+            {
+                var match = commands.FirstOrDefault(c => c.Key.Length == pending.Count && c.Key.SequenceEqual(pending));
+                if (match.Key != null)
+                {
+                    if (File.Exists(StatePath) && File.GetLastWriteTimeUtc(StatePath) != stateTime) Load();
+                    Log(BitConverter.ToString(match.Key));
+                    pending.Clear();
+                    match.Value();
+                    output.Flush();
+                }
+                else if (commands.Any(c => c.Key.Length > pending.Count && c.Key.Take(pending.Count).SequenceEqual(pending))) break;
+                else
+                {
+                    Log("unknown " + pending[0].ToString("X2"));
+                    pending.RemoveAt(0);
+                }
+            }
+        }
+    }
+
+    static string StatePath { get { return Path.Combine(folder, "state.txt"); } }
+
+    static void On(byte[] command, Action action)
+    {
+        commands.Add(new KeyValuePair<byte[], Action>((byte[])command.Clone(), action));
+    }
+
+    /// <summary>A command the display takes without answering.</summary>
+    static void Reply(byte[] command)
+    {
+        On(command, () => { });
+    }
+
+    /// <summary>A query answered with a text and an end byte.</summary>
+    static void Text(byte[] command, string key, byte end)
+    {
+        On(command, () => Write(Encoding.ASCII.GetBytes(Value(key)).Concat(new[] { end }).ToArray()));
+    }
+
+    /// <summary>
+    /// A list query: the current value, then each entry's value byte and text, entries
+    /// separated by 0A, then the end byte. A list is kept as "current|value:text|...".
+    /// </summary>
+    static void List(byte[] command, string key, byte end)
+    {
+        On(command, () =>
+        {
+            string[] parts = state[key].Split('|');
+            List<byte> reply = new List<byte> { byte.Parse(parts[0]) };
+            for (int i = 1; i < parts.Length; i++)
+            {
+                if (i > 1) reply.Add(0x0A);
+                int colon = parts[i].IndexOf(':');
+                reply.Add(byte.Parse(parts[i].Substring(0, colon)));
+                reply.AddRange(Encoding.ASCII.GetBytes(parts[i].Substring(colon + 1)));
+            }
+            reply.Add(end);
+            Write(reply.ToArray());
+        });
+    }
+
+    /// <summary>
+    /// The 256-byte settings block of the GetSetting_LM930 family: byte 0-1 the standby mark,
+    /// 4-7 baud, screen, inter-char and code page, 8-9 the scroll flags, 11 the mount surface,
+    /// line 1 from byte 16 and line 2 from byte 96.
+    /// </summary>
+    static byte[] LM930Block()
+    {
+        byte[] block = new byte[256];
+        block[0] = 0x16;
+        block[1] = 130;
+        string[] lists = { "baud", "screen", "inter", "codepage" };
+        for (int i = 0; i < 4; i++) block[4 + i] = byte.Parse(state[lists[i]].Split('|')[0]);
+        block[8] = (byte)Int("scroll1");
+        block[9] = (byte)Int("scroll2");
+        block[11] = (byte)Int("mount");
+        Hex("msg1").Take(79).ToArray().CopyTo(block, 16);
+        Hex("msg2").Take(79).ToArray().CopyTo(block, 96);
+        return block;
+    }
+
+    static int Next()
+    {
+        int b = input.ReadByte();
+        if (b < 0) Environment.Exit(0);
+        return b;
+    }
+
+    static void Write(params byte[] data)
+    {
+        output.Write(data, 0, data.Length);
+    }
+
+    static void Set(string key, string value)
+    {
+        state[key] = value;
+    }
+
+    /// <summary>A key the display has never held reads as empty, or 0.</summary>
+    static string Value(string key)
+    {
+        string value;
+        return state.TryGetValue(key, out value) ? value : "";
+    }
+
+    static int Int(string key)
+    {
+        int value;
+        return int.TryParse(Value(key), out value) ? value : 0;
+    }
+
+    static int[] Ints(string key)
+    {
+        return Value(key).Split(',').Select(int.Parse).ToArray();
+    }
+
+    static byte[] Hex(string key)
+    {
+        return HexBytes(Value(key));
+    }
+
+    static byte[] HexBytes(string hex)
+    {
+        hex = hex.Replace(" ", "");
+        return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16)).ToArray();
+    }
+
+    static void Load()
+    {
+        foreach (string line in File.ReadAllLines(StatePath))
+            if (line.Contains('=')) Set(line.Substring(0, line.IndexOf('=')), line.Substring(line.IndexOf('=') + 1));
+        stateTime = File.GetLastWriteTimeUtc(StatePath);
+    }
+
+    static void Save()
+    {
+        File.WriteAllLines(StatePath, state.Select(kv => kv.Key + "=" + kv.Value));
+        stateTime = File.GetLastWriteTimeUtc(StatePath);
+    }
+
+    static void Log(string text)
+    {
+        File.AppendAllText(Path.Combine(folder, "device.log"), text + "\n");
+    }
+}

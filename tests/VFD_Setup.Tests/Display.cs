@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace VFD_Setup.Tests
+{
+    /// <summary>
+    /// The device stand-in (stubs/start-device) on Port, with its state and log in a new folder.
+    /// </summary>
+    public sealed class Display : IDisposable
+    {
+        public const string Port = "/dev/ttyUSB9";
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "vfd-display-" + Guid.NewGuid().ToString("N"));
+        readonly Process socat;
+
+        public static string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+
+        public Display(params string[] state)
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllLines(StatePath, state);
+            socat = Process.Start(new ProcessStartInfo(Path.Combine(Repo, "stubs", "start-device"), Port + " " + Folder) { UseShellExecute = false });
+            for (int i = 0; i < 200 && !(File.Exists(Port) && Log.Length > 0); i++) Thread.Sleep(100);
+        }
+
+        string StatePath { get { return Path.Combine(Folder, "state.txt"); } }
+
+        public string this[string key]
+        {
+            get { return File.ReadAllLines(StatePath).First(l => l.StartsWith(key + "=")).Substring(key.Length + 1); }
+            set { File.WriteAllLines(StatePath, File.ReadAllLines(StatePath).Where(l => !l.StartsWith(key + "=")).Concat(new[] { key + "=" + value })); }
+        }
+
+        /// <summary>The commands the display received, in order, after its start.</summary>
+        public string[] Log
+        {
+            get { string log = Path.Combine(Folder, "device.log"); return File.Exists(log) ? File.ReadAllLines(log) : new string[0]; }
+        }
+
+        public void Dispose()
+        {
+            if (!socat.HasExited) socat.Kill();
+            socat.WaitForExit();
+            File.Delete(Port);
+        }
+    }
+}
