@@ -136,19 +136,18 @@ namespace VFD_Setup
             TextBox[] txtb = new TextBox[] { textBox01, textBox02, textBox03, textBox05, textBox08 };
             CheckBox[] ckb = new CheckBox[] { checkBox01, checkBox02, checkBox03, checkBox05, checkBox08 };
             AllEnabled(false);
-            // Builds "VID-PID-description-name-serial-". An unchecked field leaves an empty slot,
-            // which Down_advSet skips. VID and PID keep only their last four characters, so
-            // "0x0B4D" becomes "0B4D", and shorter text throws. A '-' typed into any field shifts
-            // every later field.
+            // Builds "VID\tPID\tdescription\tname\tserial\t". An unchecked field leaves an empty
+            // slot, which Down_advSet skips. VID and PID keep only their last four characters, so
+            // "0x0B4D" becomes "0B4D", and shorter text throws.
             string stmp = string.Empty;
             //vender ID
-            stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "-";
+            stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
             //PID
-            stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "-";
+            stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
             for (int i = 2; i < ckb.Length; i++)
             {//vender driver-version-description-DeviceName-SerialNumber
                 if (ckb[i].Checked) stmp += txtb[i].Text;
-                stmp += "-";
+                stmp += "\t";
             }
             if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
             AllEnabled(true);
@@ -173,7 +172,7 @@ namespace VFD_Setup
             string tmpModel = Model_CB.SelectedItem.ToString();
             try
             {
-                string[] stmp = { "-" };
+                string[] stmp = { "\t" };
                 // Slots are 0 VID, 1 PID, 2 description, 3 device name and 4 serial number.
                 string[] tmp = sSeting.Split(stmp, StringSplitOptions.None);
                 //open

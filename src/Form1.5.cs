@@ -180,7 +180,7 @@ namespace VFD_Setup
                         // The fields are two-digit decimal indexes, except the single digits for
                         // scroll mode and inter-character. Each field has to stay at its width or
                         // every later byte shifts.
-                        string stra = "5B22002" + String.Format("{0:00}{1:00}{2}{3}{4:00}{5:00}15", CB_Basic06.SelectedIndex, CB_Basic01.SelectedIndex, ScrollMode, inchar, CB_Basic05.SelectedIndex);
+                        string stra = "5B22002" + String.Format("{0:00}{1:00}{2}{3}{4:00}15", CB_Basic06.SelectedIndex, CB_Basic01.SelectedIndex, ScrollMode, inchar, CB_Basic05.SelectedIndex);
                         string L1data = string.Empty, L2data = string.Empty;
                         for (int i = 0; i < MsgL1.Length; i++) L1data += MsgL1[i].Text.PadLeft(iMsgL, '0');
                         for (int i = 0; i < MsgL2.Length; i++) L2data += MsgL2[i].Text.PadLeft(iMsgL, '0');

@@ -50,7 +50,8 @@ namespace VFD_Setup
         string[] DevicesModel = { "ADM2x12S-U1", "ADM2x12S-U2", "ADM2x16S-U1", "ADM2x16S-U2", "ADM2x20S-U1", "ADM2x20S-U2",
                                   "ADM2x24S-U1", "ADM2x24S-U2", "ADM2x12SLP-U1", "ADM2x12SLP-U2", "ADM2x16SLP-U1", "ADM2x16SLP-U2",
                                   "ADM2x20SLP-U1", "ADM2x20SLP-U2", "ADM2x24SLP-U1", "ADM2x24SLP-U2",
-                                  "LED-16D", "LED-32DMK", "LED-32DM", "LED-32DK", "LED-32D" };
+                                  "LED-16D", "LED-32DMK", "LED-32DM", "LED-32DK", "LED-32D", "LM780CP", "LM760CP", "LM750CP", "LM741CP",
+                                  "LM740CPN", "LM740CP", "LM736", "LM730CP", "LM720CP", "LM710CP", "LM7101CP", "LG7101CP", "LCM700", "LMxx700" };
 
         //客戶專屬baudrate
         string[] sADBaudList = new string[] { };

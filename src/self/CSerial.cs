@@ -66,11 +66,13 @@ namespace self
             catch { }
         }
 
+        /// <summary>
+        /// Drops what has come in and not been read, so the next read gets only the answer to
+        /// what is sent next. What was written is still sent.
+        /// </summary>
         public void ClearComPortBuff()
         {
-            if (!port.IsOpen) return;
-            port.DiscardInBuffer();
-            port.DiscardOutBuffer();
+            if (port.IsOpen) port.DiscardInBuffer();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@
 // desc, name, firmware, ...), option lists, standby, messages. The key=value arguments set it
 // at start; Set commands change it; it is read again whenever the file changes, so a run can
 // change the display between two reads. FOLDER/device.log names each command received.
+// "refuse" names a command (its fixed bytes in hex) that the display acknowledges with 00.
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
 // messages, colours, brightness, media list).
@@ -27,6 +28,7 @@ class Device
     static string folder;
     static Dictionary<string, string> state = new Dictionary<string, string>();
     static DateTime stateTime;
+    static string command;
 
     // Each command: its fixed bytes, and what the display does after them.
     static List<KeyValuePair<byte[], Action>> commands = new List<KeyValuePair<byte[], Action>>();
@@ -96,6 +98,77 @@ class Device
             Write(0x46, 0, (byte)f[2], (byte)f[1], (byte)f[0], 0, (byte)b[2], (byte)b[1], (byte)b[0], 0, 0, 0, 0, 0x0B);
         });
         On(CMD.GetSetting_LM930, () => Write(new byte[] { 0xAA }.Concat(LM930Block()).ToArray()));
+
+        // Set: each setting is stored and acknowledged with AA.
+        string[] lists = { "baud", "screen", "inter", "codepage", "cmdmode" };
+        byte[][] setters = { CMD.SetBaudRate, CMD.SetScreenMode, CMD.SetInterChar, CMD.SetCodePage, CMD.SetCommandMode };
+        for (int i = 0; i < lists.Length; i++)
+        {
+            string key = lists[i];
+            On(setters[i].Take(4).ToArray(), () => { Current(key, Next()); Ack(); });
+        }
+        On(CMD.SetStandbyMode.Take(4).ToArray(), () =>
+        {
+            int on = Next(), low = Next(), high = Next();
+            Set("standby", on + "," + (low + high * 256));
+            Ack();
+        });
+        // A message line: line and scroll bytes, then the text up to its end mark.
+        On(CMD.SetMsg_L1.Take(4).ToArray(), () =>
+        {
+            int line = Next();
+            Set("scroll" + line, Next().ToString());
+            byte[] end = Int("type") == 13 ? new byte[] { 0x1B, 0x2B, 0x1F } : new byte[] { 0x01 };
+            Set("msg" + line, BitConverter.ToString(Until(end)).Replace("-", ""));
+            Ack();
+            Ack();
+        });
+        On(CMD.SetMsgType.Take(4).ToArray(), () => { Set("msgtype", Next().ToString()); Ack(); });
+        On(CMD.SetBrightness.Take(4).ToArray(), () => { Set("brightness", Next().ToString()); Ack(); });
+        On(CMD.ChangeBrightness_TD820.Take(4).ToArray(), () => Set("brightness", Next().ToString()));
+        Reply(HexBytes("1D 49 F1"));
+        On(CMD.SetColor, () =>
+        {
+            Ack();
+            for (int i = 0; i < 2; i++)
+            {
+                int tag = Next(), b = Next(), g = Next(), r = Next();
+                Set(tag == 0x46 ? "fontcolor" : "bgcolor", r + "," + g + "," + b);
+            }
+            Ack();
+            Ack();
+        });
+        On(HexBytes("5A5AF0A5"), () =>
+        {
+            Set("adv", Next() + "," + Ints("adv")[1]);
+            Write(0);
+        });
+        Reply(Encoding.ASCII.GetBytes("^RST".PadRight(40)));
+        On(CMD.SetSetting_LM930, () =>
+        {
+            Write(0xAA);
+            output.Flush();
+            byte[] block = new byte[256];
+            for (int i = 0; i < 256; i++) block[i] = (byte)Next();
+            string[] blockLists = { "baud", "inter", "codepage", "cmdmode" };
+            for (int i = 0; i < 4; i++) Current(blockLists[i], block[4 + i]);
+            Set("scroll1", block[8].ToString());
+            Set("scroll2", block[9].ToString());
+            Set("mount", block[11].ToString());
+            Set("msg1", BitConverter.ToString(block, 16, 80).Replace("-", ""));
+            Set("msg2", BitConverter.ToString(block, 96, 80).Replace("-", ""));
+            Ack();
+        });
+        Reply(CMD.ReStart);
+        Reply(CMD.ReStart_R);
+        // The USB identity: each field's text up to a zero byte.
+        byte[][] identity = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName, CMD.SetSerial };
+        string[] fields = { "vid", "pid", "desc", "name", "serial" };
+        for (int i = 0; i < identity.Length; i++)
+        {
+            string key = fields[i];
+            On(identity[i], () => { Set(key, Encoding.ASCII.GetString(Until(new byte[] { 0 }))); Ack(); });
+        }
         // The media list: this display holds no playlist file yet.
         On(HexBytes("35034576"), () =>
         {
@@ -116,10 +189,12 @@ class Device
                 if (match.Key != null)
                 {
                     if (File.Exists(StatePath) && File.GetLastWriteTimeUtc(StatePath) != stateTime) Load();
+                    command = BitConverter.ToString(match.Key).Replace("-", "");
                     Log(BitConverter.ToString(match.Key));
                     pending.Clear();
                     match.Value();
                     output.Flush();
+                    Save();
                 }
                 else if (commands.Any(c => c.Key.Length > pending.Count && c.Key.Take(pending.Count).SequenceEqual(pending))) break;
                 else
@@ -174,22 +249,45 @@ class Device
 
     /// <summary>
     /// The 256-byte settings block of the GetSetting_LM930 family: byte 0-1 the standby mark,
-    /// 4-7 baud, screen, inter-char and code page, 8-9 the scroll flags, 11 the mount surface,
-    /// line 1 from byte 16 and line 2 from byte 96.
+    /// 4-7 baud, inter-char, code page and command mode, 8-9 the scroll flags, 11 the mount
+    /// surface, line 1 from byte 16 and line 2 from byte 96.
     /// </summary>
     static byte[] LM930Block()
     {
         byte[] block = new byte[256];
         block[0] = 0x16;
         block[1] = 130;
-        string[] lists = { "baud", "screen", "inter", "codepage" };
-        for (int i = 0; i < 4; i++) block[4 + i] = byte.Parse(state[lists[i]].Split('|')[0]);
+        string[] lists = { "baud", "inter", "codepage", "cmdmode" };
+        for (int i = 0; i < 4; i++) block[4 + i] = byte.Parse(Value(lists[i]).Split('|')[0]);
         block[8] = (byte)Int("scroll1");
         block[9] = (byte)Int("scroll2");
         block[11] = (byte)Int("mount");
-        Hex("msg1").Take(79).ToArray().CopyTo(block, 16);
-        Hex("msg2").Take(79).ToArray().CopyTo(block, 96);
+        Hex("msg1").Take(80).ToArray().CopyTo(block, 16);
+        Hex("msg2").Take(80).ToArray().CopyTo(block, 96);
         return block;
+    }
+
+    /// <summary>
+    /// Acknowledges the command with AA, or with 00 where the state's "refuse" names it.
+    /// </summary>
+    static void Ack()
+    {
+        Write(Value("refuse") == command ? (byte)0 : (byte)0xAA);
+    }
+
+    /// <summary>Sets the current value of a list kept as "current|value:text|...".</summary>
+    static void Current(string key, int value)
+    {
+        string list = Value(key);
+        Set(key, value + list.Substring(Math.Max(list.IndexOf('|'), 0)));
+    }
+
+    /// <summary>Reads up to the end mark, which is left out.</summary>
+    static byte[] Until(byte[] end)
+    {
+        List<byte> data = new List<byte>();
+        while (data.Count < end.Length || !data.Skip(data.Count - end.Length).SequenceEqual(end)) data.Add((byte)Next());
+        return data.Take(data.Count - end.Length).ToArray();
     }
 
     static int Next()

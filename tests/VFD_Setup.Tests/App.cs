@@ -90,6 +90,35 @@ namespace VFD_Setup.Tests
             return shown;
         }
 
+        /// <summary>The text of a control, as the user sees it.</summary>
+        public string Text(string name)
+        {
+            return Do(() => Get<Control>(name).Text);
+        }
+
+        /// <summary>Types text into a box and leaves it, as a user does.</summary>
+        public void Type(string name, string text)
+        {
+            Do(() =>
+            {
+                TextBox box = Get<TextBox>(name);
+                box.Text = text;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            });
+        }
+
+        /// <summary>Picks the entry of a list by its text.</summary>
+        public void Pick(string name, string item)
+        {
+            Do(() => Get<ComboBox>(name).SelectedItem = item);
+        }
+
+        /// <summary>Turns R&amp;D mode on or off by pasting "R&amp;D" into the first hex cell.</summary>
+        public void RD()
+        {
+            Do(() => Get<TextBox>("MsgL1_01").Text = "R&D");
+        }
+
         public void Dispose()
         {
             Do(() => Form.Close());
