@@ -154,45 +154,31 @@ namespace VFD_Setup
                 // An empty model box is filled from the combo box so the saved first line always
                 // carries a model name.
                 textBox05.Text = textBox05.Text == "" ? Model_CB.SelectedItem.ToString() : textBox05.Text;
-                StreamWriter sw = new StreamWriter(saveFileDialog1.FileName);
-                // Line 1: firmware type, model, seven combo indices, and the two scroll flags
-                // joined as one field such as "OX".
-                sw.WriteLine(Firmware_type + "," + textBox05.Text + "," + CB_Basic01.SelectedIndex.ToString() + "," + CB_Basic02.SelectedIndex.ToString() + "," + CB_Basic03.SelectedIndex.ToString() + "," + CB_Basic04.SelectedIndex.ToString() + "," + CB_Basic05.SelectedIndex.ToString() + "," + CB_Basic06.SelectedIndex.ToString() + "," + (Scroll_CK1.Checked ? "O" : "X") + (Scroll_CK2.Checked ? "O" : "X") + "," + CB_Basic07.SelectedIndex.ToString());
-                // Firmware type 12 files carry no message lines, so readers must not expect lines
-                // 2 and 3 for it.
-                if (Firmware_type != 12)
-                {
-                    sw.WriteLine(TX_Msg01.Text);
-                    sw.WriteLine(TX_Msg02.Text);
-                }
+                // The layout test2set reads: lines end in CR LF, fields of a row are tab-separated.
+                StreamWriter sw = new StreamWriter(saveFileDialog1.FileName) { NewLine = "\r\n" };
+                // Line 1: firmware type, model, six combo indices, the two scroll flags, the
+                // seventh combo index, then the two messages as "Row" parts.
+                sw.WriteLine(Firmware_type + "," + textBox05.Text + "," + CB_Basic01.SelectedIndex.ToString() + "," + CB_Basic02.SelectedIndex.ToString() + "," + CB_Basic03.SelectedIndex.ToString() + "," + CB_Basic04.SelectedIndex.ToString() + "," + CB_Basic05.SelectedIndex.ToString() + "," + CB_Basic06.SelectedIndex.ToString() + "," + Scroll_CK1.Checked + "," + Scroll_CK2.Checked + "," + CB_Basic07.SelectedIndex.ToString() + "Row" + TX_Msg01.Text + "Row" + TX_Msg02.Text);
+                // Line 2: the six option lists as shown.
+                sw.WriteLine(string.Join("\t", new[] { CB_Basic01, CB_Basic02, CB_Basic03, CB_Basic04, CB_Basic05, CB_Basic06 }.Select(cb => string.Join(",", cb.Items.Cast<object>()))));
 
                 if (Firmware_type == 9 || Firmware_type == 10 || textBox05.Text.Contains("KH194T_AB") || textBox05.Text.Contains("KH102T_AB"))
                 {
-                    // Trailing "Custom" entries are dropped by count from the end; this assumes
-                    // every Custom entry sits after all real baud rates, e.g. 6 entries with one
-                    // Custom writes the first 5.
-                    int iBaudCount = sBaudRateList.Length;
-                    foreach (string sBaud in sBaudRateList)
-                    {
-                        if (sBaud.Contains("Custom")) iBaudCount--;
-                    }
-                    sw.WriteLine("3,0," + string.Join(",", sBaudRateList, 0, iBaudCount) + "," + string.Join(",", sScreenModeList) + "," + string.Join(",", sInterCharList) + "," + string.Join(",", sCodePageList) + "," + string.Join(",", sCommandModeList) + "," + string.Join(",", sStandbyMode) + "," + string.Join(",", sUpsideDown));
-                    // This variant's value line repeats the "3,0" tag and inserts the model name,
-                    // unlike the "4,0" line of the other branch.
-                    sw.WriteLine("3,0," + textBox05.Text + "," + SetupHelpers.aInt2String(",", iBaudRateList) + "," + SetupHelpers.aInt2String(",", iInterCharList) + "," + SetupHelpers.aInt2String(",", iCodePageList) + "," + SetupHelpers.aInt2String(",", iCommandModeList) + "," + SetupHelpers.aInt2String(",", iUpsideDown));
+                    // This variant's value row is tagged with the model name and has no screen
+                    // modes, unlike the "Row0" row of the other branch.
+                    sw.WriteLine("Row" + textBox05.Text + "\t" + SetupHelpers.aInt2String(",", iBaudRateList) + "\t" + SetupHelpers.aInt2String(",", iInterCharList) + "\t" + SetupHelpers.aInt2String(",", iCodePageList) + "\t" + SetupHelpers.aInt2String(",", iCommandModeList) + "\t" + SetupHelpers.aInt2String(",", iUpsideDown));
                 }
                 else
                 {
-                    sw.WriteLine("3,0," + string.Join(",", sBaudRateList) + "," + string.Join(",", sScreenModeList) + "," + string.Join(",", sInterCharList) + "," + string.Join(",", sCodePageList) + "," + string.Join(",", sCommandModeList) + "," + string.Join(",", sStandbyMode) + "," + string.Join(",", sUpsideDown));
-                    sw.WriteLine("4,0," + SetupHelpers.aInt2String(",", iBaudRateList) + "," + SetupHelpers.aInt2String(",",iScreenModeList) + "," + SetupHelpers.aInt2String(",", iInterCharList) + "," + SetupHelpers.aInt2String(",", iCodePageList) + "," + SetupHelpers.aInt2String(",", iCommandModeList));
+                    sw.WriteLine("Row0\t" + SetupHelpers.aInt2String(",", iBaudRateList) + "\t" + SetupHelpers.aInt2String(",",iScreenModeList) + "\t" + SetupHelpers.aInt2String(",", iInterCharList) + "\t" + SetupHelpers.aInt2String(",", iCodePageList) + "\t" + SetupHelpers.aInt2String(",", iCommandModeList));
                 }
 
 
                 if (RDmode)
                 {
 
-                    sw.WriteLine("5," + (checkBox01.Checked ? "O" : "X") + textBox01.Text + "," + (checkBox02.Checked ? "O" : "X") + textBox02.Text + "," + (checkBox03.Checked ? "O" : "X") + textBox03.Text + "," +
-                        (checkBox05.Checked ? "O" : "X") + textBox05.Text + "," + (checkBox08.Checked ? "O" : "X") + textBox08.Text);
+                    sw.WriteLine("RowA\t" + (checkBox01.Checked ? "1:" : "0:") + textBox01.Text + "\t" + (checkBox02.Checked ? "1:" : "0:") + textBox02.Text + "\t" + (checkBox03.Checked ? "1:" : "0:") + textBox03.Text + "\t" +
+                        (checkBox05.Checked ? "1:" : "0:") + textBox05.Text + "\t" + (checkBox08.Checked ? "1:" : "0:") + textBox08.Text);
                     var checkBoxes = new CheckBox[] { CK_SP01, CK_SP02, CK_SP03, CK_SP04, CK_SP05, CK_SP06, CK_SP07, CK_SP08 };
                     // bAdvSet00 sets the count; the eight checkboxes limit it to eight entries.
                     for (int i = 0; i < bAdvSet00.Length; i++)
@@ -201,19 +187,17 @@ namespace VFD_Setup
                         AdvancedSupportFlags[i] = checkBoxes[i].Enabled ? 1 : 0;
                     }
 
-                    sw.WriteLine("7," + SetupHelpers.aInt2String(",", AdvancedSupportFlags) + "," + SetupHelpers.aInt2String(",", bAdvSet00));
+                    sw.WriteLine("RowB\t" + SetupHelpers.aInt2String(",", AdvancedSupportFlags) + "\t" + SetupHelpers.aInt2String(",", bAdvSet00));
                     if (Bt_Graphic.Visible)
                     {
                         var lbc = "";
                         for (int i = 0; i < LxB_G.Items.Count; i++) lbc = lbc + LxB_G.Items[i].ToString() + ",";
-                        // Write, not WriteLine, leaves this line unterminated with a trailing
-                        // comma, so a following "12," record starts on the same line.
-                        sw.Write("9," + (CK_MsgLogo.Checked ? "O" : "X") + "," + TX_Gsec.Text + "," + lbc);
+                        sw.WriteLine("RowC\t" + (CK_MsgLogo.Checked ? "1" : "0") + "\t" + TX_Gsec.Text + "\t" + lbc);
                     }
                 }
                 // True for KH104T_AB, KH194T_AB, KH332I, KH336I, KH376I and KH400H.
                 if (!((Model_CB.SelectedItem.ToString() != "KH104T_AB") && (Model_CB.SelectedItem.ToString() != "KH194T_AB") && (Model_CB.SelectedItem.ToString() != "KH332I") && (Model_CB.SelectedItem.ToString() != "KH336I") && (Model_CB.SelectedItem.ToString() != "KH376I")) || (Model_CB.SelectedItem.ToString() == "KH400H"))
-                    sw.WriteLine("12," + (Scroll4_CK1.Checked ? "O" : "X") + (Scroll4_CK2.Checked ? "O" : "X") + (Scroll4_CK3.Checked ? "O" : "X") + (Scroll4_CK4.Checked ? "O" : "X") + "," + TX_Msg4_01.Text + "," + TX_Msg4_02.Text + "," + TX_Msg4_03.Text + "," + 
+                    sw.WriteLine("RowMSGQUEUE\t" + Scroll4_CK1.Checked + "," + Scroll4_CK2.Checked + "," + Scroll4_CK3.Checked + "," + Scroll4_CK4.Checked + "\t" + TX_Msg4_01.Text + "\t" + TX_Msg4_02.Text + "\t" + TX_Msg4_03.Text + "\t" + 
                         TX_Msg4_04.Text);
                 if (Model_CB.SelectedItem.ToString() == "KH336I" || Model_CB.SelectedItem.ToString() == "KH376I")
                 {
@@ -222,20 +206,15 @@ namespace VFD_Setup
                         var sb = new StringBuilder();
                         for (int i = 0; i < mediaList.Items.Count; i++)
                         {
-                            // Each media entry is name followed by three subitems joined with '@',
-                            // entries separated by ','; the record opens with "13,@@@".
-                            string line = mediaList.Items[i].SubItems[0].Text + "," + mediaList.Items[i].SubItems[1].Text + "@" + mediaList.Items[i].SubItems[2].Text + "@" + mediaList.Items[i].SubItems[3].Text;
-                            sb.Append(line);
-                            if (i != mediaList.Items.Count - 1)
-                            {
-                                sb.Append(",");
-                            }
+                            // Each media entry is "number:name#seconds-size", the playlist's line.
+                            string line = mediaList.Items[i].SubItems[0].Text + ":" + mediaList.Items[i].SubItems[1].Text + "#" + mediaList.Items[i].SubItems[2].Text + "-" + mediaList.Items[i].SubItems[3].Text;
+                            sb.Append("\t" + line);
                         }
-                        sw.WriteLine("13,@@@" + sb);
+                        sw.WriteLine("RowPLAYLIST" + sb);
                     }
                     // Colours are stored as signed ARGB integers, so opaque colours come out
                     // negative.
-                    sw.WriteLine("14-procce," + Convert.ToString(PB_FontColor.BackColor.ToArgb()) + "," + Convert.ToString(PB_FontbgColor.BackColor.ToArgb()) + "," + CB_Brightness.SelectedIndex.ToString());
+                    sw.WriteLine("RowCOLOR\t" + Convert.ToString(PB_FontColor.BackColor.ToArgb()) + "\t" + Convert.ToString(PB_FontbgColor.BackColor.ToArgb()) + "\t" + CB_Brightness.SelectedIndex.ToString());
                 }
                 // Any exception before Close leaves the writer open and the file locked until
                 // finalization.

@@ -300,13 +300,12 @@ namespace VFD_Setup
             {
                 // CommandLines is null until a .txt file has been dropped, and the resulting
                 // exception is swallowed by the empty catch below.
+                bError = false;
                 for (int i = 0; i < CommandLines.Length; i++)
                 {
                     // bError is checked before each command, so an error raised by the previous
-                    // step stops the batch; the assignment below only runs while it is already
-                    // false.
+                    // step stops the batch; each batch starts clear.
                     if (bError) break;
-                    bError = false;
                     // Each line is routed by its first character, and 'B' lines by their third
                     // character, so a line shorter than three characters throws and ends the whole
                     // batch through the empty catch.

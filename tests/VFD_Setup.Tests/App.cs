@@ -63,15 +63,16 @@ namespace VFD_Setup.Tests
         }
 
         /// <summary>
-        /// Clicks the control as a user does, answers every message box it shows with its first
-        /// button and returns their texts, once the click's handler has returned.
+        /// Clicks the button as a user does, and returns once its handler has returned. Every
+        /// message box it shows is answered with its first button and its text returned; a file
+        /// dialog is given the file (or cancelled where there is none).
         /// </summary>
-        public List<string> Press(Button button, int seconds = 120)
+        public List<string> Press(Button button, string file = null, int seconds = 120)
         {
-            return Run(() => button.PerformClick(), seconds);
+            return Run(() => button.PerformClick(), file, seconds);
         }
 
-        public List<string> Run(Action action, int seconds = 120)
+        public List<string> Run(Action action, string file = null, int seconds = 120)
         {
             List<string> shown = new List<string>();
             bool done = false;
@@ -84,8 +85,22 @@ namespace VFD_Setup.Tests
                 Form box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible));
                 if (box == null) continue;
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                shown.Add(text == null ? box.Text : (string)text.GetValue(box));
-                Do(() => box.Close());
+                if (text != null)
+                {
+                    shown.Add((string)text.GetValue(box));
+                    Do(() => box.Close());
+                    continue;
+                }
+                Do(() =>
+                {
+                    Button[] buttons = box.Controls.OfType<Button>().ToArray();
+                    if (file == null) buttons.First(b => b.Text == "Cancel").PerformClick();
+                    else
+                    {
+                        box.Controls.OfType<ComboBox>().ElementAt(1).Text = file;
+                        buttons.First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    }
+                });
             }
             return shown;
         }
