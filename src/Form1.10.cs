@@ -225,6 +225,13 @@ namespace VFD_Setup
                         }
                         #endregion
                     }
+                    else
+                    {
+                        // A refused header ends the update without writing.
+                        sp.Close();
+                        label10.Text = "fail to start";
+                        return false;
+                    }
                     //--- restart to check ---
                     if (sp.IsOpen)
                     {

@@ -29,6 +29,9 @@ class Device
     static Dictionary<string, string> state = new Dictionary<string, string>();
     static DateTime stateTime;
     static string command;
+    static bool loader;
+    static byte[] flash = new byte[1 << 20];
+    static int flashEnd;
 
     // Each command: its fixed bytes, and what the display does after them.
     static List<KeyValuePair<byte[], Action>> commands = new List<KeyValuePair<byte[], Action>>();
@@ -177,6 +180,57 @@ class Device
             Write(1);
         });
 
+        // Firmware update: the loader's frames (02 check, 00 start, 01 block at a 24-bit address,
+        // 05 end), entered by the boost sequences; the flashed bytes go to FOLDER/flash.bin.
+        byte[] labau = Encoding.ASCII.GetBytes("LABAULABAU");
+        On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; Ack(); });
+        On(HexBytes("1BEA").Concat(labau).ToArray(), () => loader = true);
+        Reply(HexBytes("1D 84 00"));
+        On(HexBytes("0255AA"), () => { if (loader) Ack(); });
+        On(HexBytes("0055AA"), () => { if (loader) Write(0xAA, 0xAA, 0xAA, 0xAA, 0xAA); });
+        On(HexBytes("0155AA"), () =>
+        {
+            int address = Next() << 16 | Next() << 8 | Next();
+            for (int i = 0; i < 256; i++) flash[address + i] = (byte)Next();
+            flashEnd = Math.Max(flashEnd, address + 256);
+            if (loader) Ack();
+        });
+        On(HexBytes("0555AA"), () =>
+        {
+            File.WriteAllBytes(Path.Combine(folder, "flash.bin"), flash.Take(flashEnd).ToArray());
+            loader = false;
+            Ack();
+        });
+        On(HexBytes("1D49F6"), () => Write(Encoding.ASCII.GetBytes(Value("firmware").PadRight(12, '\0')).Take(12).ToArray()));
+        // A file upload (TD firmware, fonts): the name, CRC-32 and length, then 8192-byte blocks,
+        // each acknowledged with AA, then 00 when the CRC matches; the file goes to FOLDER.
+        On(HexBytes("1D49B002"), () =>
+        {
+            byte[] name = new byte[Next()];
+            for (int i = 0; i < name.Length; i++) name[i] = (byte)Next();
+            byte[] crc = new byte[4];
+            for (int i = 0; i < 4; i++) crc[i] = (byte)Next();
+            int length = Next() | Next() << 8 | Next() << 16 | Next() << 24;
+            Next();
+            if (Value("refuse") == command) { Write(1); return; }
+            Write(0);
+            output.Flush();
+            byte[] data = new byte[length];
+            for (int done = 0; done < length; )
+            {
+                int block = Math.Min(8192, length - done);
+                for (int i = 0; i < block; i++) data[done + i] = (byte)Next();
+                done += block;
+                Write(0xAA);
+                output.Flush();
+            }
+            string file = Encoding.UTF8.GetString(name).TrimEnd('\0');
+            File.WriteAllBytes(Path.Combine(folder, string.Concat(file.Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_'))), data);
+            Write(Crc32(data).SequenceEqual(crc) ? (byte)0 : (byte)1);
+        });
+        Reply(Encoding.ASCII.GetBytes("TD"));
+        Reply(Encoding.ASCII.GetBytes("RESTART"));
+
         List<byte> pending = new List<byte>();
         while (true)
         {
@@ -288,6 +342,18 @@ class Device
         List<byte> data = new List<byte>();
         while (data.Count < end.Length || !data.Skip(data.Count - end.Length).SequenceEqual(end)) data.Add((byte)Next());
         return data.Take(data.Count - end.Length).ToArray();
+    }
+
+    /// <summary>CRC-32 (IEEE), most significant byte first.</summary>
+    static byte[] Crc32(byte[] data)
+    {
+        uint crc = 0xFFFFFFFF;
+        foreach (byte b in data)
+        {
+            crc ^= b;
+            for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+        }
+        return BitConverter.GetBytes(~crc).Reverse().ToArray();
     }
 
     static int Next()

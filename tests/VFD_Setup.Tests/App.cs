@@ -88,7 +88,7 @@ namespace VFD_Setup.Tests
                 if (text != null)
                 {
                     shown.Add((string)text.GetValue(box));
-                    Do(() => box.Close());
+                    Do(() => ((Button[])box.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box))[0].PerformClick());
                     continue;
                 }
                 Do(() =>
@@ -103,6 +103,13 @@ namespace VFD_Setup.Tests
                 });
             }
             return shown;
+        }
+
+        /// <summary>Drops files on the window, as a user does.</summary>
+        public List<string> Drop(params string[] files)
+        {
+            DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            return Run(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { drop }));
         }
 
         /// <summary>The text of a control, as the user sees it.</summary>

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,13 +10,6 @@ namespace VFD_Setup.Tests
         static string Temp(string name)
         {
             return Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + name);
-        }
-
-        /// <summary>Drops files on the window, as a user does.</summary>
-        static System.Collections.Generic.List<string> Drop(App app, params string[] files)
-        {
-            DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
-            return app.Run(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, new object[] { drop }));
         }
 
         [Fact]
@@ -55,12 +47,12 @@ namespace VFD_Setup.Tests
             File.WriteAllText(broken, "0,ADM2x12S-U1,1\r\nonly one list\r\n");
             using (App app = new App())
             {
-                Assert.Empty(Drop(app, good));
+                Assert.Empty(app.Drop(good));
                 Assert.Equal("9600", app.Text("CB_Basic01"));
                 Assert.Equal("PC850", app.Text("CB_Basic04"));
                 Assert.Equal("5 min", app.Text("CB_Basic06"));
                 Assert.Equal("Dropped text", app.Text("TX_Msg01").Trim());
-                Assert.Equal(new[] { "所選擇的檔案格式不符或有內容錯誤，重新選擇檔案" }, Drop(app, broken));
+                Assert.Equal(new[] { "所選擇的檔案格式不符或有內容錯誤，重新選擇檔案" }, app.Drop(broken));
                 Assert.True(app.Do(() => app.Get<Button>("Get_Bt").Enabled));
             }
         }
@@ -75,7 +67,7 @@ namespace VFD_Setup.Tests
             {
                 Button Find(string text) => app.Do(() => app.Form.Controls.Find("myButton", true).Cast<Button>().FirstOrDefault(b => b.Text == text));
                 Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
-                Assert.Empty(Drop(app, batch));
+                Assert.Empty(app.Drop(batch));
 
                 display["refuse"] = "5A5AF003";
                 int before = display.Log.Length;

@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VFD_Setup.Tests
+{
+    public class FirmwareTests
+    {
+        const string Sure = "Are you sure to burn ISP firmware?", Done = "The Firmware is upgraded ostopayan. !", Failed = "Firmware upgrade error. !";
+
+        /// <summary>A made image of the given size, no block of it blank, with text at places.</summary>
+        static string Image(int size, params object[] placed)
+        {
+            byte[] image = new byte[size];
+            new Random(size).NextBytes(image);
+            for (int i = 0; i < image.Length; i++) image[i] |= 1;
+            for (int i = 0; i < placed.Length; i += 2) Encoding.ASCII.GetBytes((string)placed[i + 1]).CopyTo(image, (int)placed[i]);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
+            File.WriteAllBytes(file, image);
+            return file;
+        }
+
+        static void Flashed(Display display, string image, int from, int to)
+        {
+            byte[] flash = File.ReadAllBytes(Path.Combine(display.Folder, "flash.bin"));
+            Assert.Equal(File.ReadAllBytes(image).Skip(from).Take(to - from), flash.Skip(from).Take(to - from));
+        }
+
+        [Fact]
+        public void TheImagePicksItsUpdaterAndTheDisplayHoldsItsBytes()
+        {
+            using (Display display = new Display())
+            using (App app = new App())
+            {
+                Button burn = app.Get<Button>("DownISP_Bt");
+                app.Press(app.Get<Button>("Bt_ISP"));
+
+                string lm930 = Image(128 * 1024, 10240, "Firmware  2.06.00.0", 20000, "_LM930");
+                app.Press(app.Get<Button>("LoadISP_Bt"), lm930);
+                Assert.Equal(lm930, app.Text("textBox9"));
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Flashed(display, lm930, 10240, 98304);
+
+                string lcm960 = Image(512 * 1024, 1000, "LCM960");
+                app.Press(app.Get<Button>("LoadISP_Bt"), lcm960);
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Flashed(display, lcm960, 0x4000, 0x80000);
+
+                string ld960 = Image(64 * 1024, 58860, "1000");
+                app.Press(app.Get<Button>("LoadISP_Bt"), ld960);
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Flashed(display, ld960, 4096, 65536);
+
+                string td = Image(600 * 1024);
+                string dropped = Path.ChangeExtension(td, ".bio");
+                File.Move(td, dropped);
+                app.Drop(dropped);
+                Assert.Equal(dropped, app.Text("textBox9"));
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Assert.Equal(File.ReadAllBytes(dropped), File.ReadAllBytes(Path.Combine(display.Folder, "TD_Firmware_")));
+            }
+        }
+
+        [Fact]
+        public void ARefusedUpdateEndsInTheFailureMessage()
+        {
+            using (Display display = new Display("refuse=1D49B002"))
+            using (App app = new App())
+            {
+                app.Press(app.Get<Button>("Bt_ISP"));
+                app.Press(app.Get<Button>("LoadISP_Bt"), Image(600 * 1024));
+                Assert.Equal(new[] { Sure, Failed }, app.Press(app.Get<Button>("DownISP_Bt")));
+                Assert.False(File.Exists(Path.Combine(display.Folder, "TD_Firmware_")));
+            }
+        }
+    }
+}
