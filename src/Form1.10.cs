@@ -270,7 +270,7 @@ namespace VFD_Setup
                 //Download fonts
                 for (int i = 0; i < 5; i++)
                 {
-                    ComboBox tempCB = GB_LM730.Controls.Find(("Box" + i.ToString()), true)[0] as ComboBox;
+                    ComboBox tempCB = GB_LM730.Controls.Find((StringTable.StringLookup.ol99ukmDA(1328) + i.ToString()), true)[0] as ComboBox;
                     //Choose codepage.
                     int CP_index = tempCB.SelectedIndex;
                     //Codepage
@@ -370,7 +370,7 @@ namespace VFD_Setup
                     iCodePageList = CBsetting(sp, CMD.GetCodePagelist, codePageBox, 0x0B, null);
 
                     Console.WriteLine(codePageBox.SelectedIndex);
-                    ComboBox tempCB = GB_LM730.Controls.Find("Box" + Current_CodePage_Set.ToString(), true)[0] as ComboBox;
+                    ComboBox tempCB = GB_LM730.Controls.Find(StringTable.StringLookup.ol99ukmDA(1328) + Current_CodePage_Set.ToString(), true)[0] as ComboBox;
                     //Set Current code page.
                     ReadSetting[7] = (byte)iCodePageList[Current_CodePage_Set];
                     Console.WriteLine(tempCB.Items[Current_CodePage_Set]);
@@ -448,7 +448,7 @@ namespace VFD_Setup
                         {
                             // The other four slots are filled by code page number in the file
                             // name. When several files match, the last one found is used.
-                            if (Files[i].Contains("852")) inputPath[1] = Files[i];
+                            if (Files[i].Contains("950")) inputPath[1] = Files[i];
                             else if (Files[i].Contains("936")) inputPath[2] = Files[i];
                             else if (Files[i].Contains("949")) inputPath[3] = Files[i];
                             else if (Files[i].Contains("932")) inputPath[4] = Files[i];

@@ -651,13 +651,13 @@ namespace VFD_Setup
                 Send("".PadRight(0x3C).Replace("   ", "  ムヨ"));
             else if (sender.Equals(Bt_AllText)) // Full text
                 Send("", 2);
-            else if (sender.Equals(Bt_Codepage01) && GB_Codepage.Text == "Custom") //Codepage Setting1
+            else if (sender.Equals(Bt_Codepage01) && GB_Codepage.Text == "CODE PAGE") //Codepage Setting1
                 Send(Codepage(0x80));
-            else if (sender.Equals(Bt_Codepage02) && GB_Codepage.Text == "Custom") //Codepage Setting2
+            else if (sender.Equals(Bt_Codepage02) && GB_Codepage.Text == "CODE PAGE") //Codepage Setting2
                 Send(Codepage(0xA0));
-            else if (sender.Equals(Bt_Codepage03) && GB_Codepage.Text == "Custom") //Codepage Setting3
+            else if (sender.Equals(Bt_Codepage03) && GB_Codepage.Text == "CODE PAGE") //Codepage Setting3
                 Send(Codepage(0xC0));
-            else if (sender.Equals(Bt_Codepage04) && GB_Codepage.Text == "Custom") //Codepage Setting4
+            else if (sender.Equals(Bt_Codepage04) && GB_Codepage.Text == "CODE PAGE") //Codepage Setting4
                 Send(Codepage(0xE0));
             else if (sender.Equals(Bt_Codepage01)) //Codepage 0 - 0x1F
                 Send(Codepage(0x20));
@@ -693,16 +693,16 @@ namespace VFD_Setup
             // Text Insert
             Com_TD = "FF 00 " + string.Format(@"1B 74 {0:X2}", iCodePageList[CB_Codepage.SelectedIndex]) + Com_TD;
             // 1B 73 01 and 1B 73 00 wrap the text to turn reverse on and then off again.
-            if (Ck_R.Checked)
+            if (RowCheckBox.Checked)
                 Com_TD = "1B 73 01" + Com_TD + "1B 73 00";
-            if (Ck_B.Checked)
+            if (BlinkCheckBox.Checked)
             {
                 blink = true;
                 Com_TD += "1B 68 01";
             }
             // blink remembers that blinking was turned on, so the off command 1B 68 00 is sent
             // once, when the box is cleared.
-            if (!Ck_B.Checked && blink)
+            if (!BlinkCheckBox.Checked && blink)
             {
                 blink = false;
                 Com_TD += "1B 68 00";

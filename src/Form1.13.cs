@@ -43,9 +43,9 @@ namespace VFD_Setup
                         logo_progressBar.Value = r;
                         LxB_G.SelectedIndex = r;
                         Application.DoEvents();
-                        // The leading backslash resolves against the root of the current drive,
-                        // not the program folder.
-                        string filename = "\\logo\\" + LxB_G.SelectedItem.ToString() + ".vfd";
+                        // The list's logos are the pictures Bt_Gadd_Click saved in the program's tmp
+                        // folder.
+                        string filename = Path.Combine(Application.StartupPath, "tmp", LxB_G.SelectedItem.ToString() + ".bmp");
                         if (!File.Exists(filename)) continue;
                         // Copying into oBitmap and then disposing the file-based bitmap releases
                         // the lock GDI+ holds on the source file.
@@ -93,7 +93,7 @@ namespace VFD_Setup
                     {//Download to LED display
                         LxB_G.SelectedIndex = r;
                         Application.DoEvents();
-                        string filename = "\\logo\\" + LxB_G.SelectedItem.ToString() + ".vfd";
+                        string filename = Path.Combine(Application.StartupPath, "tmp", LxB_G.SelectedItem.ToString() + ".bmp");
                         if (!File.Exists(filename)) continue;
                         Bitmap bObmap = new Bitmap(filename);
                         oBitmap = new Bitmap(bObmap);//set image
@@ -327,7 +327,7 @@ namespace VFD_Setup
                         int ncodePage = SetupHelpers.ToInt(Codepage_num.Text);
                         try
                         {
-                            if (CodePage == 0) CodePage = 437;
+                            if (ncodePage == 0) ncodePage = 437;
                             // Probing the number first lets an unknown or unsupported code page
                             // fall back to 437.
                             Encoding t = Encoding.GetEncoding(ncodePage);

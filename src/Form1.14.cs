@@ -159,7 +159,7 @@ namespace VFD_Setup
                 int firstPageCount = selectedFiles[0].Length > 0 ? 108 : 62;
                 // The maximum allows for a base code page that this handler never sends, so the
                 // bar does not reach 100% here.
-                this.FUprogressBar.Maximum = this.DownCW_CK.Checked ? firstPageCount : 768 + firstPageCount;
+                this.FUprogressBar.Maximum = this.DownCW_CK.Checked ? pageCount : 768 + firstPageCount;
                 this.FUprogressBar.Minimum = 0;
                 this.FUprogressBar.Value = 0;
                 byte[] command = new byte[3]

@@ -239,10 +239,9 @@ namespace VFD_Setup
             if (Model_CB.SelectedItem.ToString() == "LM730CP")
             {
                 DownCW_Bt.Location = new Point(360, 80);
-                DownCW_Bt.Click += new EventHandler(DownLM730CP_Bt_Click);
-                // DownCW_Bt is moved between the two group boxes. Adding it to a new Controls
-                // collection takes it out of the old one.
-                GB_LM730.Controls.Add(DownCW_Bt);
+                // DownCW_Bt is moved between the two group boxes, with the five code page lists.
+                // Adding it to a new Controls collection takes it out of the old one.
+                create_LM730CP_CB(GB_LM730);
                 // The download group box is hidden for models whose button reads plain "ISP".
                 GB_LM730.Visible = BtText != "ISP";
             }

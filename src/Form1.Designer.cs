@@ -143,8 +143,6 @@ namespace VFD_Setup
             this.Text_T = new System.Windows.Forms.TextBox();
             this.Text_R = new System.Windows.Forms.TextBox();
             this.Text_C = new System.Windows.Forms.TextBox();
-            this.Ck_R = new System.Windows.Forms.CheckBox();
-            this.Ck_B = new System.Windows.Forms.CheckBox();
             this.RowCheckBox = new System.Windows.Forms.CheckBox();
             this.BlinkCheckBox = new System.Windows.Forms.CheckBox();
             this.Bt_Text01 = new System.Windows.Forms.Button();
@@ -1643,39 +1641,21 @@ namespace VFD_Setup
             this.Text_C.TabIndex = 2;
             this.Text_C.Text = "1";
             // 
-            // Ck_R
-            // 
-            this.Ck_R.Location = new System.Drawing.Point(10, 80);
-            this.Ck_R.Name = "Ck_R";
-            this.Ck_R.Size = new System.Drawing.Size(80, 24);
-            this.Ck_R.TabIndex = 3;
-            this.Ck_R.Text = "Reverse";
-            // 
-            // Ck_B
-            // 
-            this.Ck_B.Location = new System.Drawing.Point(100, 80);
-            this.Ck_B.Name = "Ck_B";
-            this.Ck_B.Size = new System.Drawing.Size(80, 24);
-            this.Ck_B.TabIndex = 4;
-            this.Ck_B.Text = "Blink";
-            // 
             // RowCheckBox
             // 
-            this.RowCheckBox.Location = new System.Drawing.Point(10, 110);
+            this.RowCheckBox.Location = new System.Drawing.Point(10, 80);
             this.RowCheckBox.Name = "RowCheckBox";
             this.RowCheckBox.Size = new System.Drawing.Size(80, 24);
             this.RowCheckBox.TabIndex = 5;
-            this.RowCheckBox.Text = "Row";
-            this.RowCheckBox.Visible = false;
+            this.RowCheckBox.Text = "Reverse";
             // 
             // BlinkCheckBox
             // 
-            this.BlinkCheckBox.Location = new System.Drawing.Point(100, 110);
+            this.BlinkCheckBox.Location = new System.Drawing.Point(100, 80);
             this.BlinkCheckBox.Name = "BlinkCheckBox";
             this.BlinkCheckBox.Size = new System.Drawing.Size(80, 24);
             this.BlinkCheckBox.TabIndex = 6;
             this.BlinkCheckBox.Text = "Blink";
-            this.BlinkCheckBox.Visible = false;
             // 
             // Bt_Text01
             // 
@@ -1718,8 +1698,6 @@ namespace VFD_Setup
             this.GB_Text.Controls.Add(this.Text_T);
             this.GB_Text.Controls.Add(this.Text_R);
             this.GB_Text.Controls.Add(this.Text_C);
-            this.GB_Text.Controls.Add(this.Ck_R);
-            this.GB_Text.Controls.Add(this.Ck_B);
             this.GB_Text.Controls.Add(this.RowCheckBox);
             this.GB_Text.Controls.Add(this.BlinkCheckBox);
             this.GB_Text.Controls.Add(this.Bt_Text01);
@@ -3128,8 +3106,6 @@ namespace VFD_Setup
         private System.Windows.Forms.TextBox Text_T;
         private System.Windows.Forms.TextBox Text_R;
         private System.Windows.Forms.TextBox Text_C;
-        private System.Windows.Forms.CheckBox Ck_R;
-        private System.Windows.Forms.CheckBox Ck_B;
         private System.Windows.Forms.CheckBox RowCheckBox;
         private System.Windows.Forms.CheckBox BlinkCheckBox;
         private System.Windows.Forms.Button Bt_Text01;

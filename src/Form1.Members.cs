@@ -24,11 +24,18 @@ namespace VFD_Setup
         string[] interCharNames = null;
 
         /// <summary>
-        /// The display's code page names; _sCodePageList keeps their numbers.
+        /// The display's code page names, which the test page lists; _sCodePageList keeps their
+        /// numbers.
         /// </summary>
-        string[] sCodePageList { get { return codePageNames; } set { codePageNames = value; _sCodePageList = value == null ? null : SetupHelpers.ToInt(value); } }
+        string[] sCodePageList { get { return codePageNames; } set { codePageNames = value; _sCodePageList = value == null ? null : SetupHelpers.ToInt(value); Listed(CB_Codepage, value); } }
 
-        string[] sInterCharList { get { return interCharNames; } set { interCharNames = value; _sInterCharList = value == null ? null : SetupHelpers.ToInt(value); } }
+        string[] sInterCharList { get { return interCharNames; } set { interCharNames = value; _sInterCharList = value == null ? null : SetupHelpers.ToInt(value); Listed(CB_InterChar, value); } }
+
+        static void Listed(ComboBox list, string[] items)
+        {
+            list.Items.Clear();
+            if (items != null) list.Items.AddRange(items);
+        }
 
         int[] bAdvSup00 = new int[8];
         string ispFirmwareVer = string.Empty;

@@ -541,8 +541,8 @@ namespace VFD_Setup
 
     private void Bt_GRead_Click(object sender, EventArgs e)
     {
-        if (!Directory.Exists("tmp"))
-            Directory.CreateDirectory("tmp");
+        if (!Directory.Exists(Application.StartupPath + "\\tmp"))
+            Directory.CreateDirectory(Application.StartupPath + "\\tmp");
 
         byte[] buffer = CMD.GetMsgLogoData;
         CSerial objSerial = new CSerial();
@@ -584,8 +584,8 @@ namespace VFD_Setup
     {
         if (SourceBitmap != null)
         {
-            if (!Directory.Exists("tmp"))
-                Directory.CreateDirectory("tmp");
+            if (!Directory.Exists(Application.StartupPath + "\\tmp"))
+                Directory.CreateDirectory(Application.StartupPath + "\\tmp");
             
             // Takes the first free slot. The file name carries the slot number (slot 0 is G001),
             // not the list position.
@@ -594,7 +594,8 @@ namespace VFD_Setup
                 if (!SlotOccupied[x])
                 {
                     string name = "G" + (x + 1).ToString().PadLeft(3, '0');
-                    SourceBitmap.Save(Application.StartupPath + "\\tmp\\" + name + ".bmp", ImageFormat.Bmp);
+                    // GDI+ takes no backslash paths under Mono, so the path is combined.
+                    SourceBitmap.Save(Path.Combine(Application.StartupPath, "tmp", name + ".bmp"), ImageFormat.Bmp);
                     SlotOccupied[x] = true;
                     LxB_G.Items.Add(name);
                     break;
@@ -609,8 +610,9 @@ namespace VFD_Setup
         {
             string fileDir = Application.StartupPath + "\\tmp\\" ;
 
-            File.Delete(fileDir + LxB_G.SelectedItem.ToString());
-            SlotOccupied[LxB_G.SelectedIndex] = false;
+            File.Delete(fileDir + LxB_G.SelectedItem.ToString() + ".bmp");
+            // The name carries the slot number: G001 is slot 0.
+            SlotOccupied[SetupHelpers.ToInt(LxB_G.SelectedItem.ToString()) - 1] = false;
             LxB_G.Items.Remove(LxB_G.SelectedItem);
         }
     }

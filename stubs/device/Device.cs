@@ -9,29 +9,34 @@
 // FOLDER/state.txt holds the display's state as key=value lines: its identity (type, vid, pid,
 // desc, name, firmware, ...), option lists, standby, messages. The key=value arguments set it
 // at start; Set commands change it; it is read again whenever the file changes, so a run can
-// change the display between two reads. FOLDER/device.log names each command received.
+// change the display between two reads. FOLDER/device.log names each command received, and
+// FOLDER/text.bin keeps every other byte, what goes to the screen.
 // "refuse" names a command (its fixed bytes in hex) that the display acknowledges with 00.
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
 // messages, colours, brightness, media list).
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using self;
 
 class Device
 {
-    static Stream input = Console.OpenStandardInput();
+    static BlockingCollection<int> input = new BlockingCollection<int>();
     static Stream output = Console.OpenStandardOutput();
     static string folder;
     static Dictionary<string, string> state = new Dictionary<string, string>();
     static DateTime stateTime;
     static string command;
     static bool loader;
-    static byte[] flash = new byte[1 << 20];
+    static byte[] flash = new byte[4 << 20];
     static int flashEnd;
+    static bool flashed;
+    static string table;
 
     // Each command: its fixed bytes, and what the display does after them.
     static List<KeyValuePair<byte[], Action>> commands = new List<KeyValuePair<byte[], Action>>();
@@ -47,7 +52,7 @@ class Device
             "baud=1|0:115200|1:57600|2:19200|3:9600", "screen=1|1:2x20|2:2x40", "inter=0|0:No Support|1:Ver.1|2:Ver.2",
             "codepage=0|0:PC437 USA|2:PC850 Multilingual|3:PC860 Portuguese|16:WPC1252", "cmdmode=1|1:ESC/POS|2:Recserial|3:pos1",
             "standby=0,0", "scroll1=0", "scroll2=0", "msg1=", "msg2=", "msgtype=0", "brightness=100",
-            "fontcolor=255,255,255", "bgcolor=0,0,0", "mount=0", "adv=1,255",
+            "fontcolor=255,255,255", "bgcolor=0,0,0", "mount=0", "adv=1,255", "msglogo=0,0,0",
         };
         foreach (string kv in defaults) Set(kv.Substring(0, kv.IndexOf('=')), kv.Substring(kv.IndexOf('=') + 1));
         if (File.Exists(StatePath)) Load();
@@ -88,7 +93,8 @@ class Device
             if (Int("type") == 13) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0, 0xAA }).ToArray());
             else Write(new byte[] { 0xFF, scroll }.Concat(body).Concat(new byte[] { 0xFF, 0xAA }).ToArray());
         });
-        On(CMD.GetMsgType, () => Write((byte)Int("msgtype"), 0xAA));
+        // Four bytes tell that the display takes logos.
+        On(CMD.GetMsgType, () => Write((byte)Int("msgtype"), 0, 0, 0xAA));
         On(CMD.GetBrightness, () => Write((byte)Int("brightness"), 0xAA));
         On(HexBytes("1A 24 62 26"), () =>
         {
@@ -193,14 +199,10 @@ class Device
             int address = Next() << 16 | Next() << 8 | Next();
             for (int i = 0; i < 256; i++) flash[address + i] = (byte)Next();
             flashEnd = Math.Max(flashEnd, address + 256);
+            flashed = true;
             if (loader) Ack();
         });
-        On(HexBytes("0555AA"), () =>
-        {
-            File.WriteAllBytes(Path.Combine(folder, "flash.bin"), flash.Take(flashEnd).ToArray());
-            loader = false;
-            Ack();
-        });
+        On(HexBytes("0555AA"), () => { loader = false; Ack(); });
         On(HexBytes("1D49F6"), () => Write(Encoding.ASCII.GetBytes(Value("firmware").PadRight(12, '\0')).Take(12).ToArray()));
         // A file upload (TD firmware, fonts): the name, CRC-32 and length, then 8192-byte blocks,
         // each acknowledged with AA, then 00 when the CRC matches; the file goes to FOLDER.
@@ -224,22 +226,125 @@ class Device
                 Write(0xAA);
                 output.Flush();
             }
-            string file = Encoding.UTF8.GetString(name).TrimEnd('\0');
-            File.WriteAllBytes(Path.Combine(folder, string.Concat(file.Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_'))), data);
+            File.WriteAllBytes(Path.Combine(folder, FileName(Encoding.UTF8.GetString(name))), data);
             Write(Crc32(data).SequenceEqual(crc) ? (byte)0 : (byte)1);
         });
+        // The same memory by 1D 49 A0: D8 erases a 64 KiB sector, 02 writes 256 bytes.
+        On(HexBytes("1D49A0D8"), () => { Next(); Next(); Next(); Ack(); });
+        On(HexBytes("1D49A002"), () =>
+        {
+            int address = Next() << 16 | Next() << 8 | Next();
+            for (int i = 0; i < 256; i++) flash[address + i] = (byte)Next();
+            flashEnd = Math.Max(flashEnd, address + 256);
+            flashed = true;
+            Ack();
+        });
+        // Code page and font tables: a table command, then 256-byte blocks, each acknowledged with
+        // AA, to FOLDER/<table command>.bin.
+        foreach (string t in new[] { "1CBC", "1CBDF1", "1CBDF2", "1CBDF3", "1CBDF4" })
+        {
+            string name = t;
+            On(HexBytes(t), () => table = name);
+        }
+        // Without a table command first, 94 takes the LM730 image: 88 blocks.
+        On(new byte[] { 0x94 }, () => { Ack(); Blocks(table ?? "94", -1, 0, table == null ? 88 : int.MaxValue); table = null; });
+        On(new byte[] { 0xAA }, () => { Write(0xAA, 0xAA); Blocks(table ?? "AA", -1); table = null; });
+        On(HexBytes("1D49E0"), () =>
+        {
+            int page = Next();
+            Ack();
+            Blocks("1D49E0", -1, page * 512, 2);
+        });
+        foreach (string t in new[] { "1D49E1F1", "1D49E1F2", "1D49E1F3", "1D49E1F4" })
+        {
+            string name = t;
+            On(HexBytes(t), () => { Ack(); Blocks(name, -1); });
+        }
+        Reply(CMD.SetSetting_LCM);
+        foreach (byte[] font in new[] { CMD.DownloadFont_LCM, CMD.DownloadFont_LCM2 })
+        {
+            string name = BitConverter.ToString(font).Replace("-", "");
+            // Blocks follow, after a "1D 49 00" at 115200 where the program sends one.
+            On(font, () =>
+            {
+                Ack();
+                output.Flush();
+                int first = NextWithin(60000);
+                if (first == 0x1D && Next() == 0x49 && Next() == 0)
+                {
+                    Write(0xAA, 0xAA);
+                    output.Flush();
+                    first = -1;
+                }
+                Blocks(name, first);
+            });
+        }
+        Reply(HexBytes("1B5B323B323600"));
+        Reply(HexBytes("1B5B323B323500"));
+        // Deletes a file: "M:", the path's length + 1, the path and a zero byte.
+        On(Encoding.ASCII.GetBytes("M:"), () =>
+        {
+            int n = Next();
+            byte[] path = new byte[n];
+            for (int i = 0; i < n; i++) path[i] = (byte)Next();
+            File.Delete(Path.Combine(folder, FileName(Encoding.UTF8.GetString(path))));
+            Ack();
+        });
+        // Logos: each 1280 bytes, in FOLDER/logoN.bin, sent in five 256-byte chunks.
+        On(CMD.SetLogo.Take(4).ToArray(), () =>
+        {
+            int n = Next();
+            Ack();
+            byte[] logo = new byte[1280];
+            for (int i = 0; i < 1280; i++)
+            {
+                logo[i] = (byte)Next();
+                if (i % 256 == 255) Ack();
+            }
+            File.WriteAllBytes(Path.Combine(folder, "logo" + n + ".bin"), logo);
+            Set("logos", Math.Max(n, Int("logos")).ToString());
+        });
+        On(CMD.GetMsgLogoData.Take(4).ToArray(), () =>
+        {
+            string logo = Path.Combine(folder, "logo" + Next() + ".bin");
+            Write(File.Exists(logo) ? File.ReadAllBytes(logo) : new byte[0]);
+            Ack();
+        });
+        On(CMD.SetMsgLogo.Take(4).ToArray(), () => { Set("msglogo", Next() + "," + Next() + "," + Next()); Ack(); });
+        On(CMD.GetMsgLogoNo, () => { int[] m = Ints("msglogo"); Write((byte)m[0], (byte)m[1], (byte)m[2], 0xAA); });
+        On(CMD.SetMsgLogoSec.Take(4).ToArray(), () => { Set("logosec", Next().ToString()); Ack(); });
+        On(CMD.GetMsgLogoSec, () => Write((byte)Int("logosec"), 0, (byte)Int("logos"), 0xAA));
+        On(CMD.ShowMsgLogNo.Take(4).ToArray(), () => { Set("shown", Next().ToString()); Ack(); });
         Reply(Encoding.ASCII.GetBytes("TD"));
         Reply(Encoding.ASCII.GetBytes("RESTART"));
 
+        new Thread(() =>
+        {
+            Stream stdin = Console.OpenStandardInput();
+            for (int b = stdin.ReadByte(); b >= 0; b = stdin.ReadByte()) input.Add(b);
+            input.Add(-1);
+        }) { IsBackground = true }.Start();
         List<byte> pending = new List<byte>();
+        bool idle = true;
         while (true)
         {
-            int b = input.ReadByte();
-            if (b < 0) return;
+            int b = NextWithin(300);
+            if (b < 0)
+            {
+                // Idle: a command begun and not finished was text; what was flashed is written out.
+                foreach (byte t in pending) Text(t);
+                pending.Clear();
+                if (flashed) File.WriteAllBytes(Path.Combine(folder, "flash.bin"), flash.Take(flashEnd).ToArray());
+                flashed = false;
+                b = Next();
+                idle = true;
+            }
             pending.Add((byte)b);
             while (pending.Count > 0)
             {
-                var match = commands.FirstOrDefault(c => c.Key.Length == pending.Count && c.Key.SequenceEqual(pending));
+                // A one-byte command (94, AA) counts only after a pause; in a run it is text.
+                var match = commands.FirstOrDefault(c => c.Key.Length == pending.Count && c.Key.SequenceEqual(pending) && (c.Key.Length > 1 || idle));
+                idle = false;
                 if (match.Key != null)
                 {
                     if (File.Exists(StatePath) && File.GetLastWriteTimeUtc(StatePath) != stateTime) Load();
@@ -253,7 +358,7 @@ class Device
                 else if (commands.Any(c => c.Key.Length > pending.Count && c.Key.Take(pending.Count).SequenceEqual(pending))) break;
                 else
                 {
-                    Log("unknown " + pending[0].ToString("X2"));
+                    Text(pending[0]);
                     pending.RemoveAt(0);
                 }
             }
@@ -358,9 +463,54 @@ class Device
 
     static int Next()
     {
-        int b = input.ReadByte();
+        return NextWithin(Timeout.Infinite);
+    }
+
+    /// <summary>The next byte received within ms milliseconds, or -1.</summary>
+    static int NextWithin(int ms)
+    {
+        int b;
+        if (!input.TryTake(out b, ms)) return -1;
         if (b < 0) Environment.Exit(0);
         return b;
+    }
+
+    /// <summary>
+    /// Receives 256-byte blocks (at most count, or until the next one keeps away: the program
+    /// sends each block as soon as the last is acknowledged), each acknowledged with AA, into
+    /// FOLDER/name.bin at offset; first is a byte already read, or -1.
+    /// </summary>
+    static void Blocks(string name, int first, int offset = 0, int count = int.MaxValue)
+    {
+        string path = Path.Combine(folder, name + ".bin");
+        List<byte> data = new List<byte>(File.Exists(path) && offset > 0 ? File.ReadAllBytes(path) : new byte[0]);
+        for (int n = 0; n < count; n++)
+        {
+            int b = first >= 0 ? first : NextWithin(n == 0 ? 1000 : 120);
+            first = -1;
+            if (b < 0) break;
+            byte[] block = new byte[256];
+            block[0] = (byte)b;
+            for (int i = 1; i < 256; i++) block[i] = (byte)Next();
+            while (data.Count < offset + 256 * n) data.Add(0);
+            data.RemoveRange(offset + 256 * n, Math.Min(256, data.Count - offset - 256 * n));
+            data.InsertRange(offset + 256 * n, block);
+            Write(0xAA);
+            output.Flush();
+        }
+        File.WriteAllBytes(path, data.ToArray());
+    }
+
+    /// <summary>A byte of the display's text path, kept in FOLDER/text.bin.</summary>
+    static void Text(byte b)
+    {
+        using (FileStream text = new FileStream(Path.Combine(folder, "text.bin"), FileMode.Append)) text.WriteByte(b);
+    }
+
+    /// <summary>A received file name as a name in FOLDER.</summary>
+    static string FileName(string name)
+    {
+        return string.Concat(name.TrimEnd('\0').Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_'));
     }
 
     static void Write(params byte[] data)

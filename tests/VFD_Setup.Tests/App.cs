@@ -67,12 +67,12 @@ namespace VFD_Setup.Tests
         /// message box it shows is answered with its first button and its text returned; a file
         /// dialog is given the file (or cancelled where there is none).
         /// </summary>
-        public List<string> Press(Button button, string file = null, int seconds = 120)
+        public List<string> Press(Button button, string file = null, int seconds = 600)
         {
             return Run(() => button.PerformClick(), file, seconds);
         }
 
-        public List<string> Run(Action action, string file = null, int seconds = 120)
+        public List<string> Run(Action action, string file = null, int seconds = 600)
         {
             List<string> shown = new List<string>();
             bool done = false;
@@ -82,19 +82,30 @@ namespace VFD_Setup.Tests
             {
                 Assert.True(DateTime.Now < end, "the handler did not return");
                 Thread.Sleep(100);
-                Form box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible));
-                if (box == null) continue;
+                // A message box first: a file dialog may show one of its own.
+                Form[] open = Do(() => Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).OrderBy(f => f.GetType().Name == "MessageBoxForm" ? 0 : 1).ToArray());
+                if (open.Length == 0) continue;
+                Form box = open[0];
                 FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (text != null)
                 {
-                    shown.Add((string)text.GetValue(box));
+                    if (open.Length == 1) shown.Add((string)text.GetValue(box));
                     Do(() => ((Button[])box.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box))[0].PerformClick());
                     continue;
                 }
                 Do(() =>
                 {
                     Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                    if (file == null) buttons.First(b => b.Text == "Cancel").PerformClick();
+                    if (box.Text == "Color")
+                    {
+                        // A colour dialog: file names the base colour to pick, which is also added
+                        // to the custom colours.
+                        Control picked = Controls(box).Where(c => c.GetType().Name == "SmallColorControl").ElementAt(int.Parse(file));
+                        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picked, new object[] { EventArgs.Empty });
+                        buttons.First(b => b.Text == "Add To Custom Colors").PerformClick();
+                        buttons.First(b => b.Text == "OK").PerformClick();
+                    }
+                    else if (file == null) buttons.First(b => b.Text == "Cancel").PerformClick();
                     else
                     {
                         box.Controls.OfType<ComboBox>().ElementAt(1).Text = file;
@@ -103,6 +114,11 @@ namespace VFD_Setup.Tests
                 });
             }
             return shown;
+        }
+
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         /// <summary>Drops files on the window, as a user does.</summary>

@@ -29,7 +29,16 @@ namespace VFD_Setup.Tests
 
         public string this[string key]
         {
-            get { return File.ReadAllLines(StatePath).First(l => l.StartsWith(key + "=")).Substring(key.Length + 1); }
+            get
+            {
+                // The display rewrites the file after each command, so a read may fall in between.
+                for (int i = 0; ; i++)
+                {
+                    string line = File.ReadAllLines(StatePath).FirstOrDefault(l => l.StartsWith(key + "="));
+                    if (line != null || i == 20) return line.Substring(key.Length + 1);
+                    Thread.Sleep(100);
+                }
+            }
             set { File.WriteAllLines(StatePath, File.ReadAllLines(StatePath).Where(l => !l.StartsWith(key + "=")).Concat(new[] { key + "=" + value })); }
         }
 

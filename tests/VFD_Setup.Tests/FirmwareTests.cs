@@ -23,10 +23,12 @@ namespace VFD_Setup.Tests
             return file;
         }
 
-        static void Flashed(Display display, string image, int from, int to)
+        /// <summary>The display writes what it was flashed once it is idle.</summary>
+        public static void Flashed(Display display, byte[] image, int from, int to)
         {
-            byte[] flash = File.ReadAllBytes(Path.Combine(display.Folder, "flash.bin"));
-            Assert.Equal(File.ReadAllBytes(image).Skip(from).Take(to - from), flash.Skip(from).Take(to - from));
+            string path = Path.Combine(display.Folder, "flash.bin");
+            for (int i = 0; i < 50 && !(File.Exists(path) && File.ReadAllBytes(path).Skip(from).Take(to - from).SequenceEqual(image.Skip(from).Take(to - from))); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(image.Skip(from).Take(to - from), File.ReadAllBytes(path).Skip(from).Take(to - from));
         }
 
         [Fact]
@@ -42,17 +44,17 @@ namespace VFD_Setup.Tests
                 app.Press(app.Get<Button>("LoadISP_Bt"), lm930);
                 Assert.Equal(lm930, app.Text("textBox9"));
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));
-                Flashed(display, lm930, 10240, 98304);
+                Flashed(display, File.ReadAllBytes(lm930), 10240, 98304);
 
                 string lcm960 = Image(512 * 1024, 1000, "LCM960");
                 app.Press(app.Get<Button>("LoadISP_Bt"), lcm960);
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));
-                Flashed(display, lcm960, 0x4000, 0x80000);
+                Flashed(display, File.ReadAllBytes(lcm960), 0x4000, 0x80000);
 
                 string ld960 = Image(64 * 1024, 58860, "1000");
                 app.Press(app.Get<Button>("LoadISP_Bt"), ld960);
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));
-                Flashed(display, ld960, 4096, 65536);
+                Flashed(display, File.ReadAllBytes(ld960), 4096, 65536);
 
                 string td = Image(600 * 1024);
                 string dropped = Path.ChangeExtension(td, ".bio");

@@ -14,7 +14,7 @@ namespace VFD_Setup.Tests
                 ComboBox models = app.Get<ComboBox>("Model_CB");
                 ComboBox ports = app.Get<ComboBox>("COMselect_CB");
                 Assert.True(app.Do(() => app.Form.Visible));
-                Assert.Equal(35, app.Do(() => models.Items.Count));
+                Assert.Equal(app.Get<string[]>("DevicesModel"), app.Do(() => models.Items.Cast<string>().ToArray()));
                 Assert.Equal("ADM2x12S-U1", app.Do(() => models.SelectedItem));
                 string[] expected = self.OPOSReg.GetPortInf().Select(p => p.Substring(p.IndexOf('@') + 1)).ToArray();
                 Assert.NotEmpty(expected);
