@@ -33,6 +33,7 @@ class Device
     static DateTime stateTime;
     static string command;
     static bool loader;
+    static bool dirty;
     static byte[] flash = new byte[4 << 20];
     static int flashEnd;
     static bool flashed;
@@ -513,14 +514,17 @@ class Device
         return string.Concat(name.TrimEnd('\0').Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_'));
     }
 
+    /// <summary>Answers; what the command changed is saved first, so a reader sees it.</summary>
     static void Write(params byte[] data)
     {
+        if (dirty) Save();
         output.Write(data, 0, data.Length);
     }
 
     static void Set(string key, string value)
     {
         state[key] = value;
+        dirty = true;
     }
 
     /// <summary>A key the display has never held reads as empty, or 0.</summary>
@@ -562,6 +566,7 @@ class Device
     static void Save()
     {
         File.WriteAllLines(StatePath, state.Select(kv => kv.Key + "=" + kv.Value));
+        dirty = false;
         stateTime = File.GetLastWriteTimeUtc(StatePath);
     }
 

@@ -40,9 +40,9 @@ namespace VFD_Setup.Tests
                     Assert.Contains(ColorTranslator.ToWin32(background), saved);
 
                     app.Pick("CB_Brightness", "30%");
-                    Assert.Equal("30", display["brightness"]);
+                    Assert.Equal("30", display.Await("brightness", "30"));
                     Assert.Equal(new[] { "Brightness set as 80%\r\n for a little while..." }, app.Run(() => app.Get<ComboBox>("CB_Brightness").SelectedItem = "80%"));
-                    Assert.Equal("80", display["brightness"]);
+                    Assert.Equal("80", display.Await("brightness", "80"));
 
                     // A logo file of at most 1 MiB enables its update button; a larger one does not.
                     string small = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");

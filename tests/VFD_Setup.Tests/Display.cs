@@ -42,6 +42,13 @@ namespace VFD_Setup.Tests
             set { File.WriteAllLines(StatePath, File.ReadAllLines(StatePath).Where(l => !l.StartsWith(key + "=")).Concat(new[] { key + "=" + value })); }
         }
 
+        /// <summary>The state's value once it is the expected one, or after 3 s.</summary>
+        public string Await(string key, string value)
+        {
+            for (int i = 0; i < 30 && this[key] != value; i++) Thread.Sleep(100);
+            return this[key];
+        }
+
         /// <summary>The commands the display received, in order, after its start.</summary>
         public string[] Log
         {
