@@ -20,6 +20,13 @@ namespace VFD_Setup.Tests
         public Form1 Form;
         readonly Thread thread;
 
+        static App()
+        {
+            // Mono's file dialog falls back to the desktop folder when its last folder is gone, and
+            // warns when that does not exist.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+        }
+
         public App()
         {
             ManualResetEvent shown = new ManualResetEvent(false);
