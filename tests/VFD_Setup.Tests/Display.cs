@@ -42,6 +42,12 @@ namespace VFD_Setup.Tests
             set { File.WriteAllLines(StatePath, File.ReadAllLines(StatePath).Where(l => !l.StartsWith(key + "=")).Concat(new[] { key + "=" + value })); }
         }
 
+        /// <summary>Text as the hex a message is kept in.</summary>
+        public static string Hex(string text, string encoding = "ascii")
+        {
+            return string.Concat(System.Text.Encoding.GetEncoding(encoding).GetBytes(text).Select(b => b.ToString("X2")));
+        }
+
         /// <summary>The state's value once it is the expected one, or after 3 s.</summary>
         public string Await(string key, string value)
         {

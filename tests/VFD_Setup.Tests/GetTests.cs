@@ -7,16 +7,11 @@ namespace VFD_Setup.Tests
 {
     public class GetTests
     {
-        static string Hex(string text, string encoding = "ascii")
-        {
-            return string.Concat(System.Text.Encoding.GetEncoding(encoding).GetBytes(text).Select(b => b.ToString("X2")));
-        }
-
         [Fact]
         public void GetShowsWhatTheDisplayHoldsForEachType()
         {
             using (Display display = new Display("type=0", "name=ADM2x20S-U1", "firmware=1234", "baud=2|0:115200|1:57600|2:19200|3:9600",
-                "codepage=16|0:PC437|2:PC850|16:WPC1252", "standby=1,600", "scroll1=1", "msg1=" + Hex("Hello".PadRight(20)), "msg2=" + Hex("World".PadRight(40))))
+                "codepage=16|0:PC437|2:PC850|16:WPC1252", "standby=1,600", "scroll1=1", "msg1=" + Display.Hex("Hello".PadRight(20)), "msg2=" + Display.Hex("World".PadRight(40))))
             using (App app = new App())
             {
                 Button get = app.Get<Button>("Get_Bt");
@@ -34,7 +29,7 @@ namespace VFD_Setup.Tests
                 Assert.True(Checked("Scroll_CK1"));
 
                 display["baud"] = "0|0:115200|1:57600|2:19200|3:9600";
-                display["msg1"] = Hex("Changed".PadRight(20));
+                display["msg1"] = Display.Hex("Changed".PadRight(20));
                 Assert.Empty(app.Press(get));
                 Assert.Equal("115200", Text("CB_Basic01"));
                 Assert.Equal("Changed", Text("TX_Msg01").Trim());
@@ -42,7 +37,7 @@ namespace VFD_Setup.Tests
                 // Four-line messages, message type, colours and brightness (type 13).
                 display["type"] = "13";
                 display["msgtype"] = "1";
-                display["msg3"] = Hex("Third line", "utf-16");
+                display["msg3"] = Display.Hex("Third line", "utf-16");
                 display["scroll3"] = "1";
                 display["fontcolor"] = "255,128,0";
                 display["brightness"] = "40";
@@ -56,7 +51,7 @@ namespace VFD_Setup.Tests
 
                 // The settings block of the GetSetting_LM930 family (type 11).
                 display["type"] = "11";
-                display["msg1"] = Hex("Block one");
+                display["msg1"] = Display.Hex("Block one");
                 display["mount"] = "1";
                 app.Do(() => app.Get<ComboBox>("Model_CB").SelectedItem = "LED-32DK");
                 Assert.Empty(app.Press(get));

@@ -8,11 +8,6 @@ namespace VFD_Setup.Tests
     {
         const string Done0 = "設定完成! 需重新Reset模組方可顯示!";
 
-        static string Hex(string text, string encoding = "ascii")
-        {
-            return string.Concat(System.Text.Encoding.GetEncoding(encoding).GetBytes(text).Select(b => b.ToString("X2")));
-        }
-
         [Fact]
         public void SetWritesTheChosenSettingsOfEachTypeAndGetReadsThemBack()
         {
@@ -30,7 +25,7 @@ namespace VFD_Setup.Tests
                 }
                 Assert.Equal("3|0:115200|1:57600|3:9600", display["baud"]);
                 Assert.Equal("1,300", display["standby"]);
-                Assert.Equal(Hex("Set by test".PadRight(20)), display["msg1"]);
+                Assert.Equal(Display.Hex("Set by test".PadRight(20)), display["msg1"]);
                 using (App app = new App())
                 {
                     Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
@@ -55,7 +50,7 @@ namespace VFD_Setup.Tests
                     });
                     app.Pick("CB_Brightness", "50%");
                     Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
-                    Assert.Equal(Hex("Second line", "utf-16"), display["msg2"]);
+                    Assert.Equal(Display.Hex("Second line", "utf-16"), display["msg2"]);
                     Assert.Equal("1", display["scroll2"]);
                     Assert.Equal("0,0,128", display["bgcolor"]);
                     Assert.Equal("1", display["msgtype"]);
@@ -68,7 +63,7 @@ namespace VFD_Setup.Tests
                     app.Type("TX_Msg01", "Block text");
                     app.Pick("CB_Basic07", "Upward");
                     Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
-                    Assert.StartsWith(Hex("Block text"), display["msg1"]);
+                    Assert.StartsWith(Display.Hex("Block text"), display["msg1"]);
                     Assert.Equal("1", display["mount"]);
                     Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
                     Assert.Equal("Block text", app.Text("TX_Msg01").Substring(0, 10));

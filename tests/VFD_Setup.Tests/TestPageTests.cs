@@ -106,7 +106,6 @@ namespace VFD_Setup.Tests
                 Assert.Equal(Hex("82"), Screen(display, ref seen));
 
                 app.Do(() => { app.Get<CheckBox>("CK_Repeatmode").Checked = true; app.Get<NumericUpDown>("RepeatSpeed_num").Text = "100"; command.Text = "A"; });
-                app.Form.BeginInvoke(new Action(() => System.Threading.Thread.Sleep(1)));
                 var repeat = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(1500); app.Form.BeginInvoke(new Action(() => app.Get<ToolStripMenuItem>("TSMI_Pause").PerformClick())); });
                 repeat.Start();
                 app.Press(app.Get<Button>("SendCmd_Bt"));
