@@ -11,6 +11,7 @@ namespace VFD_Setup
         /// </summary>
         public static void SaveJPG100(this Bitmap bmp, string fileName)
         {
+            fileName = fileName.Replace('\\', Path.DirectorySeparatorChar);
             Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             ImageCodecInfo jpeg = System.Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
             EncoderParameters parameters = new EncoderParameters(1);

@@ -11,7 +11,8 @@ namespace VFD_Setup
         public static string mediaInfo = Application.StartupPath + "\\ffmpeg.exe";
         /// <summary>The folder that converted media are written to.</summary>
         public static string currentAppPath = Application.StartupPath + "\\(temp)";
-        public static string extVideo = ".MP4";
+        /// <summary>Pictures of this type take the picture dialog; every converted file is saved under it.</summary>
+        public static string extVideo = ".JPG";
         public static string extGif = ".GIF";
     }
 }

@@ -70,9 +70,9 @@ namespace VFD_Setup
             Text = "顯示設定 " + fileName;
 
 
-            // Only M1012 and M108 set the output size. BWShow must hold exactly Width * Height * 3
-            // bytes of returnPicture.
-            if(mdName == "M1012")
+            // M108 outputs 1280x400, every other model 1280x480. BWShow must hold exactly
+            // Width * Height * 3 bytes of returnPicture.
+            if(mdName != "M108")
             {
                 returnPicture = new Bitmap(1280, 480);
                 BWShow = new byte[1280 * 480 * 3];

@@ -290,7 +290,7 @@ namespace VFD_Setup
                 process.StartInfo.FileName = inputPath;
                 // One frame is grabbed with ffmpeg. WaitForExit(3000) returns after at most 3 s,
                 // and if the file is not there by then the previous frame is kept.
-                process.StartInfo.Arguments = "-i "+videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \""+thumbnail +  "\" ";
+                process.StartInfo.Arguments = "-ss "+videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \""+thumbnail +  "\" ";
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.CreateNoWindow = true;
                 process.StartInfo.ErrorDialog = true;
@@ -987,7 +987,7 @@ namespace VFD_Setup
                     process.StartInfo.WorkingDirectory = Path.GetDirectoryName(Application.StartupPath);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.StartInfo.FileName = inputPath;
-                    process.StartInfo.Arguments = "-i " + videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \"" + thumbnail + "\" ";
+                    process.StartInfo.Arguments = "-ss " + videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \"" + thumbnail + "\" ";
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.ErrorDialog = true;

@@ -61,7 +61,7 @@ namespace VFD_Setup
 
 					// The extVideo/extGif check routes to the picture dialog, which yields one JPG
 					// with a default duration of 7; other files go through the video dialog, which
-					// reports its own name, duration and size.
+					// reports the duration and size. Each row is named by its path under (temp).
 					if (x.SafeFileName.ToUpper().Contains(FC_FileName.extVideo) || x.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
 					{
 						if (!Directory.Exists(FC_FileName.currentAppPath))
@@ -102,7 +102,7 @@ namespace VFD_Setup
 							convertJpg.SaveJPG100(outputname);
 							FileInfo file_result = new FileInfo(outputname);
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(file_result.Name);
+							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
 							item.SubItems.Add("7");
 							item.SubItems.Add(file_result.Length.ToString());
 							item.SubItems.Add("Waiting");
@@ -152,6 +152,7 @@ namespace VFD_Setup
 						{
 							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\output.jpg";
 						}
+						Directory.CreateDirectory(outputname.Remove(outputname.LastIndexOf('\\')));
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
 						F_VideoConfigForm newFm = new F_VideoConfigForm(x.FileName, ext_name, outputname, p);
@@ -161,7 +162,7 @@ namespace VFD_Setup
 						if (r == DialogResult.OK)
 						{
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(newFm.returnOutputName);
+							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
 							item.SubItems.Add(newFm.returnTotalDuration);
 							item.SubItems.Add(newFm.returnOutputLength);
 							item.SubItems.Add("Waiting");
@@ -397,12 +398,12 @@ namespace VFD_Setup
 
 			for (int j = 0; j < devicedt.Rows.Count; j++)
 			{
-				existMediaList.Add(devicedt.Rows[j]["MEDIANAME"].ToString());
+				existMediaList.Add(devicedt.Rows[j]["FileName"].ToString());
 			}
 
 			for (int i = 0; i < mediaList.Items.Count; i++)
 			{
-				if (mediaList.Items[i].SubItems[4].Text == "Waiting")
+				if (mediaList.Items[i].SubItems[4].Text != "已同步")
 				{
 					downInfo.Add(mediaList.Items[i].SubItems[1].Text);
 					downMediaCnt++;
@@ -457,9 +458,9 @@ namespace VFD_Setup
 				for (int i = 0; i < mediaList.Items.Count; i++)
 				{
 					if (i < devicedt.Rows.Count)
-						if (mediaList.Items[i].SubItems[1].Text != devicedt.Rows[i]["MEDIANAME"].ToString() ||
+						if (mediaList.Items[i].SubItems[1].Text != devicedt.Rows[i]["FileName"].ToString() ||
 							(int.Parse(mediaList.Items[i].SubItems[2].Text)
-							 != int.Parse(devicedt.Rows[i]["Second"].ToString())))
+							 != int.Parse(devicedt.Rows[i]["FileSize"].ToString())))
 							changeMediaCnt++;
 				}
 				// A download still runs when every entry was removed locally but the device still

@@ -131,7 +131,7 @@ namespace VFD_Setup {
                         try {
                             int nPKGsize = 8192;
                             int nTimeout = 6000;
-                            fullPath = @"OTA\" + (string)arg[3 + i];
+                            fullPath = FC_FileName.currentAppPath + "\\" + (string)arg[3 + i];
                             FileStream fs = new FileStream(fullPath, FileMode.Open);
                             Byte[] btArray = new Byte[fs.Length];
                             // Five-byte little-endian length. For a 70000-byte file this is 70 11
@@ -514,9 +514,7 @@ namespace VFD_Setup {
 
                 while (readlen < sizelen) {
                     if ((sizelen - readlen) < pkgsize) {
-                        // In the last partial block this passes sizelen, not the remaining count,
-                        // as the length.
-                        serial.ReadData(ref cfgDataArrary, (int)sizelen, readlen, 1000);
+                        serial.ReadData(ref cfgDataArrary, (int)sizelen - readlen, readlen, 1000);
                         readlen += (int)sizelen - readlen;
                     }
                     else {

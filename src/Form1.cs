@@ -52,7 +52,7 @@ namespace VFD_Setup
                                   "ADM2x20SLP-U1", "ADM2x20SLP-U2", "ADM2x24SLP-U1", "ADM2x24SLP-U2",
                                   "LED-16D", "LED-32DMK", "LED-32DM", "LED-32DK", "LED-32D", "LM780CP", "LM760CP", "LM750CP", "LM741CP",
                                   "LM740CPN", "LM740CP", "LM736", "LM730CP", "LM720CP", "LM710CP", "LM7101CP", "LG7101CP", "LCM700", "LMxx700",
-                                  "Mx-Pro", "LS2", "FontModel2", "LM-761", "LD-300", "LD-591T", "LD-591" };
+                                  "Mx-Pro", "LS2", "FontModel2", "LM-761", "LD-300", "LD-591T", "LD-591", "M108" };
 
         //客戶專屬baudrate
         string[] sADBaudList = new string[] { };

@@ -11,8 +11,8 @@ namespace VFD_Setup
         {
             string[] m = new string[186];
             m[72] = "포트를 열 수 없습니다.";
-            m[182] = "Media|*.jpg;*.jpeg;*.png;*.bmp;*.gif;*.mp4;*.avi;*.mov;*.wmv;*.mkv";
-            m[183] = "Picture|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
+            m[182] = "Media|*.jpg;*.gif;*.mp4;*.avi;*.mov;*.wmv;*.mkv";
+            m[183] = "Picture|*.jpg;*.gif";
             m[184] = "미디어 파일 추가";
             m[185] = "변환 폴더의 파일은 추가할 수 없습니다.";
             return m;

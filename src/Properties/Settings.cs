@@ -15,6 +15,16 @@ namespace VFD_Setup.Properties
             }
         }
 
+        /// <summary>
+        /// Mono saves a setting still at its default as empty, which then reads back as "": each
+        /// one is set to its own value first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties) this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         /// <summary>The 16 custom colours of the colour pickers, as comma-separated ints.</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215,16777215")]

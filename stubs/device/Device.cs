@@ -14,7 +14,7 @@
 // "refuse" names a command (its fixed bytes in hex) that the display acknowledges with 00.
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
-// messages, colours, brightness, media list).
+// messages, colours, brightness, media files and playlist).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -179,13 +179,25 @@ class Device
             string key = fields[i];
             On(identity[i], () => { Set(key, Encoding.ASCII.GetString(Until(new byte[] { 0 }))); Ack(); });
         }
-        // The media list: this display holds no playlist file yet.
+        // Reads a stored file (the media playlist): 00, its CRC-32 and five length bytes, then after
+        // each AA an 8192-byte block; 01 when there is none.
         On(HexBytes("35034576"), () =>
         {
-            int n = Next();
-            for (int i = 0; i < n; i++) Next();
-            Write(1);
+            byte[] name = new byte[Next()];
+            for (int i = 0; i < name.Length; i++) name[i] = (byte)Next();
+            string path = Path.Combine(folder, FileName(Encoding.UTF8.GetString(name)));
+            if (!File.Exists(path)) { Write(1); return; }
+            byte[] data = File.ReadAllBytes(path);
+            Write(new byte[] { 0 }.Concat(Crc32(data)).Concat(BitConverter.GetBytes((long)data.Length).Take(5)).ToArray());
+            for (int done = 0; Next() == 0xAA && done < data.Length; done += 8192)
+            {
+                Write(data.Skip(done).Take(8192).ToArray());
+                output.Flush();
+            }
         });
+        // Media download: its start, and the end after a failed file.
+        Reply(HexBytes("35033951"));
+        Reply(HexBytes("35033923"));
 
         // Firmware update: the loader's frames (02 check, 00 start, 01 block at a 24-bit address,
         // 05 end), entered by the boost sequences; the flashed bytes go to FOLDER/flash.bin.

@@ -12,41 +12,54 @@ using Xunit;
 namespace VFD_Setup.Tests
 {
     /// <summary>
-    /// Runs the program's main window on its own UI thread, as Program.Main does, and lets a
-    /// test act on it there.
+    /// Opens the program's main window on a UI thread, as Program.Main does, and lets a test act
+    /// on it there.
     /// </summary>
     public sealed class App : IDisposable
     {
         public Form1 Form;
-        readonly Thread thread;
+        // One UI thread serves every window: Mono's synchronisation context, which the forms'
+        // awaits return through, only ever serves the first thread that runs a message loop.
+        static Control ui;
 
         static App()
         {
             // Mono's file dialog falls back to the desktop folder when its last folder is gone, and
             // warns when that does not exist.
             System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Control control = null;
+            Thread thread = new Thread(() =>
+            {
+                control = new Control();
+                control.Handle.ToString();
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            ui = control;
         }
 
         public App()
         {
             ManualResetEvent shown = new ManualResetEvent(false);
             Exception error = null;
-            thread = new Thread(() =>
+            ui.BeginInvoke(new Action(() =>
             {
                 try
                 {
                     Form = new Form1();
                     Form.Shown += (s, e) => shown.Set();
-                    Application.Run(Form);
+                    Form.Show();
                 }
                 catch (Exception ex)
                 {
                     error = ex;
                     shown.Set();
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
+            }));
             Assert.True(shown.WaitOne(60000), "the main window did not open");
             if (error != null) throw error;
         }
@@ -65,27 +78,35 @@ namespace VFD_Setup.Tests
         /// <summary>A control or field of the window, by its name in the code.</summary>
         public T Get<T>(string name)
         {
-            FieldInfo field = typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return (T)field.GetValue(Form);
+            return Field<T>(Form, name);
+        }
+
+        /// <summary>A control or field of any of the program's windows.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            FieldInfo field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)field.GetValue(owner);
         }
 
         /// <summary>
         /// Clicks the button as a user does, and returns once its handler has returned. Every
         /// message box it shows is answered with its first button and its text returned; a file
-        /// dialog is given the file (or cancelled where there is none).
+        /// dialog is given the file (or cancelled where there is none). Each of the program's own
+        /// dialogs is handed once to dialog; with until, it goes on until that holds.
         /// </summary>
-        public List<string> Press(Button button, string file = null, int seconds = 600)
+        public List<string> Press(Button button, string file = null, int seconds = 600, Action<Form> dialog = null, Func<bool> until = null)
         {
-            return Run(() => button.PerformClick(), file, seconds);
+            return Run(() => button.PerformClick(), file, seconds, dialog, until);
         }
 
-        public List<string> Run(Action action, string file = null, int seconds = 600)
+        public List<string> Run(Action action, string file = null, int seconds = 600, Action<Form> dialog = null, Func<bool> until = null)
         {
             List<string> shown = new List<string>();
+            HashSet<Form> handed = new HashSet<Form>();
             bool done = false;
             Form.BeginInvoke(new Action(() => { try { action(); } finally { done = true; } }));
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done)
+            while (!done || (until != null && !Do(until)))
             {
                 Assert.True(DateTime.Now < end, "the handler did not return");
                 Thread.Sleep(100);
@@ -98,6 +119,11 @@ namespace VFD_Setup.Tests
                 {
                     if (open.Length == 1) shown.Add((string)text.GetValue(box));
                     Do(() => ((Button[])box.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box))[0].PerformClick());
+                    continue;
+                }
+                if (box.GetType().Assembly == typeof(Form1).Assembly)
+                {
+                    if (handed.Add(box)) dialog(box);
                     continue;
                 }
                 Do(() =>
@@ -167,7 +193,6 @@ namespace VFD_Setup.Tests
         public void Dispose()
         {
             Do(() => Form.Close());
-            thread.Join(30000);
         }
     }
 }
