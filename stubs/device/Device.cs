@@ -27,6 +27,7 @@ using self;
 class Device
 {
     static BlockingCollection<int> input = new BlockingCollection<int>();
+    static List<int> back = new List<int>();
     static Stream output = Console.OpenStandardOutput();
     static string folder;
     static Dictionary<string, string> state = new Dictionary<string, string>();
@@ -38,6 +39,10 @@ class Device
     static int flashEnd;
     static bool flashed;
     static string table;
+    // Whether the byte that begins a command came after a pause (or after a block run).
+    static bool idle = true;
+    // Whether the last byte taken came after a pause.
+    static bool paused;
 
     // Each command: its fixed bytes, and what the display does after them.
     static List<KeyValuePair<byte[], Action>> commands = new List<KeyValuePair<byte[], Action>>();
@@ -334,11 +339,16 @@ class Device
         new Thread(() =>
         {
             Stream stdin = Console.OpenStandardInput();
-            for (int b = stdin.ReadByte(); b >= 0; b = stdin.ReadByte()) input.Add(b);
+            DateTime last = DateTime.MinValue;
+            for (int b = stdin.ReadByte(); b >= 0; b = stdin.ReadByte())
+            {
+                // A byte that comes after a pause of 300 ms is marked: a one-byte command may begin.
+                input.Add((DateTime.UtcNow - last).TotalMilliseconds >= 300 ? b | 0x100 : b);
+                last = DateTime.UtcNow;
+            }
             input.Add(-1);
         }) { IsBackground = true }.Start();
         List<byte> pending = new List<byte>();
-        bool idle = true;
         while (true)
         {
             int b = NextWithin(300);
@@ -352,6 +362,7 @@ class Device
                 b = Next();
                 idle = true;
             }
+            idle |= paused;
             pending.Add((byte)b);
             while (pending.Count > 0)
             {
@@ -483,15 +494,22 @@ class Device
     static int NextWithin(int ms)
     {
         int b;
-        if (!input.TryTake(out b, ms)) return -1;
+        if (back.Count > 0)
+        {
+            b = back[0] & 0xFF;
+            back.RemoveAt(0);
+        }
+        else if (!input.TryTake(out b, ms)) return -1;
         if (b < 0) Environment.Exit(0);
-        return b;
+        paused = b > 0xFF;
+        return b & 0xFF;
     }
 
     /// <summary>
-    /// Receives 256-byte blocks (at most count, or until the next one keeps away: the program
-    /// sends each block as soon as the last is acknowledged), each acknowledged with AA, into
-    /// FOLDER/name.bin at offset; first is a byte already read, or -1.
+    /// Receives 256-byte blocks (at most count, or until none comes within 1 s, or what comes
+    /// stops short of 256 bytes: the program writes each block whole, so those bytes are the
+    /// next command and are put back), each acknowledged with AA, into FOLDER/name.bin at
+    /// offset; first is a byte already read, or -1.
     /// </summary>
     static void Blocks(string name, int first, int offset = 0, int count = int.MaxValue)
     {
@@ -499,12 +517,15 @@ class Device
         List<byte> data = new List<byte>(File.Exists(path) && offset > 0 ? File.ReadAllBytes(path) : new byte[0]);
         for (int n = 0; n < count; n++)
         {
-            int b = first >= 0 ? first : NextWithin(n == 0 ? 1000 : 120);
-            first = -1;
-            if (b < 0) break;
             byte[] block = new byte[256];
-            block[0] = (byte)b;
-            for (int i = 1; i < 256; i++) block[i] = (byte)Next();
+            int got = 0;
+            for (int b = first >= 0 ? first : NextWithin(1000); b >= 0; b = got < 256 ? NextWithin(100) : -1) block[got++] = (byte)b;
+            first = -1;
+            if (got < 256)
+            {
+                back.InsertRange(0, block.Take(got).Select(b => (int)b));
+                break;
+            }
             while (data.Count < offset + 256 * n) data.Add(0);
             data.RemoveRange(offset + 256 * n, Math.Min(256, data.Count - offset - 256 * n));
             data.InsertRange(offset + 256 * n, block);
@@ -512,6 +533,7 @@ class Device
             output.Flush();
         }
         File.WriteAllBytes(path, data.ToArray());
+        idle = true;
     }
 
     /// <summary>A byte of the display's text path, kept in FOLDER/text.bin.</summary>
