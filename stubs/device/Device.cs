@@ -39,8 +39,6 @@ class Device
     static int flashEnd;
     static bool flashed;
     static string table;
-    // Whether the byte that begins a command came after a pause (or after a block run).
-    static bool idle = true;
     // Whether the last byte taken came after a pause.
     static bool paused;
 
@@ -349,6 +347,7 @@ class Device
             input.Add(-1);
         }) { IsBackground = true }.Start();
         List<byte> pending = new List<byte>();
+        bool idle = true;
         while (true)
         {
             int b = NextWithin(300);
@@ -496,7 +495,7 @@ class Device
         int b;
         if (back.Count > 0)
         {
-            b = back[0] & 0xFF;
+            b = back[0];
             back.RemoveAt(0);
         }
         else if (!input.TryTake(out b, ms)) return -1;
@@ -533,7 +532,6 @@ class Device
             output.Flush();
         }
         File.WriteAllBytes(path, data.ToArray());
-        idle = true;
     }
 
     /// <summary>A byte of the display's text path, kept in FOLDER/text.bin.</summary>
