@@ -52,28 +52,29 @@ namespace VFD_Setup
             // page-select prefix.
             txtCodePage = "";
         }
+        txtCodePage = BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes(txtCodePage)).Replace("-", "");
         // Each byte becomes two hex digits, so the 40 bytes give 80 characters: 0-39 are the first
         // row and 40-79 the second. For example, Start 0x41 gives "4142…5020202020" for row one.
         string strCodePage = BitConverter.ToString(buffer).Replace("-", "");
         string strModelName = CB_Basic05.SelectedItem.ToString().ToUpper();
         string ret = string.Empty;
         // The page-select prefix is only sent when more than one code page is offered.
-        string instruction = _sCodePageList.Length > 1 ? "\x1B\x5B\x54" + txtCodePage : "";
+        string instruction = _sCodePageList.Length > 1 ? "1B5B54" + txtCodePage : "";
         if (GB_Codepage.Text == "CODE PAGE")
         {
-            // These models take both rows as one run. Other models need \x1B\x24 before the first
-            // row and \x1B\x27 before the second.
+            // These models take both rows as one run. Other models need 1B 24 before the first
+            // row and 1B 27 before the second.
             if (strModelName.Contains("0116") || strModelName.Contains("0216") || strModelName.Contains("0220")
                 || strModelName.Contains("0214"))
-                ret = "\x1B\x5B\x54" + instruction + strCodePage.Substring(0, 40) + strCodePage.Substring(40, 40);
+                ret = "1B5B54" + instruction + strCodePage.Substring(0, 40) + strCodePage.Substring(40, 40);
             else
-                ret = "\x1B\x5B\x54" + instruction + "\x1B\x24" + strCodePage.Substring(0, 40) + "\x1B\x27" + strCodePage.Substring(40, 40);
+                ret = "1B5B54" + instruction + "1B24" + strCodePage.Substring(0, 40) + "1B27" + strCodePage.Substring(40, 40);
         }
         else
         {
             // The international set always sends its select prefix, whatever the code page list
             // holds.
-            ret = "\x1B\x5B\x54" + txtCodePage + strCodePage.Substring(0, 40) + strCodePage.Substring(40, 40);
+            ret = "1B5B54" + txtCodePage + strCodePage.Substring(0, 40) + strCodePage.Substring(40, 40);
         }
         return ret;
     }
@@ -166,7 +167,7 @@ namespace VFD_Setup
                 objSerial.SendData(SetupHelpers.ToByteArray(Text_show(false)), false);
                 Thread.Sleep(2000);
                 // Sends 40 NUL bytes, one per cell of the two 20-cell rows.
-                objSerial.SendData(SetupHelpers.ToByteArray("".PadRight(40).Replace(" ", "\x00")), false);
+                objSerial.SendData(SetupHelpers.ToByteArray("".PadRight(40).Replace(" ", "00")), false);
                 Thread.Sleep(100);
 
                 Text_T.Text = "GRN";
@@ -186,7 +187,7 @@ namespace VFD_Setup
                 }
                 Text_T.Text = "RED";
                 Thread.Sleep(1000);
-                objSerial.SendData(SetupHelpers.ToByteArray("".PadRight(40).Replace(" ", "\x00")), false);
+                objSerial.SendData(SetupHelpers.ToByteArray("".PadRight(40).Replace(" ", "00")), false);
                 GB_Text.Enabled = GB_Codepage.Enabled = true;
             }
             else if (type == 3)
@@ -308,8 +309,9 @@ namespace VFD_Setup
             int stride = bitmapData.Stride;
             int offset = stride - WBitmap * 3;
 
-            // At least 320x32 so the preview always has a full frame to read.
-            GrayImage = new byte[WBitmap * HBitmap > 320 * 32 ? WBitmap * HBitmap : 320 * 32];
+            // Rows are laid out at least 320 wide, and there are at least 32 of them, so the preview
+            // always has a full frame to read.
+            GrayImage = new byte[Math.Max(WBitmap, 320) * Math.Max(HBitmap, 32)];
             BWImage = new byte[GrayImage.Length];
 
             byte[] pixel = new byte[stride * HBitmap];
@@ -498,16 +500,16 @@ namespace VFD_Setup
 
             objSerial.ClearComPortBuff();
             if ( Model_CB.SelectedItem.ToString() == "數量可變" )
-                objSerial.SendData(SetupHelpers.ToByteArray("\x1B\x5B\x53\x70"), false);
+                objSerial.SendData(SetupHelpers.ToByteArray("1B 5B 53 70"), false);
             else
-                objSerial.SendData(SetupHelpers.ToByteArray("\x1B\x70"), false);
+                objSerial.SendData(SetupHelpers.ToByteArray("1B 70"), false);
             // Sends the 1280 bytes in five 256-byte blocks with a 10 ms pause between them.
             for (int x = 0; x < 1280; x += 256)
             {
                 objSerial.ComPortWrite(BWcode, x, 256);
                 Thread.Sleep(10);
             }
-            objSerial.SendData(SetupHelpers.ToByteArray("\x1B\x5B\x53\x52"), false);
+            objSerial.SendData(SetupHelpers.ToByteArray("1B 5B 53 52"), false);
             objSerial.Close();
         }
         catch { }

@@ -42,9 +42,9 @@ namespace VFD_Setup.Tests
                 Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
                 app.Press(app.Get<Button>("Bt_Graphic"));
 
-                // A picture narrower than 320 sits at the left as it is, or is stretched.
-                app.Press(app.Get<Button>("Bt_LoadImage"), Picture(100, 20, 50));
-                Assert.Equal(new byte[] { 0, 255, 255 }, new[] { Pixel(app, 10, 5), Pixel(app, 80, 5), Pixel(app, 200, 25) });
+                // A picture narrower than 320 and taller than 32 sits at the left as it is, or is stretched.
+                app.Press(app.Get<Button>("Bt_LoadImage"), Picture(100, 50, 50));
+                Assert.Equal(new byte[] { 0, 255, 0 }, new[] { Pixel(app, 10, 5), Pixel(app, 80, 5), Pixel(app, 10, 31) });
                 app.Pick("CB_ImageSetting01", "Stretch 320x32");
                 Assert.Equal(new byte[] { 0, 255 }, new[] { Pixel(app, 150, 16), Pixel(app, 170, 16) });
                 app.Do(() => app.Get<CheckBox>("CK_ImageReverse").Checked = true);
@@ -64,12 +64,12 @@ namespace VFD_Setup.Tests
                 app.Press(app.Get<Button>("Bt_ImageThreshold"));
                 Assert.Equal(255, Pixel(app, 260, 0));
 
-                // Show sends the 1280 display bytes.
+                // Show sends the 1280 display bytes between its start and end commands.
                 app.Press(app.Get<Button>("Bt_ShowImage"));
                 byte[] shown = app.Do(() => (byte[])app.Get<byte[]>("BWcode").Clone());
                 System.Threading.Thread.Sleep(600);
                 byte[] screen = File.ReadAllBytes(Path.Combine(display.Folder, "text.bin"));
-                Assert.Contains(Enumerable.Range(0, screen.Length - 1279), i => screen.Skip(i).Take(1280).SequenceEqual(shown));
+                Assert.Equal(new byte[] { 0x1B, 0x70 }.Concat(shown).Concat(new byte[] { 0x1B, 0x5B, 0x53, 0x52 }), screen);
 
                 // Add, delete and add again: the freed slot is reused.
                 ListBox list = app.Get<ListBox>("LxB_G");

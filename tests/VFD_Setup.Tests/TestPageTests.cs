@@ -58,15 +58,16 @@ namespace VFD_Setup.Tests
                 app.Press(app.Get<Button>("Bt_Text02"));
                 Assert.Equal(Hex("1B 40 43 04 00 01 01 05 02 FF 00 1B 74 10 41 E9 00 1B 68 00"), Screen(display, ref seen));
 
-                // Code page mode shows the upper pages, the international sets the lower ones.
+                // Code page mode selects the page and shows the upper characters row by row, the
+                // international sets select theirs and show the lower ones.
+                Func<int, string> chars = start => string.Concat(Enumerable.Range(start, 16).Select(b => b.ToString("X2"))) + "20202020";
                 app.Press(app.Get<Button>("Bt_Codepage01"));
-                byte[] page = Screen(display, ref seen);
-                Assert.True(Holds(page, Enumerable.Range(0x80, 16).Select(b => (byte)b).Concat(Hex("20202020")).ToArray()));
-                Assert.True(Holds(page, Enumerable.Range(0x90, 16).Select(b => (byte)b).Concat(Hex("20202020")).ToArray()));
+                Assert.Equal(Hex("1B5B54 1B5B54 1B5B35323B313670 1B24" + chars(0x80) + "1B27" + chars(0x90)), Screen(display, ref seen));
                 app.Press(app.Get<Button>("button4"));
                 Assert.Equal("國際字符集", app.Do(() => app.Get<GroupBox>("GB_Codepage").Text));
+                app.Pick("CB_InterChar", "Ver.1");
                 app.Press(app.Get<Button>("Bt_Codepage01"));
-                Assert.NotEmpty(Screen(display, ref seen));
+                Assert.Equal(Hex("1B5B54 1B5B35323B3170" + chars(0x20) + chars(0x30)), Screen(display, ref seen));
 
                 app.Press(app.Get<Button>("Bt_Text03"));
                 Assert.NotEmpty(Screen(display, ref seen));
@@ -74,7 +75,9 @@ namespace VFD_Setup.Tests
                 byte[] all = Screen(display, ref seen);
                 Assert.True(Holds(all, Hex("1B 73 01 FF 00 1B 74 10 52 45 44 00 1B 73 00 1B 68 01")));
                 Assert.True(Holds(all, Hex("1B 40 43 04 00 01 01 14 02 FF 00 1B 74 10 47 52 4E 00")));
-                Assert.True(all.Skip(all.Length - 20).All(x => x == 0));
+                // Each clear blanks the 40 cells of both rows.
+                Assert.True(Holds(all, Hex("1B 68 01" + new string('0', 80) + "1B 40")));
+                Assert.True(all.Skip(all.Length - 40).All(x => x == 0));
             }
         }
 
