@@ -208,7 +208,7 @@ namespace VFD_Setup
                     }
 
                     string[] separator4 = new string[1] { "Row" };
-                    string[] array9 = oSet.Split(separator4, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array9 = oSet.Split(separator4, StringSplitOptions.None);
                     // Settings fields: 0 firmware, 1 model, 2 to 7 combo indexes, 8 and 9 scroll
                     // flags, 10 the seventh combo index. Messages follow as the second and third
                     // "Row" parts.

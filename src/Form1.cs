@@ -52,7 +52,10 @@ namespace VFD_Setup
                                   "ADM2x20SLP-U1", "ADM2x20SLP-U2", "ADM2x24SLP-U1", "ADM2x24SLP-U2",
                                   "LED-16D", "LED-32DMK", "LED-32DM", "LED-32DK", "LED-32D", "LM780CP", "LM760CP", "LM750CP", "LM741CP",
                                   "LM740CPN", "LM740CP", "LM736", "LM730CP", "LM720CP", "LM710CP", "LM7101CP", "LG7101CP", "LCM700", "LMxx700",
-                                  "Mx-Pro", "LS2", "FontModel2", "LM-761", "LD-300", "LD-591T", "LD-591", "M108" };
+                                  "Mx-Pro", "LS2", "FontModel2", "LM-761", "LD-300", "LD-591T", "LD-591", "M108",
+                                  "KH101T", "KH102T_AB", "KH102T", "KH104T_AB", "KH104T", "KH194T_AB", "KH332I", "KH336I", "KH376I", "KH400H",
+                                  "LD-310", "LD-380", "LD-580", "LD230", "LD342", "LD384", "7SEG/8", "P125_LCD", "TD-820",
+                                  "VFD40BD", "VFD40B", "VFD41RD", "VFD41R", "數量可變" };
 
         //客戶專屬baudrate
         string[] sADBaudList = new string[] { };
@@ -394,6 +397,8 @@ namespace VFD_Setup
             KeyPreview = _RDmode;
             panel2.Visible = _RDmode;
             panel3.Location = new System.Drawing.Point(5, 30);
+            // The COM menu's port items depend on RD mode, so the next refresh builds the list anew.
+            sComPort = string.Empty;
 
             // RD mode always switches to the long baud list and selects its first entry, 115200.
             sADBaudList = sADBaudList_L;

@@ -15,6 +15,7 @@
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
 // messages, colours, brightness, media files and playlist).
+// "name" is also what the display is: a TD-820 takes its code page table as one run.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -175,8 +176,8 @@ class Device
         Reply(CMD.ReStart);
         Reply(CMD.ReStart_R);
         // The USB identity: each field's text up to a zero byte.
-        byte[][] identity = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName, CMD.SetSerial };
-        string[] fields = { "vid", "pid", "desc", "name", "serial" };
+        byte[][] identity = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName, CMD.SetSerial, CMD.SetSerial_R };
+        string[] fields = { "vid", "pid", "desc", "name", "serial", "serial" };
         for (int i = 0; i < identity.Length; i++)
         {
             string key = fields[i];
@@ -245,8 +246,9 @@ class Device
             File.WriteAllBytes(Path.Combine(folder, FileName(Encoding.UTF8.GetString(name))), data);
             Write(Crc32(data).SequenceEqual(crc) ? (byte)0 : (byte)1);
         });
-        // The same memory by 1D 49 A0: D8 erases a 64 KiB sector, 02 writes 256 bytes.
+        // The same memory by 1D 49 A0: D8 erases a 64 KiB sector, 20 a 4 KiB one, 02 writes 256 bytes.
         On(HexBytes("1D49A0D8"), () => { Next(); Next(); Next(); Ack(); });
+        On(HexBytes("1D49A020"), () => { Next(); Next(); Next(); Ack(); });
         On(HexBytes("1D49A002"), () =>
         {
             int address = Next() << 16 | Next() << 8 | Next();
@@ -267,6 +269,8 @@ class Device
         On(new byte[] { 0xAA }, () => { Write(0xAA, 0xAA); Blocks(table ?? "AA", -1); table = null; });
         On(HexBytes("1D49E0"), () =>
         {
+            // A TD-820 takes the whole table after its AA; the others name a 512-byte page first.
+            if (Value("name") == "TD-820") { Ack(); Blocks("1D49E0", -1); return; }
             int page = Next();
             Ack();
             Blocks("1D49E0", -1, page * 512, 2);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,6 +17,11 @@ namespace VFD_Setup.Tests
                 app.RD();
                 Assert.True(Visible("menuStrip1") && Visible("Model_CB") && Visible("Bt_aSet") && Visible("Bt_CMD"));
                 Assert.True(app.Do(() => app.Form.KeyPreview));
+                // The COM menu lists the ports once R&D mode is on, and a click ticks one.
+                app.Do(() => app.Get<ToolStripMenuItem>("TSMI_Refresh").PerformClick());
+                ToolStripMenuItem port = app.Do(() => app.Get<ToolStripMenuItem>("TSMI_COM").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith(Display.Port + " ")));
+                app.Do(() => port.PerformClick());
+                Assert.True(app.Do(() => port.Checked));
 
                 Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
                 Assert.True(Visible("groupBox4"));

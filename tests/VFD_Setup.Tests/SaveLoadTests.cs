@@ -39,6 +39,66 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void AFileWithEmptyMessagesLoadsAndIsSet()
+        {
+            string file = Temp(".txt");
+            using (Display display = new Display("baud=2|0:115200|1:57600|2:19200|3:9600"))
+            {
+                using (App app = new App())
+                {
+                    app.RD();
+                    app.Pick("Model_CB", "LM760CP");
+                    Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                    Assert.Empty(app.Press(app.Get<Button>("Save_Bt"), file));
+                }
+                Assert.EndsWith("RowRow", File.ReadAllLines(file)[0]);
+                display["baud"] = "0|0:115200|1:57600|2:19200|3:9600";
+                using (App app = new App())
+                {
+                    Assert.Empty(app.Press(app.Get<Button>("Load_Bt"), file));
+                    Assert.Equal("19200", app.Text("CB_Basic01"));
+                    app.Press(app.Get<Button>("Set_Bt"));
+                    Assert.StartsWith("2|", display["baud"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void AKH336IFileRestoresItsFourLineMessagesPlaylistAndColours()
+        {
+            string file = Temp(".txt");
+            using (new Display())
+            {
+                using (App app = new App())
+                {
+                    app.RD();
+                    app.Pick("Model_CB", "KH336I");
+                    Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                    app.Do(() =>
+                    {
+                        for (int i = 1; i <= 4; i++) app.Get<TextBox>("TX_Msg4_0" + i).Text = "Line " + i;
+                        app.Get<CheckBox>("Scroll4_CK3").Checked = true;
+                        app.Get<ListView>("mediaList").Items.Add(new ListViewItem(new[] { "1", "pic\\a.jpg", "7", "100", "Waiting" }));
+                        app.Get<PictureBox>("PB_FontColor").BackColor = System.Drawing.Color.FromArgb(255, 0, 0);
+                        app.Get<PictureBox>("PB_FontbgColor").BackColor = System.Drawing.Color.FromArgb(0, 0, 255);
+                        app.Get<ComboBox>("CB_Brightness").SelectedIndex = 2;
+                    });
+                    Assert.Empty(app.Press(app.Get<Button>("Save_Bt"), file));
+                }
+                using (App app = new App())
+                {
+                    Assert.Empty(app.Press(app.Get<Button>("Load_Bt"), file));
+                    Assert.Equal(new[] { "Line 1", "Line 2", "Line 3", "Line 4" }, Enumerable.Range(1, 4).Select(i => app.Text("TX_Msg4_0" + i)).ToArray());
+                    Assert.True(app.Do(() => app.Get<CheckBox>("Scroll4_CK3").Checked && !app.Get<CheckBox>("Scroll4_CK1").Checked));
+                    Assert.Equal(new[] { "pic\\a.jpg", "7", "100" }, app.Do(() => app.Get<ListView>("mediaList").Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(x => x.Text).ToArray()));
+                    Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0).ToArgb(), app.Do(() => app.Get<PictureBox>("PB_FontColor").BackColor.ToArgb()));
+                    Assert.Equal(System.Drawing.Color.FromArgb(0, 0, 255).ToArgb(), app.Do(() => app.Get<PictureBox>("PB_FontbgColor").BackColor.ToArgb()));
+                    Assert.Equal(2, app.Do(() => app.Get<ComboBox>("CB_Brightness").SelectedIndex));
+                }
+            }
+        }
+
+        [Fact]
         public void ADroppedSettingsFileIsAppliedAndABrokenOneShowsTheFormatMessage()
         {
             string good = Temp(".xml"), broken = Temp(".xml");
