@@ -921,13 +921,14 @@ namespace VFD_Setup
             }
             else if (videoConverType == 2)
             {
-                // -1 lets ffmpeg derive the other side from the aspect ratio. Unlike the preview,
-                // nothing caps the derived height at 480 here.
-                conversionOptions.ExtraArguments = " -vf scale=1280:-1 -sws_flags lanczos";
+                // -2 lets ffmpeg derive the other side from the aspect ratio, rounded to an even
+                // size as the encoder needs. Unlike the preview, nothing caps the derived height
+                // at 480 here.
+                conversionOptions.ExtraArguments = " -vf scale=1280:-2 -sws_flags lanczos";
             }
             else if (videoConverType == 3)
             {
-                conversionOptions.ExtraArguments = " -vf scale=-1:480 -sws_flags lanczos";
+                conversionOptions.ExtraArguments = " -vf scale=-2:480 -sws_flags lanczos";
             }
             else
             {

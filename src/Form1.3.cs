@@ -723,7 +723,7 @@ namespace VFD_Setup
 
                 Bt_Graphic.Visible = Bt_Graphic_flag2;
                 bool Bt_TDGraphic_flag2 = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
-                BT_avd.Visible = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
+                BT_avd.Visible = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T" || Firmware_type == 13);
                 if (Bt_TDGraphic_flag2) { TP_TDGraphic_Init(); checkFileStatus(); }
 
 

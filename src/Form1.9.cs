@@ -288,7 +288,9 @@ namespace VFD_Setup
                                 else
                                 {
                                     // A partial image must start with "Firmware". It is placed at
-                                    // offset 10240 inside the 128 KiB buffer.
+                                    // offset 10240 inside the 128 KiB buffer, and its nine version
+                                    // characters start at 10.
+                                    ispFirmwareVer = Encoding.ASCII.GetString(Buf, 10, 9);
                                     for (var i = 0; i < PreFWB.Length; i++)
                                     {
                                         bCheck = (Buf[i] == PreFWB[i]);

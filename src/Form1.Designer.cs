@@ -579,7 +579,7 @@ namespace VFD_Setup
             // 
             // Bt_aSet
             // 
-            this.Bt_aSet.Location = new System.Drawing.Point(387, 122);
+            this.Bt_aSet.Location = new System.Drawing.Point(687, 122);
             this.Bt_aSet.Name = "Bt_aSet";
             this.Bt_aSet.Size = new System.Drawing.Size(70, 25);
             this.Bt_aSet.TabIndex = 8;
@@ -1879,14 +1879,14 @@ namespace VFD_Setup
             // 
             this.GB_LM730.Location = new System.Drawing.Point(10, 110);
             this.GB_LM730.Name = "GB_LM730";
-            this.GB_LM730.Size = new System.Drawing.Size(520, 115);
+            this.GB_LM730.Size = new System.Drawing.Size(520, 145);
             this.GB_LM730.TabIndex = 5;
             this.GB_LM730.Text = "LM730";
             this.GB_LM730.Visible = false;
             // 
             // button8
             // 
-            this.button8.Location = new System.Drawing.Point(10, 235);
+            this.button8.Location = new System.Drawing.Point(10, 265);
             this.button8.Name = "button8";
             this.button8.Size = new System.Drawing.Size(120, 25);
             this.button8.TabIndex = 6;
@@ -1895,7 +1895,7 @@ namespace VFD_Setup
             // 
             // button9
             // 
-            this.button9.Location = new System.Drawing.Point(135, 235);
+            this.button9.Location = new System.Drawing.Point(135, 265);
             this.button9.Name = "button9";
             this.button9.Size = new System.Drawing.Size(120, 25);
             this.button9.TabIndex = 7;
@@ -1904,7 +1904,7 @@ namespace VFD_Setup
             // 
             // button10
             // 
-            this.button10.Location = new System.Drawing.Point(260, 235);
+            this.button10.Location = new System.Drawing.Point(260, 265);
             this.button10.Name = "button10";
             this.button10.Size = new System.Drawing.Size(120, 25);
             this.button10.TabIndex = 8;
@@ -1913,7 +1913,7 @@ namespace VFD_Setup
             // 
             // button11
             // 
-            this.button11.Location = new System.Drawing.Point(385, 235);
+            this.button11.Location = new System.Drawing.Point(385, 265);
             this.button11.Name = "button11";
             this.button11.Size = new System.Drawing.Size(120, 25);
             this.button11.TabIndex = 9;

@@ -516,6 +516,8 @@ class Device
     /// </summary>
     static void Blocks(string name, int first, int offset = 0, int count = int.MaxValue)
     {
+        // A refused table is not taken.
+        if (Value("refuse") == command) return;
         string path = Path.Combine(folder, name + ".bin");
         List<byte> data = new List<byte>(File.Exists(path) && offset > 0 ? File.ReadAllBytes(path) : new byte[0]);
         for (int n = 0; n < count; n++)

@@ -58,6 +58,24 @@ namespace VFD_Setup.Tests
                 // The custom colours come back after a restart.
                 using (App app = new App())
                     Assert.Equal(saved, app.Do(() => app.Get<int[]>("customFTColorarry")));
+
+                // A type-13 display: its colour page opens from its button, and Set stores the picks.
+                display["type"] = "13";
+                display["brightness"] = "50";
+                using (App app = new App())
+                {
+                    app.RD();
+                    app.Pick("Model_CB", "LED-32DM");
+                    Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                    app.Press(app.Get<Button>("BT_avd"));
+                    Assert.True(app.Do(() => app.Get<PictureBox>("PB_FontColor").Visible));
+                    Click(app, "PB_FontbgColor", "10");
+                    Color background = app.Do(() => app.Get<PictureBox>("PB_FontbgColor").BackColor);
+                    app.Pick("CB_Brightness", "60%");
+                    Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
+                    Assert.Equal(background.R + "," + background.G + "," + background.B, display["bgcolor"]);
+                    Assert.Equal("60", display["brightness"]);
+                }
             }
         }
     }

@@ -46,6 +46,12 @@ namespace VFD_Setup.Tests
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));
                 Flashed(display, File.ReadAllBytes(lm930), 10240, 98304);
 
+                // A partial LM930 image starts with its tag and version, and is flashed at 10240.
+                string part = Image(40 * 1024, 0, "Firmware  2.06.00.0", 20000, "_LM930");
+                app.Press(app.Get<Button>("LoadISP_Bt"), part);
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Flashed(display, new byte[10240].Concat(File.ReadAllBytes(part)).ToArray(), 10240, 10240 + 40 * 1024);
+
                 string lcm960 = Image(512 * 1024, 1000, "LCM960");
                 app.Press(app.Get<Button>("LoadISP_Bt"), lcm960);
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));

@@ -165,8 +165,14 @@ namespace VFD_Setup.Tests
         [Fact]
         public void VideoSetupShowsAFrameSeeksCropsAndConverts()
         {
-            string name = Guid.NewGuid().ToString("N"), video = Source(name, ".mp4");
-            Command("ffmpeg", "-y -loglevel error -f lavfi -i color=c=red:s=640x360:d=1.5 -f lavfi -i color=c=blue:s=640x360:d=1.5 -filter_complex [0][1]concat -pix_fmt yuv420p " + video);
+            string name = Guid.NewGuid().ToString("N");
+            string Clip()
+            {
+                string made = Source(name, ".mp4");
+                Command("ffmpeg", "-y -loglevel error -f lavfi -i color=c=red:s=640x360:d=1.5 -f lavfi -i color=c=blue:s=640x360:d=1.5 -filter_complex [0][1]concat -pix_fmt yuv420p " + made);
+                return made;
+            }
+            string video = Clip();
             using (new Display())
             using (App app = new App())
             {
@@ -206,6 +212,15 @@ namespace VFD_Setup.Tests
                 Assert.Equal(new[] { "1", name + "\\output.jpg", "3", new FileInfo(file).Length.ToString(), "Waiting" }, Row(app, 0));
                 Assert.True(App.Field<int>(setup, "pbComplete") > 0);
                 Assert.Equal(crop[0] / 2 * 2 + "," + crop[1] / 2 * 2, Command("ffprobe", "-v error -show_entries stream=width,height -of csv=p=0 \"" + file + "\""));
+
+                // Height 480 keeps the aspect ratio with an even width.
+                Add(app, Clip(), form =>
+                {
+                    for (int i = 0; i < 200 && app.Do(() => App.Field<Control>(form, "LB_videoW").Text) != "640"; i++) Thread.Sleep(100);
+                    app.Do(() => App.Field<ComboBox>(form, "CB_convertType").SelectedIndex = 3);
+                    app.Do(() => App.Field<Button>(form, "BTN_conv").PerformClick());
+                });
+                Assert.Equal("854,480", Command("ffprobe", "-v error -show_entries stream=width,height -of csv=p=0 \"" + Path.Combine(Converted, name, "1", "output.jpg") + "\""));
                 app.Press(app.Get<Button>("Bt_mediaClearbtn"));
             }
         }
