@@ -2423,7 +2423,7 @@ namespace VFD_Setup
 				sASetting[2] = SetupHelpers.ReadByte2Str(cGetDesciription, false, 0);
 				serial.SendData(CMD.GetDeviceName, false);
 				serial.SendData(SetupHelpers.ToByteArray("1D 49 43 00"), false);
-				sASetting[4] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
+				sASetting[4] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
 							
 				if (sASetting[0] == "LD960")
                 {

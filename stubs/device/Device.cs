@@ -14,7 +14,8 @@
 // "refuse" names a command (its fixed bytes in hex) that the display acknowledges with 00.
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
-// messages, colours, brightness, media files and playlist).
+// messages, colours, brightness, media files and playlist); types 1-5, 7, 8, 12 and 14 answer the
+// identity the program tells them by.
 // "name" is also what the display is: a TD-820 takes its code page table as one run.
 using System;
 using System.Collections.Concurrent;
@@ -72,7 +73,8 @@ class Device
         Reply(CMD.GetSetting_HP220);
         Text(CMD.GetVID, "vid", 0);
         Text(CMD.GetPID, "pid", 0);
-        Text(CMD.Getdescription, "desc", 0xAA);
+        // Types 1 to 5 end their description without AA.
+        On(CMD.Getdescription, () => Write(Encoding.ASCII.GetBytes(Value("desc")).Concat(new[] { (byte)(Int("type") >= 1 && Int("type") <= 5 ? 0 : 0xAA) }).ToArray()));
         Text(CMD.GetDeviceName, "name", 0);
         Text(CMD.GetDotMatrixSize, "dotmatrix", 0);
         Text(CMD.GetFirmware, "firmware", 0);
@@ -408,7 +410,18 @@ class Device
     /// <summary>A query answered with a text and an end byte.</summary>
     static void Text(byte[] command, string key, byte end)
     {
-        On(command, () => Write(Encoding.ASCII.GetBytes(Value(key)).Concat(new[] { end }).ToArray()));
+        On(command, () => Write(Encoding.ASCII.GetBytes(Identity(key)).Concat(new[] { end }).ToArray()));
+    }
+
+    /// <summary>
+    /// An identity value as the firmware type shows it to CKBuad_Firmware: the dot matrix and
+    /// firmware that tell types 2 to 5 apart, the device name of types 7, 8, 12 and 14.
+    /// </summary>
+    static string Identity(string key)
+    {
+        string[] byType = { "2:dotmatrix=6002", "3:firmware=7700", "4:firmware=117000", "5:dotmatrix=702X20DP", "7:name=CD525", "8:name=CD502", "12:name=CD511", "14:name=CD540" };
+        string found = byType.FirstOrDefault(t => t.StartsWith(Int("type") + ":" + key + "="));
+        return found == null ? Value(key) : found.Substring(found.IndexOf('=') + 1);
     }
 
     /// <summary>

@@ -58,6 +58,13 @@ namespace VFD_Setup.Tests
                 Assert.Equal("Block one", Text("TX_Msg01").Trim('\0', ' '));
                 Assert.Equal("Upward", Text("CB_Basic07"));
                 Assert.Contains("1A-24-62-72-00-00", display.Log);
+
+                // A CD525 is told by its device name (type 7), and its lists are read.
+                display["type"] = "7";
+                display["baud"] = "3|0:115200|1:57600|2:19200|3:9600";
+                Assert.Empty(app.Press(get));
+                Assert.Equal("CD525", Text("textBox05"));
+                Assert.Equal("9600", Text("CB_Basic01"));
             }
         }
 
