@@ -36,11 +36,14 @@ class Device
     static DateTime stateTime;
     static string command;
     static bool loader;
+    static bool ld220;
     static bool dirty;
     static byte[] flash = new byte[4 << 20];
     static int flashEnd;
     static bool flashed;
     static string table;
+    // What a table command answers after a handshake, before its blocks; null without one.
+    static byte[] start;
     // Whether the last byte taken came after a pause.
     static bool paused;
 
@@ -208,11 +211,11 @@ class Device
         // Firmware update: the loader's frames (02 check, 00 start, 01 block at a 24-bit address,
         // 05 end), entered by the boost sequences; the flashed bytes go to FOLDER/flash.bin.
         byte[] labau = Encoding.ASCII.GetBytes("LABAULABAU");
-        On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; Ack(); });
-        On(HexBytes("1BEA").Concat(labau).ToArray(), () => loader = true);
+        On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; ld220 = false; Ack(); });
+        On(HexBytes("1BEA").Concat(labau).ToArray(), () => { loader = true; ld220 = false; });
         Reply(HexBytes("1D 84 00"));
         On(HexBytes("0255AA"), () => { if (loader) Ack(); });
-        On(HexBytes("0055AA"), () => { if (loader) Write(0xAA, 0xAA, 0xAA, 0xAA, 0xAA); });
+        On(HexBytes("0055AA"), () => { if (loader) Write(ld220 ? new byte[] { 0xAA } : new byte[] { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA }); });
         On(HexBytes("0155AA"), () =>
         {
             int address = Next() << 16 | Next() << 8 | Next();
@@ -222,6 +225,23 @@ class Device
             if (loader) Ack();
         });
         On(HexBytes("0555AA"), () => { loader = false; Ack(); });
+        // The LD220 loader (LD230 images): 55 AA is answered 55 when it runs, its boost 02, and
+        // 00 55 AA one AA; then 512-byte frames 01 hh 00 hh+1 FF .. 55 AA for address hh00.
+        On(HexBytes("55AA"), () => { if (loader && ld220) Write(0x55); });
+        On(HexBytes("1BCCDD").Concat(labau).Concat(HexBytes("01010101")).ToArray(), () => { loader = ld220 = true; Write(0x02); });
+        for (int hh = 0; hh < 0xFC; hh += 2)
+        {
+            int address = hh << 8;
+            On(new byte[] { 0x01, (byte)hh, 0x00, (byte)(hh + 1), 0xFF }, () =>
+            {
+                for (int i = 0; i < 512; i++) flash[address + i] = (byte)Next();
+                Next();
+                Next();
+                flashEnd = Math.Max(flashEnd, address + 512);
+                flashed = true;
+                Ack();
+            });
+        }
         On(HexBytes("1D49F6"), () => Write(Encoding.ASCII.GetBytes(Value("firmware").PadRight(12, '\0')).Take(12).ToArray()));
         // A file upload (TD firmware, fonts): the name, CRC-32 and length, then 8192-byte blocks,
         // each acknowledged with AA, then 00 when the CRC matches; the file goes to FOLDER.
@@ -261,10 +281,24 @@ class Device
         });
         // Code page and font tables: a table command, then 256-byte blocks, each acknowledged with
         // AA, to FOLDER/<table command>.bin.
+        // Other firmware types shake hands first (66 or 5F for a code page, 37 for code page +
+        // CJK, which then waits for a start AA); their table command is followed by the blocks.
+        On(new byte[] { 0x66 }, () => { Ack(); start = new byte[0]; });
+        On(new byte[] { 0x5F }, () => { Write(0x5F); start = new byte[0]; });
+        On(new byte[] { 0x37 }, () => { Write(0x5F); start = new byte[] { 0xAA }; });
         foreach (string t in new[] { "1CBC", "1CBDF1", "1CBDF2", "1CBDF3", "1CBDF4" })
         {
             string name = t;
-            On(HexBytes(t), () => table = name);
+            On(HexBytes(t), () =>
+            {
+                table = name;
+                if (start == null) return;
+                Write(start);
+                output.Flush();
+                start = null;
+                Blocks(name, -1);
+                table = null;
+            });
         }
         // Without a table command first, 94 takes the LM730 image: 88 blocks.
         On(new byte[] { 0x94 }, () => { Ack(); Blocks(table ?? "94", -1, 0, table == null ? 88 : int.MaxValue); table = null; });
@@ -541,7 +575,8 @@ class Device
             first = -1;
             if (got < 256)
             {
-                back.InsertRange(0, block.Take(got).Select(b => (int)b));
+                // It begins the next command, as a byte after a pause does.
+                back.InsertRange(0, block.Take(got).Select((b, i) => i == 0 ? b | 0x100 : b));
                 break;
             }
             while (data.Count < offset + 256 * n) data.Add(0);

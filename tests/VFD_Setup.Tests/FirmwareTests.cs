@@ -62,6 +62,15 @@ namespace VFD_Setup.Tests
                 Assert.Equal(new[] { Sure, Done }, app.Press(burn));
                 Flashed(display, File.ReadAllBytes(ld960), 4096, 65536);
 
+                // An LD230 image carries its 16 bytes at 64512; the LD220 loader is boosted into.
+                string ld230 = Image(64 * 1024);
+                byte[] image = File.ReadAllBytes(ld230);
+                new byte[] { 0xC2, 0xB3, 0xC2, 0xB4, 0x75, 0x90, 0x19, 0x75, 0x98, 0x50, 0x90, 0x00, 0x00, 0x75, 0xA8, 0x00 }.CopyTo(image, 64512);
+                File.WriteAllBytes(ld230, image);
+                app.Press(app.Get<Button>("LoadISP_Bt"), ld230);
+                Assert.Equal(new[] { Sure, Done }, app.Press(burn));
+                Flashed(display, image, 0, 0xFC00);
+
                 string td = Image(600 * 1024);
                 string dropped = Path.ChangeExtension(td, ".bio");
                 File.Move(td, dropped);

@@ -134,6 +134,29 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void OtherFirmwareTypesShakeHandsBeforeTheirTables()
+        {
+            using (Display display = new Display())
+            using (App app = new App())
+            {
+                app.RD();
+                app.Pick("Model_CB", "LM720CP");
+                app.Do(() => app.Get<TextBox>("MsgL1_01").Text = "VFD10");
+                app.Press(app.Get<Button>("Bt_ISP"));
+                Assert.Empty(app.Press(app.Get<Button>("DownCW_Bt")));
+                Received(display, "1CBC", new byte[80 * 256]);
+                Received(display, "1CBDF4", new byte[192 * 256]);
+                Assert.Equal(5, display.Log.Count(l => l == "5F"));
+
+                // Code page + CJK: 37 is answered 5F, and each table then waits for a start AA.
+                Assert.Empty(app.Press(app.Get<Button>("button11")));
+                Received(display, "1CBC", new byte[62 * 256]);
+                Received(display, "1CBDF4", new byte[192 * 256]);
+                Assert.Equal(5, display.Log.Count(l => l == "37"));
+            }
+        }
+
+        [Fact]
         public void ARefusedHandshakeEndsInTheFailureMessage()
         {
             using (Display display = new Display("refuse=1D49E1F1"))
