@@ -36,7 +36,8 @@ class Device
     static DateTime stateTime;
     static string command;
     static bool loader;
-    static bool ld220;
+    // Whether the loader entered takes one AA for 00 55 AA (LD220, LM730B).
+    static bool oneAck;
     static bool dirty;
     static byte[] flash = new byte[4 << 20];
     static int flashEnd;
@@ -69,7 +70,8 @@ class Device
         Save();
         Log("start");
 
-        Reply(HexBytes("1D 49 C0"));
+        // With "lm730b" set, the display's LM730B firmware is what Get updates: it answers 0B.
+        On(HexBytes("1D49C0"), () => { if (Value("lm730b") != "") Write(0x30, 0x42, 0); });
         Reply(HexBytes("1D 49 43 00"));
         Reply(HexBytes("1A 02 7D"));
         Reply(CMD.Reset);
@@ -211,11 +213,12 @@ class Device
         // Firmware update: the loader's frames (02 check, 00 start, 01 block at a 24-bit address,
         // 05 end), entered by the boost sequences; the flashed bytes go to FOLDER/flash.bin.
         byte[] labau = Encoding.ASCII.GetBytes("LABAULABAU");
-        On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; ld220 = false; Ack(); });
-        On(HexBytes("1BEA").Concat(labau).ToArray(), () => { loader = true; ld220 = false; });
+        On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; oneAck = false; Ack(); });
+        On(HexBytes("1BEA").Concat(labau).ToArray(), () => { loader = true; oneAck = false; });
+        On(HexBytes("1D4988").Concat(labau).ToArray(), () => loader = oneAck = true);
         Reply(HexBytes("1D 84 00"));
         On(HexBytes("0255AA"), () => { if (loader) Ack(); });
-        On(HexBytes("0055AA"), () => { if (loader) Write(ld220 ? new byte[] { 0xAA } : new byte[] { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA }); });
+        On(HexBytes("0055AA"), () => { if (loader) Write(oneAck ? new byte[] { 0xAA } : new byte[] { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA }); });
         On(HexBytes("0155AA"), () =>
         {
             int address = Next() << 16 | Next() << 8 | Next();
@@ -227,8 +230,8 @@ class Device
         On(HexBytes("0555AA"), () => { loader = false; Ack(); });
         // The LD220 loader (LD230 images): 55 AA is answered 55 when it runs, its boost 02, and
         // 00 55 AA one AA; then 512-byte frames 01 hh 00 hh+1 FF .. 55 AA for address hh00.
-        On(HexBytes("55AA"), () => { if (loader && ld220) Write(0x55); });
-        On(HexBytes("1BCCDD").Concat(labau).Concat(HexBytes("01010101")).ToArray(), () => { loader = ld220 = true; Write(0x02); });
+        On(HexBytes("55AA"), () => { if (loader && oneAck) Write(0x55); });
+        On(HexBytes("1BCCDD").Concat(labau).Concat(HexBytes("01010101")).ToArray(), () => { loader = oneAck = true; Write(0x02); });
         for (int hh = 0; hh < 0xFC; hh += 2)
         {
             int address = hh << 8;

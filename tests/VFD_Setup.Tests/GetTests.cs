@@ -69,6 +69,21 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void GetFirstUpdatesAnLM730BDisplay()
+        {
+            using (Display display = new Display("lm730b=1"))
+            using (App app = new App())
+            {
+                app.Press(app.Get<Button>("Get_Bt"));
+                string[] log = display.Log;
+                Assert.Contains("1D-49-88-4C-41-42-41-55-4C-41-42-41-55", log);
+                Assert.Equal(344, log.Count(l => l == "01-55-AA"));
+                Assert.True(System.Array.IndexOf(log, "05-55-AA") > System.Array.LastIndexOf(log, "01-55-AA"));
+                FirmwareTests.Flashed(display, new byte[0x18000], 0x2800, 0x18000);
+            }
+        }
+
+        [Fact]
         public void GetWithoutADisplayShowsItsFailureAndReenablesTheWindow()
         {
             Process silent = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + Display.Port + ",raw,echo=0 EXEC:'sleep 600'") { UseShellExecute = false });
