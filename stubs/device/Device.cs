@@ -216,6 +216,13 @@ class Device
         On(HexBytes("1D4980").Concat(labau).ToArray(), () => { loader = true; oneAck = false; Ack(); });
         On(HexBytes("1BEA").Concat(labau).ToArray(), () => { loader = true; oneAck = false; });
         On(HexBytes("1D4988").Concat(labau).ToArray(), () => loader = oneAck = true);
+        // The LD960's own loaders: 1C 3E 03 is answered AA and then BB, the loader announcing
+        // itself; 1B EF enters it; 00 09 06 gets two AA; after 01 0A 07 come 4-byte words, each
+        // acknowledged, to FOLDER/010A07.bin.
+        On(HexBytes("1C3E03"), () => Write(0xAA, 0xBB));
+        On(HexBytes("1BEF").Concat(labau).ToArray(), () => { loader = true; oneAck = false; });
+        On(HexBytes("000906"), () => Write(0xAA, 0xAA));
+        On(HexBytes("010A07"), () => { Ack(); output.Flush(); Blocks("010A07", -1, 0, int.MaxValue, 4); });
         Reply(HexBytes("1D 84 00"));
         On(HexBytes("0255AA"), () => { if (loader) Ack(); });
         On(HexBytes("0055AA"), () => { if (loader) Write(oneAck ? new byte[] { 0xAA } : new byte[] { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA }); });
@@ -559,12 +566,12 @@ class Device
     }
 
     /// <summary>
-    /// Receives 256-byte blocks (at most count, or until none comes within 1 s, or what comes
-    /// stops short of 256 bytes: the program writes each block whole, so those bytes are the
-    /// next command and are put back), each acknowledged with AA, into FOLDER/name.bin at
-    /// offset; first is a byte already read, or -1.
+    /// Receives blocks of size bytes, 256 unless said (at most count, or until none comes within
+    /// 1 s, or what comes stops short of a block: the program writes each block whole, so those
+    /// bytes are the next command and are put back), each acknowledged with AA, into
+    /// FOLDER/name.bin at offset; first is a byte already read, or -1.
     /// </summary>
-    static void Blocks(string name, int first, int offset = 0, int count = int.MaxValue)
+    static void Blocks(string name, int first, int offset = 0, int count = int.MaxValue, int size = 256)
     {
         // A refused table is not taken.
         if (Value("refuse") == command) return;
@@ -572,19 +579,19 @@ class Device
         List<byte> data = new List<byte>(File.Exists(path) && offset > 0 ? File.ReadAllBytes(path) : new byte[0]);
         for (int n = 0; n < count; n++)
         {
-            byte[] block = new byte[256];
+            byte[] block = new byte[size];
             int got = 0;
-            for (int b = first >= 0 ? first : NextWithin(1000); b >= 0; b = got < 256 ? NextWithin(100) : -1) block[got++] = (byte)b;
+            for (int b = first >= 0 ? first : NextWithin(1000); b >= 0; b = got < size ? NextWithin(100) : -1) block[got++] = (byte)b;
             first = -1;
-            if (got < 256)
+            if (got < size)
             {
                 // It begins the next command, as a byte after a pause does.
                 back.InsertRange(0, block.Take(got).Select((b, i) => i == 0 ? b | 0x100 : b));
                 break;
             }
-            while (data.Count < offset + 256 * n) data.Add(0);
-            data.RemoveRange(offset + 256 * n, Math.Min(256, data.Count - offset - 256 * n));
-            data.InsertRange(offset + 256 * n, block);
+            while (data.Count < offset + size * n) data.Add(0);
+            data.RemoveRange(offset + size * n, Math.Min(size, data.Count - offset - size * n));
+            data.InsertRange(offset + size * n, block);
             Write(0xAA);
             output.Flush();
         }

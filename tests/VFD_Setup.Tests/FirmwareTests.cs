@@ -82,6 +82,22 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void AType5LD960IsFirstGivenItsOwnLoaders()
+        {
+            using (Display display = new Display())
+            using (App app = new App())
+            {
+                app.Do(() => app.Get<TextBox>("MsgL1_01").Text = "VFD5");
+                app.Press(app.Get<Button>("Bt_ISP"));
+                string ld960 = Image(64 * 1024, 58860, "1000");
+                app.Press(app.Get<Button>("LoadISP_Bt"), ld960);
+                Assert.Equal(new[] { Sure, Done }, app.Press(app.Get<Button>("DownISP_Bt")));
+                Assert.Equal(4096, new FileInfo(Path.Combine(display.Folder, "010A07.bin")).Length);
+                Flashed(display, File.ReadAllBytes(ld960), 4096, 65536);
+            }
+        }
+
+        [Fact]
         public void ARefusedUpdateEndsInTheFailureMessage()
         {
             using (Display display = new Display("refuse=1D49B002"))
