@@ -109,7 +109,9 @@ namespace self
         }
 
         /// <summary>
-        /// Reads until the stop byte (kept) or until nothing comes for timeout ms.
+        /// Reads until the stop byte (kept) with nothing more waiting, or until nothing comes for
+        /// timeout ms. A block already received whole (the HP220 and LD settings) is read past the
+        /// stop bytes inside it.
         /// </summary>
         public byte[] TransferComplete(byte stop, int timeout)
         {
@@ -118,7 +120,7 @@ namespace self
             {
                 byte b = (byte)port.ReadByte();
                 data.Add(b);
-                if (b == stop) break;
+                if (b == stop && BytesToRead == 0) break;
             }
             return data.ToArray();
         }

@@ -75,8 +75,8 @@ class Device
         Reply(HexBytes("1D 49 43 00"));
         Reply(HexBytes("1A 02 7D"));
         Reply(CMD.Reset);
-        Reply(CMD.GetSetting_HP220);
-        Text(CMD.GetVID, "vid", 0);
+        // Type 6 does not answer the VID query.
+        On(CMD.GetVID, () => { if (Int("type") != 6) Write(Encoding.ASCII.GetBytes(Value("vid")).Concat(new byte[] { 0 }).ToArray()); });
         Text(CMD.GetPID, "pid", 0);
         // Types 1 to 5 end their description without AA.
         On(CMD.Getdescription, () => Write(Encoding.ASCII.GetBytes(Value("desc")).Concat(new[] { (byte)(Int("type") >= 1 && Int("type") <= 5 ? 0 : 0xAA) }).ToArray()));
@@ -119,6 +119,20 @@ class Device
             Write(0x46, 0, (byte)f[2], (byte)f[1], (byte)f[0], 0, (byte)b[2], (byte)b[1], (byte)b[0], 0, 0, 0, 0, 0x0B);
         });
         On(CMD.GetSetting_LM930, () => Write(new byte[] { 0xAA }.Concat(LM930Block()).ToArray()));
+        // The HP220 family's settings block: standby, baud, scroll (0 both lines, 1 the second, 2
+        // the first, 3 none), international set (code page for type 2), command mode, the lines.
+        On(CMD.GetSetting_HP220, () =>
+        {
+            byte[] block = new byte[127];
+            block[1] = (byte)Ints("standby")[0];
+            block[2] = (byte)Index("baud");
+            block[3] = (byte)((Int("scroll1") > 0 ? 0 : 1) + (Int("scroll2") > 0 ? 0 : 2));
+            block[4] = (byte)Index(Int("type") == 2 ? "codepage" : "inter");
+            block[6] = (byte)Index("cmdmode");
+            Hex("msg1").Take(20).ToArray().CopyTo(block, 7);
+            Hex("msg2").Take(40).ToArray().CopyTo(block, 27);
+            Write(block);
+        });
 
         // Set: each setting is stored and acknowledged with AA.
         string[] lists = { "baud", "screen", "inter", "codepage", "cmdmode" };
@@ -516,6 +530,13 @@ class Device
     static void Ack()
     {
         Write(Value("refuse") == command ? (byte)0 : (byte)0xAA);
+    }
+
+    /// <summary>The place of the current entry in a list kept as "current|value:text|...".</summary>
+    static int Index(string key)
+    {
+        string[] parts = Value(key).Split('|');
+        return Array.FindIndex(parts, 1, p => p.StartsWith(parts[0] + ":")) - 1;
     }
 
     /// <summary>Sets the current value of a list kept as "current|value:text|...".</summary>

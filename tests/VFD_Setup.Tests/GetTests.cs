@@ -65,6 +65,15 @@ namespace VFD_Setup.Tests
                 Assert.Empty(app.Press(get));
                 Assert.Equal("CD525", Text("textBox05"));
                 Assert.Equal("9600", Text("CB_Basic01"));
+
+                // An HP220 (type 1: its description does not end in AA) sends one settings block.
+                display["type"] = "1";
+                display["msg1"] = Display.Hex("Block".PadRight(20));
+                display["scroll1"] = "0";
+                Assert.Empty(app.Press(get));
+                Assert.Equal("Block", Text("TX_Msg01").Trim());
+                Assert.False(Checked("Scroll_CK1"));
+                Assert.Equal("9600", Text("CB_Basic01"));
             }
         }
 
