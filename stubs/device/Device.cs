@@ -303,13 +303,13 @@ class Device
             flashed = true;
             Ack();
         });
-        // Code page and font tables: a table command, then 256-byte blocks, each acknowledged with
-        // AA, to FOLDER/<table command>.bin.
         // Other firmware types shake hands first (66 or 5F for a code page, 37 for code page +
         // CJK, which then waits for a start AA); their table command is followed by the blocks.
         On(new byte[] { 0x66 }, () => { Ack(); start = new byte[0]; });
         On(new byte[] { 0x5F }, () => { Write(0x5F); start = new byte[0]; });
         On(new byte[] { 0x37 }, () => { Write(0x5F); start = new byte[] { 0xAA }; });
+        // Code page and font tables: a table command, then 256-byte blocks, each acknowledged with
+        // AA, to FOLDER/<table command>.bin.
         foreach (string t in new[] { "1CBC", "1CBDF1", "1CBDF2", "1CBDF3", "1CBDF4" })
         {
             string name = t;
@@ -477,9 +477,13 @@ class Device
     /// </summary>
     static string Identity(string key)
     {
-        string[] byType = { "2:dotmatrix=6002", "3:firmware=7700", "4:firmware=117000", "5:dotmatrix=702X20DP", "7:name=CD525", "8:name=CD502", "12:name=CD511", "14:name=CD540" };
-        string found = byType.FirstOrDefault(t => t.StartsWith(Int("type") + ":" + key + "="));
-        return found == null ? Value(key) : found.Substring(found.IndexOf('=') + 1);
+        var byType = new Dictionary<string, string>
+        {
+            { "2:dotmatrix", "6002" }, { "3:firmware", "7700" }, { "4:firmware", "117000" }, { "5:dotmatrix", "702X20DP" },
+            { "7:name", "CD525" }, { "8:name", "CD502" }, { "12:name", "CD511" }, { "14:name", "CD540" },
+        };
+        string value;
+        return byType.TryGetValue(Int("type") + ":" + key, out value) ? value : Value(key);
     }
 
     /// <summary>
