@@ -2577,7 +2577,7 @@ namespace VFD_Setup
 					c = b[j];
 					if (ntact == 0)
 					{
-						cpN = cpN + string.Format("0x{0:X2}", c) + "|";
+						cpN = cpN + string.Format("{0:X2}", c) + "|";
 						ntact++;
 						ssss = string.Empty;
 					}

@@ -15,7 +15,7 @@
 // "type" is the firmware type the display acts as, as the program's Get tells it apart: 0 (and
 // the models the program maps onto 0), 11 (the GetSetting_LM930 family) or 13 (four-line
 // messages, colours, brightness, media files and playlist); types 1-5, 7, 8, 12 and 14 answer the
-// identity the program tells them by.
+// identity the program tells them by, and their settings in the layout their Get and Set use.
 // "name" is also what the display is: a TD-820 takes its code page table as one run.
 using System;
 using System.Collections.Concurrent;
@@ -63,6 +63,7 @@ class Device
             "codepage=0|0:PC437 USA|2:PC850 Multilingual|3:PC860 Portuguese|16:WPC1252", "cmdmode=1|1:ESC/POS|2:Recserial|3:pos1",
             "standby=0,0", "scroll1=0", "scroll2=0", "msg1=", "msg2=", "msgtype=0", "brightness=100",
             "fontcolor=255,255,255", "bgcolor=0,0,0", "mount=0", "adv=1,255", "msglogo=0,0,0",
+            "ld250inter=0|0:GB2145-90 GB/T18030-2000|8:GB2145-90(GB18030-2000)", "ld250codepage=0|0:ANSI|244:ASCII", "ld250cmdmode=1|1:P9990",
         };
         foreach (string kv in defaults) Set(kv.Substring(0, kv.IndexOf('=')), kv.Substring(kv.IndexOf('=') + 1));
         if (File.Exists(StatePath)) Load();
@@ -102,7 +103,11 @@ class Device
             int line = Next();
             byte scroll = (byte)Int("scroll" + line);
             byte[] body = Hex("msg" + line);
-            if (Int("type") == 13) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0, 0xAA }).ToArray());
+            int type = Int("type");
+            if (type == 13) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0, 0xAA }).ToArray());
+            else if (type == 12 || type == 14) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0xAA }).ToArray());
+            // A CD525 (type 7) pads its line with zero bytes to 640.
+            else if (type == 7) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[640]).Take(Math.Max(640, body.Length + 2)).ToArray());
             else Write(new byte[] { 0xFF, scroll }.Concat(body).Concat(new byte[] { 0xFF, 0xAA }).ToArray());
         });
         // Four bytes tell that the display takes logos.
@@ -134,13 +139,72 @@ class Device
             Write(block);
         });
 
+        // The code page list by 1D 49 70: each entry its value byte, name and CR, LF between them
+        // and VT after the last.
+        On(CMD.Ask_Codepage, () =>
+        {
+            List<byte> reply = new List<byte>();
+            foreach (string entry in Value("codepage").Split('|').Skip(1))
+            {
+                if (reply.Count > 0) reply.Add(0x0A);
+                reply.Add(byte.Parse(entry.Substring(0, entry.IndexOf(':'))));
+                reply.AddRange(Encoding.ASCII.GetBytes(entry.Substring(entry.IndexOf(':') + 1) + "\r"));
+            }
+            Write(reply.Concat(new byte[] { 0x0B }).ToArray());
+        });
+        // The LCM's block (type 4): layout '3' + screen at byte 11, code page value at 15, command
+        // mode and standby digits at 16 and 17, line 1 from byte 34 and line 2 from 74.
+        On(CMD.GetSetting_LCM, () =>
+        {
+            byte[] block = new byte[116];
+            block[11] = (byte)('3' + Index("screen"));
+            block[15] = byte.Parse(Value("codepage").Split('|')[0]);
+            block[16] = (byte)('0' + Index("cmdmode"));
+            block[17] = (byte)('0' + StandbyIndex());
+            Hex("msg1").Take(40).ToArray().CopyTo(block, 34);
+            Hex("msg2").Take(40).ToArray().CopyTo(block, 74);
+            Write(block);
+        });
+        Reply(new byte[] { 0x43 });
+        // The LD's block (type 5): screen at byte 2, scroll bits at 3, code page at 4, command
+        // mode at 6, standby at 7, line 1 from byte 37 and line 2 from 77.
+        On(CMD.GetSetting_LD, () =>
+        {
+            byte[] block = new byte[157];
+            block[2] = (byte)Index("screen");
+            block[3] = (byte)((Int("scroll1") > 0 ? 1 : 0) + (Int("scroll2") > 0 ? 2 : 0));
+            block[4] = (byte)Index("codepage");
+            block[6] = (byte)Index("cmdmode");
+            block[7] = (byte)StandbyIndex();
+            Hex("msg1").Take(40).ToArray().CopyTo(block, 37);
+            Hex("msg2").Take(80).ToArray().CopyTo(block, 77);
+            Write(block);
+        });
+        // The LD380 (type 8): its screen modes as "a,b,c"; its settings as digits (baud at 11,
+        // screen, inter-char, code page and command mode at 13 to 16), AA last; line n by
+        // 00 00 1C DD 00 B0+16(n-1) 00, 256 bytes of UTF-16BE.
+        string[] ld380 = { "baud", "", "screen", "inter", "codepage", "cmdmode" };
+        On(CMD.AskScreenModeList_LD380_LM300, () => Write(Encoding.ASCII.GetBytes(string.Join(",", Value("screen").Split('|').Skip(1).Select(p => p.Substring(p.IndexOf(':') + 1))) + "\0")));
+        On(CMD.GetSetting_LD380, () =>
+        {
+            byte[] block = Enumerable.Repeat((byte)'0', 17).Concat(new byte[] { 0xAA }).ToArray();
+            for (int i = 0; i < ld380.Length; i++) if (ld380[i] != "") block[11 + i] = Digit(Index(ld380[i]));
+            Write(block);
+        });
+        On(HexBytes("00001CDD00"), () =>
+        {
+            int line = (Next() - 0xB0) / 16 + 1;
+            Next();
+            Write(Hex("msg" + line).Concat(new byte[256]).Take(256).ToArray());
+        });
+
         // Set: each setting is stored and acknowledged with AA.
         string[] lists = { "baud", "screen", "inter", "codepage", "cmdmode" };
         byte[][] setters = { CMD.SetBaudRate, CMD.SetScreenMode, CMD.SetInterChar, CMD.SetCodePage, CMD.SetCommandMode };
         for (int i = 0; i < lists.Length; i++)
         {
             string key = lists[i];
-            On(setters[i].Take(4).ToArray(), () => { Current(key, Next()); Ack(); });
+            On(setters[i].Take(4).ToArray(), () => { Current(ListKey(key), Next()); Ack(); });
         }
         On(CMD.SetStandbyMode.Take(4).ToArray(), () =>
         {
@@ -153,7 +217,7 @@ class Device
         {
             int line = Next();
             Set("scroll" + line, Next().ToString());
-            byte[] end = Int("type") == 13 ? new byte[] { 0x1B, 0x2B, 0x1F } : new byte[] { 0x01 };
+            byte[] end = new[] { 12, 13, 14 }.Contains(Int("type")) ? new byte[] { 0x1B, 0x2B, 0x1F } : new byte[] { 0x01 };
             Set("msg" + line, BitConverter.ToString(Until(end)).Replace("-", ""));
             Ack();
             Ack();
@@ -196,6 +260,50 @@ class Device
         });
         Reply(CMD.ReStart);
         Reply(CMD.ReStart_R);
+        // The LD380's settings: the digits at bytes 12 and 14 to 17, answered with 8 bytes, AA AA last.
+        On(CMD.SetSetting_LD380.Take(4).ToArray(), () =>
+        {
+            byte[] frame = new byte[18];
+            for (int i = 4; i < 18; i++) frame[i] = (byte)Next();
+            for (int i = 0; i < ld380.Length; i++) if (ld380[i] != "") CurrentAt(ld380[i], frame[12 + i] > '@' ? frame[12 + i] - 81 : frame[12 + i] - '0');
+            Write(0, 0, 0, 0, 0, 0);
+            Ack();
+            Ack();
+        });
+        // The LD's settings (type 5), after 5A 5A FF 13 14: AA, then decimal numbers written as hex
+        // digits (baud, 04, the scroll bits and code page one digit each, command mode, standby,
+        // screen), fixed bytes, line 1 from byte 40 and line 2 from 60.
+        Reply(HexBytes("7A75AAA5"));
+        On(HexBytes("5A5AFF1314"), () =>
+        {
+            Ack();
+            output.Flush();
+            byte[] frame = Burst().Concat(new byte[100]).ToArray();
+            Func<int, int> number = i => (frame[i] >> 4) * 10 + (frame[i] & 15);
+            CurrentAt("baud", number(1));
+            Set("scroll1", (frame[3] >> 4 & 1).ToString());
+            Set("scroll2", (frame[3] >> 5 & 1).ToString());
+            CurrentAt("codepage", frame[3] & 15);
+            CurrentAt("cmdmode", number(4));
+            Set("standby", number(5) == 0 ? "0,0" : "1," + (number(5) == 1 ? 60 : (number(5) - 1) * 300));
+            CurrentAt("screen", number(6));
+            Set("msg1", BitConverter.ToString(frame, 40, 20).Replace("-", ""));
+            Set("msg2", BitConverter.ToString(frame, 60, 40).Replace("-", ""));
+            Ack();
+        });
+        On(HexBytes("5A5AFFFC"), Ack);
+        // A CD525's line (type 7): 1B 2B 1F, then 5A 5A F0 21 and the line, answered AA, then the
+        // scroll byte and the text up to 1B 2B 1F, answered AA.
+        Reply(HexBytes("1B2B1F"));
+        On(CMD.SetMsg.Take(4).ToArray(), () =>
+        {
+            int line = Next();
+            Ack();
+            output.Flush();
+            Set("scroll" + line, Next().ToString());
+            Set("msg" + line, BitConverter.ToString(Until(HexBytes("1B2B1F"))).Replace("-", ""));
+            Ack();
+        });
         // The USB identity: each field's text up to a zero byte.
         byte[][] identity = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName, CMD.SetSerial, CMD.SetSerial_R };
         string[] fields = { "vid", "pid", "desc", "name", "serial", "serial" };
@@ -306,7 +414,8 @@ class Device
         // Other firmware types shake hands first (66 or 5F for a code page, 37 for code page +
         // CJK, which then waits for a start AA); their table command is followed by the blocks.
         On(new byte[] { 0x66 }, () => { Ack(); start = new byte[0]; });
-        On(new byte[] { 0x5F }, () => { Write(0x5F); start = new byte[0]; });
+        // An LCM (type 4) takes 5F before its settings query, without answering.
+        On(new byte[] { 0x5F }, () => { if (Int("type") == 4) return; Write(0x5F); start = new byte[0]; });
         On(new byte[] { 0x37 }, () => { Write(0x5F); start = new byte[] { 0xAA }; });
         // Code page and font tables: a table command, then 256-byte blocks, each acknowledged with
         // AA, to FOLDER/<table command>.bin.
@@ -326,7 +435,21 @@ class Device
         }
         // Without a table command first, 94 takes the LM730 image: 88 blocks.
         On(new byte[] { 0x94 }, () => { Ack(); Blocks(table ?? "94", -1, 0, table == null ? 88 : int.MaxValue); table = null; });
-        On(new byte[] { 0xAA }, () => { Write(0xAA, 0xAA); Blocks(table ?? "AA", -1); table = null; });
+        On(new byte[] { 0xAA }, () =>
+        {
+            // "AA> >START " begins the HP220 family's settings frame: 4B, then the frame, kept as
+            // sent in FOLDER/settings.bin.
+            if (Follows(Encoding.ASCII.GetBytes("> >START ")))
+            {
+                Write(0x4B);
+                output.Flush();
+                File.WriteAllBytes(Path.Combine(folder, "settings.bin"), Burst());
+                return;
+            }
+            Write(0xAA, 0xAA);
+            Blocks(table ?? "AA", -1);
+            table = null;
+        });
         On(HexBytes("1D49E0"), () =>
         {
             // A TD-820 takes the whole table after its AA; the others name a 512-byte page first.
@@ -340,7 +463,14 @@ class Device
             string name = t;
             On(HexBytes(t), () => { Ack(); Blocks(name, -1); });
         }
-        Reply(CMD.SetSetting_LCM);
+        // After 1D 49 50 01 an LCM's settings frame (05 ...) comes up to 1D 49 51 01, and is kept as
+        // sent in FOLDER/settings.bin; a font download comes otherwise.
+        On(CMD.SetSetting_LCM, () =>
+        {
+            int first = NextWithin(2000);
+            if (first == 0x05) File.WriteAllBytes(Path.Combine(folder, "settings.bin"), new byte[] { 5 }.Concat(Until(CMD.LockSetting_LCM)).ToArray());
+            else if (first >= 0) back.Insert(0, first | 0x100);
+        });
         foreach (byte[] font in new[] { CMD.DownloadFont_LCM, CMD.DownloadFont_LCM2 })
         {
             string name = BitConverter.ToString(font).Replace("-", "");
@@ -404,8 +534,8 @@ class Device
             DateTime last = DateTime.MinValue;
             for (int b = stdin.ReadByte(); b >= 0; b = stdin.ReadByte())
             {
-                // A byte that comes after a pause of 300 ms is marked: a one-byte command may begin.
-                input.Add((DateTime.UtcNow - last).TotalMilliseconds >= 300 ? b | 0x100 : b);
+                // A byte that comes after a pause of 250 ms is marked: a one-byte command may begin.
+                input.Add((DateTime.UtcNow - last).TotalMilliseconds >= 250 ? b | 0x100 : b);
                 last = DateTime.UtcNow;
             }
             input.Add(-1);
@@ -494,7 +624,7 @@ class Device
     {
         On(command, () =>
         {
-            string[] parts = state[key].Split('|');
+            string[] parts = state[ListKey(key)].Split('|');
             List<byte> reply = new List<byte> { byte.Parse(parts[0]) };
             for (int i = 1; i < parts.Length; i++)
             {
@@ -543,6 +673,35 @@ class Device
         return Array.FindIndex(parts, 1, p => p.StartsWith(parts[0] + ":")) - 1;
     }
 
+    /// <summary>
+    /// The key of a list as the firmware type reads it: types 12 and 14 (LD250) keep their own
+    /// inter-char, code page and command mode lists, "ld250" + key.
+    /// </summary>
+    static string ListKey(string key)
+    {
+        return (Int("type") == 12 || Int("type") == 14) && state.ContainsKey("ld250" + key) ? "ld250" + key : key;
+    }
+
+    /// <summary>The standby entry's place in the program's list: off, 1 min, then 5 min steps.</summary>
+    static int StandbyIndex()
+    {
+        int[] s = Ints("standby");
+        return s[0] == 0 || s[1] == 0 ? 0 : s[1] == 60 ? 1 : s[1] / 300 + 1;
+    }
+
+    /// <summary>A list place as the LD380's digit: '0' + place, from 17 on 'b' and up.</summary>
+    static byte Digit(int index)
+    {
+        return (byte)(index + (index > 16 ? 81 : '0'));
+    }
+
+    /// <summary>Sets the current value of a list to its entry at a place.</summary>
+    static void CurrentAt(string key, int index)
+    {
+        string entry = Value(key).Split('|')[1 + index];
+        Current(key, int.Parse(entry.Substring(0, entry.IndexOf(':'))));
+    }
+
     /// <summary>Sets the current value of a list kept as "current|value:text|...".</summary>
     static void Current(string key, int value)
     {
@@ -556,6 +715,24 @@ class Device
         List<byte> data = new List<byte>();
         while (data.Count < end.Length || !data.Skip(data.Count - end.Length).SequenceEqual(end)) data.Add((byte)Next());
         return data.Take(data.Count - end.Length).ToArray();
+    }
+
+    /// <summary>Whether the bytes follow at once; what came is put back otherwise.</summary>
+    static bool Follows(byte[] expected)
+    {
+        List<int> got = new List<int>();
+        for (int b = NextWithin(100); b >= 0; b = got.Count < expected.Length && b == expected[got.Count - 1] ? NextWithin(100) : -1) got.Add(b);
+        if (got.SequenceEqual(expected.Select(e => (int)e))) return true;
+        back.InsertRange(0, got);
+        return false;
+    }
+
+    /// <summary>The bytes that come within 1 s, up to a pause of 100 ms.</summary>
+    static byte[] Burst()
+    {
+        List<byte> data = new List<byte>();
+        for (int b = NextWithin(1000); b >= 0; b = NextWithin(100)) data.Add((byte)b);
+        return data.ToArray();
     }
 
     /// <summary>CRC-32 (IEEE), most significant byte first.</summary>

@@ -74,6 +74,26 @@ namespace VFD_Setup.Tests
                 Assert.Equal("Block", Text("TX_Msg01").Trim());
                 Assert.False(Checked("Scroll_CK1"));
                 Assert.Equal("9600", Text("CB_Basic01"));
+
+                // An LD380 (type 8) reads its settings as digits and its lines in UTF-16BE.
+                display["type"] = "8";
+                display["msg1"] = Display.Hex("LD380 line", "utf-16BE");
+                Assert.Empty(app.Press(get));
+                Assert.Equal("LD380 line", Text("TX_Msg4_01"));
+                Assert.Equal("9600", Text("CB_Basic01"));
+                // An LCM (type 4) names its code page by value, from the list read by 1D 49 70.
+                display["type"] = "4";
+                display["msg1"] = Display.Hex("LCM line");
+                Assert.Empty(app.Press(get));
+                Assert.Equal("CPWPC1252", Text("CB_Basic04"));
+                Assert.Equal("LCM line", Text("TX_Msg01").Trim('\0', ' '));
+
+                // An LD (type 5) reads its 157-byte block.
+                display["type"] = "5";
+                display["scroll2"] = "1";
+                Assert.Empty(app.Press(get));
+                Assert.True(Checked("Scroll_CK2"));
+                Assert.Equal("LCM line", Text("TX_Msg01").Trim('\0', ' '));
             }
         }
 

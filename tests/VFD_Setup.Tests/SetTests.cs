@@ -72,6 +72,39 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void SetStoresWhatTheOtherFirmwareTypesSend()
+        {
+            using (Display display = new Display("type=7", "msg3=" + Display.Hex("Third")))
+            using (App app = new App())
+            {
+                // A CD525 (type 7) sends each of its four lines after 5A 5A F0 21.
+                Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                Assert.Equal("Third", app.Text("TX_Msg4_03"));
+                app.Do(() => app.Get<TextBox>("TX_Msg4_03").Text = "New third");
+                Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
+                Assert.Equal(Display.Hex("New third"), display["msg3"]);
+                app.Do(() => app.Get<TextBox>("TX_Msg4_03").Text = "");
+                Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                Assert.Equal("New third", app.Text("TX_Msg4_03"));
+
+                // The HP220 family (type 1) answers its start with 4B, then takes the frame.
+                display["type"] = "1";
+                Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
+                Assert.Equal(129, new System.IO.FileInfo(System.IO.Path.Combine(display.Folder, "settings.bin")).Length);
+
+                // An LD (type 5) sends one frame of decimal numbers and its lines.
+                display["type"] = "5";
+                Assert.Empty(app.Press(app.Get<Button>("Get_Bt")));
+                app.Pick("CB_Basic01", "9600");
+                app.Type("TX_Msg01", "LD frame");
+                Assert.Equal(new[] { "設定完成!" }, app.Press(app.Get<Button>("Set_Bt")));
+                Assert.StartsWith("3|", display["baud"]);
+                Assert.Equal(Display.Hex("LD frame".PadRight(20)), display["msg1"]);
+            }
+        }
+
+        [Fact]
         public void SetThatTheDisplayRefusesEndsInTheFailureMessage()
         {
             using (Display display = new Display("refuse=5A5AF003"))
