@@ -107,7 +107,7 @@ class Device
             if (type == 13) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0, 0xAA }).ToArray());
             else if (type == 12 || type == 14) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[] { 0xAA }).ToArray());
             // A CD525 (type 7) pads its line with zero bytes to 640.
-            else if (type == 7) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[640]).Take(Math.Max(640, body.Length + 2)).ToArray());
+            else if (type == 7) Write(new byte[] { 0, scroll }.Concat(body).Concat(new byte[Math.Max(0, 638 - body.Length)]).ToArray());
             else Write(new byte[] { 0xFF, scroll }.Concat(body).Concat(new byte[] { 0xFF, 0xAA }).ToArray());
         });
         // Four bytes tell that the display takes logos.
@@ -129,7 +129,7 @@ class Device
         On(CMD.GetSetting_HP220, () =>
         {
             byte[] block = new byte[127];
-            block[1] = (byte)Ints("standby")[0];
+            block[1] = (byte)StandbyIndex();
             block[2] = (byte)Index("baud");
             block[3] = (byte)((Int("scroll1") > 0 ? 0 : 1) + (Int("scroll2") > 0 ? 0 : 2));
             block[4] = (byte)Index(Int("type") == 2 ? "codepage" : "inter");
