@@ -245,6 +245,7 @@ namespace VFD_Setup
                 }
                 catch (Exception)
                 {
+                    sp.Close();
                     return false;
                 }
             }
@@ -349,6 +350,7 @@ namespace VFD_Setup
                 }
                 sp.SendData(CMD.ReStart_R, false); //Reset
                 sp.Close();
+                if (err) return;
                 // The device restarts after the download. The port is reopened only after this
                 // wait, and the wait is longer at 38400 and 115200 baud.
                 Thread.Sleep(8000);
@@ -472,7 +474,7 @@ namespace VFD_Setup
                     int totle = strCodepage.Length / (16 * 16);
                     int isempty = 0;
                     // Pages are checked in pairs of 256-byte blocks. Counting stops at the first
-                    // all-zero block and adds 2 for each non-empty pair.
+                    // all-zero block and adds 2 for each non-empty pair, or 1 for a last odd block.
                     for (int i = 0; i < totle; i += 2)
                     {
                         isempty = 0;
@@ -483,7 +485,7 @@ namespace VFD_Setup
                                 break;
                             }
                         if (isempty != 0)
-                            count += 2;
+                            count += Math.Min(2, totle - i);
                         else
                             break;
                     }
@@ -679,8 +681,8 @@ namespace VFD_Setup
                     GC.Collect();
                     Application.DoEvents();
                     // When only the code page is wanted, the four font slots are skipped after
-                    // slot 0.
-                    if (DownCW_CK.Checked)
+                    // slot 0; after a failed block the rest are skipped too.
+                    if (DownCW_CK.Checked || err)
                         break;
                 }
             }

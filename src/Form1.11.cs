@@ -11,6 +11,7 @@ namespace VFD_Setup
         private void DownFont_Bt_Click(object sender, EventArgs e)
         {
             var flag = false;
+            var flag4 = false;
             byte[] array = null;
             var cserial = new CSerial();
             // Value is set to 0 first, and then Minimum takes that same 0.
@@ -182,6 +183,7 @@ namespace VFD_Setup
                         label10.Text = "Updating Font.." + num.ToString("0.00") + " %  ";
                         Application.DoEvents();
                     }
+                    flag4 = true;
                     label10.Text = "Ready";
                     Application.DoEvents();
                 }
@@ -203,7 +205,7 @@ namespace VFD_Setup
                 {
                     // Only a successful Mx-Pro font load continues with the BIDI table, on a newly
                     // opened port.
-                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
+                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && flag4)
                     {
                         LM930_BIID_Update();
                     }
@@ -265,8 +267,8 @@ namespace VFD_Setup
                     if (cserial.ReadByte(1, 1000)[0] != 170)
                     {
                         flag = true;
-                        // After a break the method still reaches "return true". The failure is
-                        // surfaced only through flag, which triggers the message in finally.
+                        // After a break the method returns false, and flag triggers the message
+                        // in finally.
                         break;
                     }
                     FUprogressBar.Value++;
@@ -275,10 +277,11 @@ namespace VFD_Setup
                     Application.DoEvents();
                 }
                 label10.Text = "Ready";
-                return true;
+                return !flag;
             }
             catch
             {
+                flag = true;
                 return false;
             }
             finally

@@ -157,6 +157,7 @@ namespace VFD_Setup
                     string sCOMname;
                     for (int i = 0; i < OPOSInf.Length; i++)
                     {
+                        if (OPOSInf[i].Length == 0) continue;
                         sCOMname = OPOSInf[i].Substring(0, OPOSInf[i].IndexOf(' '));
                         gTSMI_COM[i] = new ToolStripMenuItem();
                         gTSMI_COM[i].Name = "TSMI_COM_" + sCOMname;
@@ -211,11 +212,12 @@ namespace VFD_Setup
                     {
                         // After the boost the display can come back under another port name. It is
                         // found again by its PV string, read from before the port list is
-                        // refreshed.
-                        string name = rePortPV[COMselect_CB.SelectedIndex];
+                        // refreshed. The list skips blanked entries, so entries are matched by
+                        // port name and text, not by index.
+                        string name = rePortPV[Array.IndexOf(reCOMport, sCOM)];
                         Comport_Research();
                         int index = Array.IndexOf(rePortPV, name);
-                        COMselect_CB.SelectedIndex = index;
+                        COMselect_CB.SelectedIndex = COMselect_CB.Items.IndexOf(rePortName[index]);
                         sCOM = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                         if (!cs.Open(sCOM, 115200)) return false;
                     }
@@ -232,7 +234,7 @@ namespace VFD_Setup
                 // 0x7F00 bytes.
                 int change = 0x2000, pack = 0;
                 int max = 0;
-                FUprogressBar.Maximum = 96;
+                FUprogressBar.Maximum = (0x7F00 - 0x2000) / 0x100;
                 FUprogressBar.Minimum = FUprogressBar.Value = 0;
                 max = FUprogressBar.Maximum - FUprogressBar.Minimum;
                 for (change = 0x2000; change < 0x7F00; change += 0x100)
@@ -452,6 +454,7 @@ namespace VFD_Setup
                 #region "燒錄"
                 label10.Text = Status[8];
                 bCOM = bCOM && cs.Check_return(cmd_select, 0xaa, 5);
+                if (!bCOM) return false;
                 byte[] package = new byte[1 + 256 + 3 + 2];
                 package[0] = 0x01; package[1] = 0x55; package[2] = 0xAA;
                 // 1984 blocks downward from 0x7FF00 end at 0x4000 (0x7FF00 - 1983 * 0x100). Bin
@@ -567,6 +570,7 @@ namespace VFD_Setup
                 label10.Text = Status[8];
 
                 bCOM = bCOM && cs.Check_return(cmd_select, 0xaa, 5);
+                if (!bCOM) return false;
                 byte[] package = new byte[1 + 256 + 3 + 2];
                 package[0] = 0x01; package[1] = 0x55; package[2] = 0xAA;
                 // Blocks start at the last full 256 bytes of the image, so Bin.Length should be a
@@ -690,8 +694,8 @@ namespace VFD_Setup
             }
             Com_TD = BitConverter.ToString(Ename.GetBytes(Text_T.Text)).Replace("-", "") + " 00";
 
-            // Text Insert
-            Com_TD = "FF 00 " + string.Format(@"1B 74 {0:X2}", iCodePageList[CB_Codepage.SelectedIndex]) + Com_TD;
+            // Text Insert; with no code page selected the text goes without the page select.
+            Com_TD = "FF 00 " + (CB_Codepage.SelectedIndex > -1 ? string.Format(@"1B 74 {0:X2}", iCodePageList[CB_Codepage.SelectedIndex]) : "") + Com_TD;
             // 1B 73 01 and 1B 73 00 wrap the text to turn reverse on and then off again.
             if (RowCheckBox.Checked)
                 Com_TD = "1B 73 01" + Com_TD + "1B 73 00";

@@ -269,8 +269,9 @@ namespace VFD_Setup
                     fontData = null;
                     GC.Collect();
                     Application.DoEvents();
-                    // With DownCW_CK checked only the first file of this loop (index 1) is sent.
-                    if (this.DownCW_CK.Checked)
+                    // With DownCW_CK checked only the first file of this loop (index 1) is sent; after
+                    // a failed page no further file is sent.
+                    if (this.DownCW_CK.Checked || failed)
                         break;
                 }
             }
@@ -343,8 +344,8 @@ namespace VFD_Setup
                 int pageCount = 192;
                 double percent = 0.0;
                 // 108 pages when the user picked a file, 62 when the bundled data is used; for a
-                // picked file pageCount is later worked out from the data, so this value only
-                // sizes the progress bar.
+                // picked file pageCount is later worked out from the data, and the progress bar
+                // is then resized to it.
                 int firstPageCount = selectedFiles[0].Length > 0 ? 108 : 62;
                 // With DownCW_CK checked only the first file is sent, so the bar covers only its
                 // pages; otherwise it adds four files of 192 pages each (768). Example: a picked
@@ -543,7 +544,7 @@ namespace VFD_Setup
                     // For a user-picked first file the page count comes from the data, not the
                     // fixed value: blocks are scanned two at a time and counting stops at the
                     // first all-zero block. Example: a 30,720-byte file has 120 blocks; if block
-                    // 100 is all zero, pageCount ends at 100.
+                    // 100 is all zero, pageCount ends at 100. A last odd block counts as 1.
                     if (index == 0 && selectedFiles[0].Length > 0)
                     {
                         pageCount = 0;
@@ -562,10 +563,11 @@ namespace VFD_Setup
                                 }
                             }
                             if (hasData)
-                                pageCount += 2;
+                                pageCount += Math.Min(2, blockCount - block);
                             else
                                 break;
                         }
+                        this.FUprogressBar.Maximum += pageCount - firstPageCount;
                     }
                     // The device has to acknowledge the start command with 170 within 5000 ms, or
                     // the whole run stops with the failure message.
@@ -606,8 +608,9 @@ namespace VFD_Setup
                     fontData = null;
                     GC.Collect();
                     Application.DoEvents();
-                    // With DownCW_CK checked only the first file (index 0) is sent.
-                    if (this.DownCW_CK.Checked)
+                    // With DownCW_CK checked only the first file (index 0) is sent; after a failed
+                    // page no further file is sent.
+                    if (this.DownCW_CK.Checked || failed)
                         break;
                 }
             }

@@ -280,9 +280,15 @@ namespace VFD_Setup
                                     if (bCheck == true)
                                     {
                                         // The image is copied only when the tag matches. Otherwise
-                                        // NodeBuf5 stays all zeros.
+                                        // the file is refused and nothing is burned.
                                         for (var i = 0; i < Buf.Length; i++)
                                             NodeBuf5[i] = Buf[i];
+                                    }
+                                    else
+                                    {
+                                        MessageBox.Show("Please select the correct *.bin file. !");
+                                        bError = true;
+                                        return;
                                     }
                                 }
                                 else
@@ -298,12 +304,13 @@ namespace VFD_Setup
                                             break;
                                     }
 
-                                    // Images of 54 KiB or more set bError, but the copy and the
-                                    // burn still go ahead.
-                                    if (Buf.Length > (54 * 1024 - 1))
+                                    // Images without the tag, or of 54 KiB or more, set bError and
+                                    // are not burned.
+                                    if (!bCheck || Buf.Length > (54 * 1024 - 1))
                                     {
                                         MessageBox.Show("Please select the correct *.bin file. !");
                                         bError = true;
+                                        return;
                                     }
                                     if (bCheck == true)
                                     {
@@ -327,6 +334,7 @@ namespace VFD_Setup
                                     {
                                         MessageBox.Show("Please select the correct *.bin file. !");
                                         bError = true;
+                                        return;
                                     }
 
                                     // LM381 partial images are placed at offset 12288, with no
@@ -364,6 +372,13 @@ namespace VFD_Setup
                                             NodeBuf[i] = Buf[i];
                                     }
                                 }
+                                // Only a whole 128 KiB image with its tag is burned.
+                                if (!bCheck || Buf.Length != 128 * 1024)
+                                {
+                                    MessageBox.Show("Please select the correct *.bin file. !");
+                                    bError = true;
+                                    return;
+                                }
                             }
                             else if (byteArrayIndexOf(Buf, byteString3, 0) > 0)
                             {
@@ -380,6 +395,13 @@ namespace VFD_Setup
                             else
                             {
                                 var byteString5 = new byte[] { 0xC2, 0xB3, 0xC2, 0xB4, 0x75, 0x90, 0x19, 0x75, 0x98, 0x50, 0x90, 0x00, 0x00, 0x75, 0xA8, 0x00 };
+                                // A file too short for the read below fits neither LD230 nor 5008.
+                                if (Buf.Length < (63 * 1024) + byteString5.Length)
+                                {
+                                    MessageBox.Show("Please select the correct *.bin file. !");
+                                    bError = true;
+                                    return;
+                                }
                                 for (int i = 0, loopTo3 = byteString5.Length - 1; i <= loopTo3; i++)
                                 {
                                     // Compares 16 bytes starting at 64512 (63 KiB). A file must
@@ -858,6 +880,7 @@ namespace VFD_Setup
                                     CS.SendData(CMD.ReStart_R);
                                     CS.SendData(ByteConverter.ToByteArray("1b 5b 32 6a"));
                                     buffer = CS.ReadByte(1, 200);
+                                    CS.Close();
                                     return true;
                                 }
                             }
@@ -891,6 +914,7 @@ namespace VFD_Setup
                 catch (Exception)
                 {
                     // Some exception has occurred when writing to the serial port.
+                    CS.Close();
                     return false;
                 }
             }
