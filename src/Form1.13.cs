@@ -138,19 +138,23 @@ namespace VFD_Setup
             AllEnabled(false);
             // Builds "VID\tPID\tdescription\tname\tserial\t". An unchecked field leaves an empty
             // slot, which Down_advSet skips. VID and PID keep only their last four characters, so
-            // "0x0B4D" becomes "0B4D", and shorter text throws.
+            // "0x0B4D" becomes "0B4D", and shorter text throws; the controls are enabled again
+            // all the same.
             string stmp = string.Empty;
-            //vender ID
-            stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
-            //PID
-            stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
-            for (int i = 2; i < ckb.Length; i++)
-            {//vender driver-version-description-DeviceName-SerialNumber
-                if (ckb[i].Checked) stmp += txtb[i].Text;
-                stmp += "\t";
+            try
+            {
+                //vender ID
+                stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
+                //PID
+                stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
+                for (int i = 2; i < ckb.Length; i++)
+                {//vender driver-version-description-DeviceName-SerialNumber
+                    if (ckb[i].Checked) stmp += txtb[i].Text;
+                    stmp += "\t";
+                }
+                if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
             }
-            if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
-            AllEnabled(true);
+            finally { AllEnabled(true); }
         }//Set message
 
         [MethodImpl(MethodImplOptions.NoInlining)]

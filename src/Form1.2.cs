@@ -79,6 +79,7 @@ namespace VFD_Setup
                     string li;
                     for (int i = 0; i < rePortName.Length; i++)
                     {
+                        if (rePortName[i].Length == 0) continue;
                         li = rePortName[i].Substring(0, rePortName[i].IndexOf(' '));
                         gTSMI_COM[i] = new ToolStripMenuItem
                         {

@@ -195,7 +195,7 @@ namespace VFD_Setup
                     Command[5] = CMD.GetFirmware_R;
 
                     //Firmware[Serial]
-                    for (int i = 6; i < 8; i++)
+                    for (int i = 5; i < 8; i++)
                     {
                         serialPort1.SendData(Command[i], false); //Fw,Serial
                         serialPort1.CheckComPortBuffSize(1, 1500);
@@ -403,11 +403,11 @@ namespace VFD_Setup
                         brev = false;
                         String s1 = msg1.Substring(0, msg1.Length).PadRight(160, '0');
                         s1 = (brev) ? SetupHelpers.Text2Unicode(s1) : s1;
-                        Set_Boxs[10].Text = msg1;
+                        Set_Boxs[10].Text = s1;
 
                         s1 = msg2.Substring(0, msg2.Length).PadRight(160, '0');
                         s1 = (brev) ? SetupHelpers.Text2Unicode(s1) : s1;
-                        Set_Boxs[11].Text = msg2;
+                        Set_Boxs[11].Text = s1;
                     }
                     else if (Firmware_type == 9)
                     {
@@ -736,7 +736,7 @@ namespace VFD_Setup
                     byte[] RVal = serialPort1.TransferComplete(170, 999);
                     // Message type 0 is auto, 1 is logo and 2 is message. A reply shorter than 4
                     // bytes means there is no logo support.
-                    CK_MsgLogo.Checked = (RVal[0] == 1); //0 auto 1 logo 2 msg
+                    CK_MsgLogo.Checked = (RVal.Length > 0 && RVal[0] == 1); //0 auto 1 logo 2 msg
                     if (RVal.Length < 4) Bt_Graphic.Visible = false; //no logo
                     else
                     {

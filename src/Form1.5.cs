@@ -364,8 +364,7 @@ namespace VFD_Setup
                         comport.SendData(CMD.GetSetting_LM930, false);
                         byte[] tmp = new byte[] { 0 };
                         byte[] datag = new byte[256];
-                        // If no byte arrives within 2 s, this case ends without sending anything
-                        // and without raising an error.
+                        // If no byte arrives within 2 s, nothing is sent and the setting fails.
                         if (comport.Read(ref tmp, 1, 2000) > 0)
                         {
                             if (tmp[0] == 0xaa)
@@ -464,6 +463,7 @@ namespace VFD_Setup
                             }
                             else { throw new Exception("傳送資料無回傳無法設定!"); }
                         }
+                        else { throw new Exception("傳送資料無回傳無法設定!"); }
                         break;
                     case 13:
                         // The line count is the number between ':' and the first 'X' in the

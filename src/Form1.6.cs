@@ -80,9 +80,9 @@ namespace VFD_Setup
                     // The selection is set from the first reply byte rather than from the value
                     // scan, because only the filtered items are left and their positions no longer
                     // follow the reply.
-                    if (RD[0] == 0xF4)
+                    if (RD[0] == 0xF4 && CB.Items.Count > 1)
                         CB.SelectedIndex = 1;
-                    else
+                    else if (CB.Items.Count > 0)
                         CB.SelectedIndex = 0;
                 }
                 else if (CMD_S == CMD.GetInterCharlist)
@@ -91,9 +91,9 @@ namespace VFD_Setup
                         if ((v.Contains("GB2145-90 GB/T18030-2000") || v.Contains("GB2145-90(GB18030-2000)")))
                             CB.Items.Add(v);
 
-                    if (RD[0] == 0x08)
+                    if (RD[0] == 0x08 && CB.Items.Count > 1)
                         CB.SelectedIndex = 1;
-                    else
+                    else if (CB.Items.Count > 0)
                         CB.SelectedIndex = 0;
                 }
                 else if (CMD_S == CMD.GetCommandModelist)
@@ -117,21 +117,23 @@ namespace VFD_Setup
             }
 
             // Byte 3 of the command picks which help list to store. Any other command stores
-            // nothing.
+            // nothing. The lists hold the items as the combobox shows them, filtered or not.
+            string[] shownItems = CB.Items.Cast<string>().ToArray();
             switch (CMD_S[3])// set the example data for online help.
             {
-                case 0x01: sBaudRateList = null; sBaudRateList = separatorVar; break;
-                case 0x02: sScreenModeList = null; sScreenModeList = separatorVar; break;
-                case 0x03: sInterCharList = null; sInterCharList = separatorVar; break;
-                case 0x04: sCodePageList = null; sCodePageList = separatorVar; break;
-                case 0x05: sCommandModeList = null; sCommandModeList = separatorVar; break;
+                case 0x01: sBaudRateList = null; sBaudRateList = shownItems; break;
+                case 0x02: sScreenModeList = null; sScreenModeList = shownItems; break;
+                case 0x03: sInterCharList = null; sInterCharList = shownItems; break;
+                case 0x04: sCodePageList = null; sCodePageList = shownItems; break;
+                case 0x05: sCommandModeList = null; sCommandModeList = shownItems; break;
             }
+            // A filter that left no item gives no data, as a short reply does.
+            if (CB.Items.Count == 0) return null;
 
             //add value of control for showing list item.
             iCBValue = new int[CB.Items.Count];
             // Slot 0 holds the current device value when the list has a single item and the second
-            // reply byte otherwise; the loops below fill slots 1 onward. CB.Items being empty
-            // would make this index throw.
+            // reply byte otherwise; the loops below fill slots 1 onward.
             iCBValue[0] = (CB.Items.Count > 1 ? RD[1] : RD[0]);
 
             #region LCM-9899URL use new value pattern
@@ -191,8 +193,8 @@ namespace VFD_Setup
                         if (i2 != 0 && RD[i2] == (char)0x0a)
                             iCBValue[t++] = RD[++i2];
                 }
-                //set current select item
-                for (int i2 = 0; i2 < iCBValue.Length; i2++)
+                //set current select item, unless the first reply byte already chose it above
+                for (int i2 = 0; i2 < iCBValue.Length && CB.SelectedIndex < 0; i2++)
                     if (iCBValue[i2] == readCurrentBaudID)
                     {
                         CB.SelectedIndex = i2;
@@ -239,6 +241,7 @@ namespace VFD_Setup
             if (Model_CB.SelectedItem.ToString() == "LM730CP")
             {
                 DownCW_Bt.Location = new Point(360, 80);
+                DownCW_Bt.Visible = true;
                 // DownCW_Bt is moved between the two group boxes, with the five code page lists.
                 // Adding it to a new Controls collection takes it out of the old one.
                 create_LM730CP_CB(GB_LM730);
@@ -439,9 +442,8 @@ namespace VFD_Setup
                 bool Query;
                 bool[] bFind = new bool[cbList.Length];
                 // Each combobox takes the first item that contains the target text from set 1, and
-                // sets 2, 3 and 4 are tried in turn only when no match is found. Item positions in
-                // a help list line up with combobox positions only when the list was stored
-                // unfiltered or was rebuilt from the combobox.
+                // sets 2, 3 and 4 are tried in turn only when no match is found. A help list holds
+                // the combobox's items, so its positions line up with the combobox's.
                 for (int i = 0; i < cbList.Length; i++)
                 {
                     if (sCBItems[i] != null)

@@ -225,8 +225,8 @@ namespace VFD_Setup
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Load_Bt_Click(object sender, EventArgs e)
         {
-            // A null sender reloads the remembered Settingfile without a dialog; errors there,
-            // including a missing file, are swallowed and controls may stay disabled.
+            // A null sender reloads the remembered Settingfile without a dialog. A file that
+            // cannot be read is reported like one that cannot be parsed.
             if (sender != null)
             {
                 var openFileDialog1 = new OpenFileDialog();
@@ -237,11 +237,15 @@ namespace VFD_Setup
                 if (openFileDialog1.FileName.Length > 0)
                 {
                     // Controls are disabled while test2set applies the file and re-enabled
-                    // afterwards; an exception in between skips the re-enable.
+                    // afterwards.
                     AllEnabled(false);
                     bDownload = false;
-                    string lines = File.ReadAllText(openFileDialog1.FileName);
-                    if (!test2set(lines, "")) MessageBox.Show("Unable to open Setting file");
+                    try
+                    {
+                        string lines = File.ReadAllText(openFileDialog1.FileName);
+                        if (!test2set(lines, "")) MessageBox.Show("Unable to open Setting file");
+                    }
+                    catch { MessageBox.Show("Unable to open Setting file"); }
                     // The path is remembered even when parsing failed, so a later silent reload
                     // retries the same file.
                     Settingfile = openFileDialog1.FileName;
@@ -258,7 +262,7 @@ namespace VFD_Setup
                     if (!test2set(lines, "")) MessageBox.Show("Unable to open Setting file");
                     AllEnabled(true);
                 }
-                catch { ; }
+                catch { MessageBox.Show("Unable to open Setting file"); AllEnabled(true); }
             }
         }
 

@@ -548,8 +548,7 @@ namespace VFD_Setup
                 // On the LED-16D with code page 1201, each UTF-16 big-endian pair is folded to one
                 // byte: a pair whose high byte is nonzero becomes its low byte plus 160, otherwise
                 // the low byte alone. For example 'A' (00 41) gives 41, and a char 01 20 gives C0.
-                // The sum is checked, so a low byte above 95 with a nonzero high byte overflows
-                // and throws.
+                // A low byte above 95 with a nonzero high byte wraps, as on line two.
                 if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
                 {
                     byte[] bytes = encoding.GetBytes(TX_Msg01.Text.PadRight(20));
@@ -560,7 +559,7 @@ namespace VFD_Setup
                     {
                         if (bytes[checked(i - 1)] > 0)
                         {
-                            array[num++] = checked((byte)(bytes[i] + 160));
+                            array[num++] = (byte)(bytes[i] + 160);
                         }
                         else
                         {
@@ -591,11 +590,10 @@ namespace VFD_Setup
                     ? (Encoding.GetEncoding(CodePage))
                     : (Encoding.BigEndianUnicode);
 
-                // Same one-byte folding as line one. This path pads to 20 characters whatever the
-                // scroll setting, so a scrolling second line gets only 20 bytes here, not 40.
+                // Same one-byte folding as line one, padded and cut to the scroll length as below.
                 if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
                 {
-                    byte[] bytes = encoding.GetBytes(TX_Msg02.Text.PadRight(20));
+                    byte[] bytes = encoding.GetBytes(TX_Msg02.Text.PadRight(num).Substring(0, num));
                     byte[] array = new byte[bytes.Length / 2];
                     int num2 = 0;
                     int num3 = bytes.Length - 1;

@@ -246,10 +246,14 @@ namespace VFD_Setup
                     // can start halfway through.
                     AllEnabled(false);
                     bDownload = false;
-                    string csv = File.ReadAllText(name);
-                    // The path is stored even when parsing fails, so Settingfile may point to a
-                    // rejected file.
-                    if (!test2set(csv, "")) MessageBox.Show("所選擇的檔案格式不符或有內容錯誤，重新選擇檔案");
+                    // The path is stored even when reading or parsing fails, so Settingfile may
+                    // point to a rejected file.
+                    try
+                    {
+                        string csv = File.ReadAllText(name);
+                        if (!test2set(csv, "")) MessageBox.Show("所選擇的檔案格式不符或有內容錯誤，重新選擇檔案");
+                    }
+                    catch { MessageBox.Show("所選擇的檔案格式不符或有內容錯誤，重新選擇檔案"); }
                     Settingfile = name;
                     AllEnabled(true); continue;
                 }
@@ -303,7 +307,7 @@ namespace VFD_Setup
             try
             {
                 // CommandLines is null until a .txt file has been dropped, and the resulting
-                // exception is swallowed by the empty catch below.
+                // exception is shown by the catch below.
                 bError = false;
                 for (int i = 0; i < CommandLines.Length; i++)
                 {
@@ -312,7 +316,7 @@ namespace VFD_Setup
                     if (bError) break;
                     // Each line is routed by its first character, and 'B' lines by their third
                     // character, so a line shorter than three characters throws and ends the whole
-                    // batch through the empty catch.
+                    // batch through the catch below.
                     switch (CommandLines[i][0])
                     {
                         // 'D', 'E' and 'H' are accepted but do nothing; unknown letters are
@@ -358,7 +362,7 @@ namespace VFD_Setup
                 System.GC.Collect();
                 MessageBox.Show("Completed!");
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally {
                 // The "Click Me" button is enabled again even when the batch fails; if none was
                 // found, j stays 0 and the inner catch absorbs an empty array.
@@ -435,7 +439,7 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SelectCom(string sAssign = "")
         {
-            int iSelect = 0;
+            int iSelect = -1;
             if (sAssign == "")
             {
                 // With no assigned value, the first entry whose PV is not "Default" is chosen; a
@@ -448,10 +452,9 @@ namespace VFD_Setup
                 for (int i = 0; i < rePortPV.Length; i++)
                     if (rePortPV[i] == sAssign) { iSelect = i; break; }
             }
-            // Index 0 also means "nothing matched", so when no listed port qualifies, each port is
-            // opened at 9600 baud and the first one holding DSR is chosen; if none does, the first
-            // entry stays selected.
-            if (iSelect == 0)
+            // When no listed port qualifies, each port is opened at 9600 baud and the first one
+            // holding DSR is chosen; if none does, the first entry is selected.
+            if (iSelect == -1)
             {
                 CSerial wCSerial = new CSerial();
                 for (int i = 0; i < reCOMport.Length; i++)
@@ -468,7 +471,7 @@ namespace VFD_Setup
                     finally { wCSerial.Close(); }
                 }
             }
-            COMselect_CB.SelectedIndex = iSelect;
+            COMselect_CB.SelectedIndex = Math.Max(iSelect, 0);
         }
         #endregion
     }

@@ -602,7 +602,7 @@ namespace VFD_Setup
 					{
 						c++;
 						_0a++;
-						if (T[c] == 11)
+						if (c < T.Length && T[c] == 11)
 						{
 							c++;
 							_0d++;
