@@ -109,6 +109,7 @@ namespace VFD_Setup
             {
                 // Copies into a new bitmap so the file handle held by b can be released by
                 // disposing b.
+                if (oBitmap != null) oBitmap.Dispose();
                 oBitmap = new Bitmap(b);
                 b.Dispose();
             }
@@ -179,6 +180,7 @@ namespace VFD_Setup
                 // reach Maximum, so the last window ends exactly at the image edge.
                 HSB_picHScroll.Maximum = encapsulateImage.Width > returnPicture.Width ? encapsulateImage.Width - returnPicture.Width : 0;
                 VSB_picVscroll.Maximum = encapsulateImage.Height > returnPicture.Height ? encapsulateImage.Height - returnPicture.Height : 0;
+                encapsulateImage.Dispose();
 
                 // Redraws at the reset scroll position; the null arguments are not read.
                 ScrollBar_Scroll(null, null);

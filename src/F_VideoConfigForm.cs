@@ -245,15 +245,17 @@ namespace VFD_Setup
         private void performStep(int percent)
         {
             pbComplete = percent;
+            g.Dispose();
             g = Graphics.FromImage(bmp);
             g.Clear(Color.LightSeaGreen);
             g.FillRectangle(Brushes.DarkSeaGreen, new Rectangle(0, 0, (int)(pbComplete * pbUnit), pbHEIGHT));
 
             string percentageDisplay = @"%";
-            g.DrawString("轉檔中..." + percentageDisplay + pbComplete.ToString(), new Font("Microsoft JhengHei UI", 16), Brushes.Black, new PointF(pbWIDTH / 2 - 120, 3));
+            using (Font font = new Font("Microsoft JhengHei UI", 16))
+                g.DrawString("轉檔中..." + percentageDisplay + pbComplete.ToString(), font, Brushes.Black, new PointF(pbWIDTH / 2 - 120, 3));
             PB_progressbar.Image = bmp;
-            // The Graphics is only disposed once the percent passes 100. Below that, each call
-            // creates a new one from bmp.
+            // Each call disposes the previous Graphics before it makes a new one from bmp; past 100
+            // percent the new one is disposed at once as well.
             if (pbComplete > 100)
             {
                 g.Dispose();
@@ -308,6 +310,7 @@ namespace VFD_Setup
             {
                 System.Windows.Forms.MessageBox.Show("檔案轉檔程式遺失!", "檢舉遺失", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
+                return;
             }
             
 
@@ -482,6 +485,7 @@ namespace VFD_Setup
             System.Runtime.InteropServices.Marshal.Copy(lockBitmap.Scan0, cloneImage, 0, cloneImage.Length);
 
             objBitmap.UnlockBits(lockBitmap);
+            objBitmap.Dispose();
 
             refreshPic();
         }
@@ -618,6 +622,7 @@ namespace VFD_Setup
                         (int)(Convert.ToInt16(TB_RectW.Text) / this.stretchX),
                         (int)(Convert.ToInt16(TB_RectH.Text) / this.stretchY)
                         ));
+                pen.Dispose();
             }
         }
 
@@ -866,7 +871,7 @@ namespace VFD_Setup
                 {
                     textBox.Text = this.videoWidth.ToString();
                 }
-                if (c > 1280)
+                if (Convert.ToInt32(textBox.Text) > 1280)
                     textBox.Text = "1280";
                 LB_videoOutputW.Text = textBox.Text;
             }
@@ -878,7 +883,7 @@ namespace VFD_Setup
                 {
                     textBox.Text = this.videoHeight.ToString();
                 }
-                if (c > 480)
+                if (Convert.ToInt32(textBox.Text) > 480)
                     textBox.Text = "480";
                 LB_videoOutputH.Text = textBox.Text;
             }
@@ -892,6 +897,10 @@ namespace VFD_Setup
 
             if (!File.Exists(inputfilePath))
             {
+                GB_cropArea.Enabled = cropFlag;
+                BTN_conv.Enabled = true;
+                CB_convertType.Enabled = true;
+                PB_videoShow.Enabled = true;
                 return;
             }
             performStep(0);
@@ -910,10 +919,10 @@ namespace VFD_Setup
 
             if(videoConverType == 0)
             {
-                // Mode 0 shrinks each side only to 1280/480 independently, so it does not keep the
-                // aspect ratio and does not enlarge small videos. The commas are escaped for the
-                // ffmpeg filter parser.
-                conversionOptions.ExtraArguments = " -vf scale=\"min(1280\\, iw):min(480\\, ih)\" -sws_flags lanczos";
+                // Mode 0 shrinks the video to fit 1280x480, keeping the aspect ratio with even sides
+                // as the encoder needs, and does not enlarge small videos. The commas are escaped
+                // for the ffmpeg filter parser.
+                conversionOptions.ExtraArguments = " -vf scale=\"min(1280\\, iw):min(480\\, ih):force_original_aspect_ratio=decrease:force_divisible_by=2\" -sws_flags lanczos";
             }
             else if(videoConverType == 1)
             {
@@ -960,7 +969,7 @@ namespace VFD_Setup
             // Integer percentage of processed time to total time, which performStep draws as a bar
             // of percent * pbUnit pixels.
             var percentage = (int)(e.ProcessedDuration.TotalSeconds / e.TotalDuration.TotalSeconds*100);
-            performStep(percentage);
+            Invoke(new MethodInvoker(() => performStep(percentage)));
         }
         
         private void OnData(object sender, ConversionDataEventArgs e)
@@ -1009,6 +1018,7 @@ namespace VFD_Setup
                     {
                         if (objBitmap != null)
                         {
+                            if (this.oBitmap != null) this.oBitmap.Dispose();
                             this.oBitmap = new Bitmap(objBitmap);
                             objBitmap.Dispose();
                             if (File.Exists(thumbnail)) File.Delete(thumbnail);

@@ -199,7 +199,7 @@ namespace VFD_Setup
 			// The size is taken from the file on disk, so the total drops only when the converted
 			// file still exists under (temp).
 			FileInfo deleteResult = new FileInfo(tempp + mediaList.SelectedItems[0].SubItems[1].Text);
-			string COMList = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+			string COMList = COMselect_CB.Text.Split(' ')[0];
 			int BaudList = ByteConverter.ToInt(Baudselect_CB.Text);
 
 			string deletemsg = "media" + mediaList.SelectedItems[0].SubItems[1].Text;

@@ -258,6 +258,7 @@ namespace VFD_Setup {
                             }
                         }
                         catch (Exception excc) {
+                            serial.Close();
                             MessageBox.Show(excc.Message);
                             return;
                         }
@@ -367,9 +368,9 @@ namespace VFD_Setup {
                 serial.ClearComPortBuff();
                 serial.SendData(sendData, false);
 
-                // On the UI thread this waits at most 200 ms for acceptance, and a refusal returns
-                // without any message.
-                byte[] data = serial.ReadByte(1, 200, 0);
+                // On the UI thread this waits at most 200 ms for acceptance, and a refusal or no
+                // answer returns without any message.
+                byte[] data = serial.ReadByte(1, 200, 0xff);
                 if (data[0] != 0) {
                     return;
                 }
@@ -418,7 +419,7 @@ namespace VFD_Setup {
                     return;
                 }
                 if (writedDataLen == fileLen) {
-                    data = serial.ReadByte(1, nTimeout, 0);
+                    data = serial.ReadByte(1, nTimeout, 0xAA);
                     if (data[0] != 0) {
                         if (!isVFD7200) {
                             serial.SendData(ByteConverter.ToByteArray("35033923"), false);
@@ -526,12 +527,12 @@ namespace VFD_Setup {
                 string[] pk = { "\n" };
                 string cfgStr = System.Text.Encoding.UTF8.GetString(cfgDataArrary);
                 string[] ssss = cfgStr.Split(pk, StringSplitOptions.RemoveEmptyEntries);
-                string[] lineSpt = { ":", "#", "-" };
-                // Line 0 is the title and is skipped. Fields are split on ':', '#' and '-' with
-                // empty entries dropped, so a name containing one of these gives extra fields and
-                // shifts the columns; fewer fields than columns throws.
+                // Line 0 is the title and is skipped. Fields end at the first ':', the last '#' and
+                // the last '-', so a name holding any of these stays whole; more columns than the
+                // four fields throws.
                 for (int i = 1; i < ssss.GetLength(0); i++) {
-                    string[] sssm = ssss[i].Split(lineSpt, StringSplitOptions.RemoveEmptyEntries);
+                    int c = ssss[i].IndexOf(':'), h = ssss[i].LastIndexOf('#'), m = ssss[i].LastIndexOf('-');
+                    string[] sssm = { ssss[i].Substring(0, c), ssss[i].Substring(c + 1, h - c - 1), ssss[i].Substring(h + 1, m - h - 1), ssss[i].Substring(m + 1) };
                     DataRow newRow = devicedt.NewRow();
                     for (int j = 0; j < vf; j++)
                         newRow[headColmunsstr[j]] = sssm[j];

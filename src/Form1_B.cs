@@ -262,6 +262,7 @@ namespace VFD_Setup
         {
             // Copying and then disposing the loaded Bitmap releases the lock GDI+ keeps on the
             // source file.
+            if (oBitmap != null) oBitmap.Dispose();
             oBitmap = new Bitmap(loaBitmap);
             loaBitmap.Dispose();
         }
@@ -299,6 +300,7 @@ namespace VFD_Setup
             }
 
             Bitmap imgtemp = new Bitmap(img, size);
+            img.Dispose();
             BitmapData bitmapData = imgtemp.LockBits(
                 new Rectangle(0, 0, imgtemp.Width, imgtemp.Height),
                 ImageLockMode.ReadWrite,
@@ -352,6 +354,7 @@ namespace VFD_Setup
             hScrollBar1.Value = vScrollBar1.Value = 0;
             hScrollBar1.Maximum = (imgtemp.Width > 320) ? (imgtemp.Width - 320) : 0;
             vScrollBar1.Maximum = (imgtemp.Height > 32) ? (imgtemp.Height - 32) : 0;
+            imgtemp.Dispose();
             TB_ImageThreshold_Scroll(null, null);
 
         }
@@ -489,11 +492,11 @@ namespace VFD_Setup
     private void Bt_ShowImage_Click(object sender, EventArgs e)
     {
         AllEnabled(false);
+        CSerial objSerial = new CSerial();
         try
         {
             GetBW2();
 
-            CSerial objSerial = new CSerial();
             string comname = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
             if (!objSerial.Open( comname , SetupHelpers.ToInt(Baudselect_CB.Text)))
                 return ;
@@ -512,12 +515,13 @@ namespace VFD_Setup
             objSerial.SendData(SetupHelpers.ToByteArray("1B 5B 53 52"), false);
             objSerial.Close();
         }
-        catch { }
-        finally { AllEnabled(true); }
+        catch (Exception ex) { MessageBox.Show(ex.Message); }
+        finally { objSerial.Close(); AllEnabled(true); }
     }
 
     private void button12_Click(object sender, EventArgs e)
     {
+        CSerial objSerial = new CSerial();
         try
         {
             if (comboBox8.SelectedIndex > -1)
@@ -526,7 +530,6 @@ namespace VFD_Setup
                 // Byte 4 carries the logo number, counted from 1.
                 buffer[4] = (byte)(comboBox8.SelectedIndex + 1);
 
-                CSerial objSerial = new CSerial();
                 string comname = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                 if (!objSerial.Open( comname , SetupHelpers.ToInt(Baudselect_CB.Text)))
                     return  ;
@@ -537,8 +540,8 @@ namespace VFD_Setup
                 objSerial.Close();
             }
         }
-        catch { }
-        finally { AllEnabled(true); }
+        catch (Exception ex) { MessageBox.Show(ex.Message); }
+        finally { objSerial.Close(); AllEnabled(true); }
     }
 
     private void Bt_GRead_Click(object sender, EventArgs e)
@@ -653,7 +656,7 @@ namespace VFD_Setup
                     return ;
 
                 objSerial.ClearComPortBuff();
-                LogoDown(objSerial, true);
+                if (!LogoDown(objSerial, true)) throw new Exception("Setting message fail");
                 objSerial.Close();
 
                 // Gives the display a second before its settings are read back. Models with a
@@ -662,7 +665,7 @@ namespace VFD_Setup
                 if (Model_CB.SelectedItem.ToString() != "數量可變")
                     Get_Bt_Click(null, null);
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 objSerial.Close();
