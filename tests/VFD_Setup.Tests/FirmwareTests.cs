@@ -98,6 +98,29 @@ namespace VFD_Setup.Tests
         }
 
         [Fact]
+        public void AnImageThatFitsNoUpdaterIsRefusedAndNothingIsBurned()
+        {
+            using (Display display = new Display())
+            using (App app = new App())
+            {
+                app.Press(app.Get<Button>("Bt_ISP"));
+                foreach (string image in new[]
+                {
+                    Image(128 * 1024, 20000, "_LM930"),
+                    Image(60 * 1024, 0, "Firmware  2.06.00.0", 20000, "_LM930"),
+                    Image(40 * 1024, 20000, "_LM930"),
+                    Image(64 * 1024, 10240, "Firmware  1.00.00.0", 20000, "LM730"),
+                    Image(40 * 1024),
+                })
+                {
+                    app.Press(app.Get<Button>("LoadISP_Bt"), image);
+                    Assert.Equal(new[] { Sure, "Please select the correct *.bin file. !" }, app.Press(app.Get<Button>("DownISP_Bt")));
+                }
+                Assert.False(File.Exists(Path.Combine(display.Folder, "flash.bin")));
+            }
+        }
+
+        [Fact]
         public void ARefusedUpdateEndsInTheFailureMessage()
         {
             using (Display display = new Display("refuse=1D49B002"))

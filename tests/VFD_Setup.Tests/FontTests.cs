@@ -55,7 +55,8 @@ namespace VFD_Setup.Tests
                     Directory.Delete(folder, true);
                 }
 
-                // The LM730 image built from its five code page lists.
+                // The LM730 image built from its five code page lists, after a model that hides the button.
+                app.Pick("Model_CB", "LM740CP");
                 app.Pick("Model_CB", "LM730CP");
                 Assert.Equal(5, app.Do(() => app.Get<GroupBox>("GB_LM730").Controls.OfType<ComboBox>().Count()));
                 Assert.Empty(app.Press(download));
@@ -97,8 +98,12 @@ namespace VFD_Setup.Tests
                     Assert.Equal(new[] { "Completed!" }, app.Press(run, Path.Combine(data, "font.bin")));
                     Assert.Equal(font, File.ReadAllBytes(Path.Combine(display.Folder, "SD__FONT_FONT.BIN")));
 
-                    // A cancelled file dialog sends nothing and reports nothing.
+                    // A cancelled file dialog sends nothing and reports nothing, nor is Mx-Pro's BIDI
+                    // table sent without its font.
                     int before = display.Log.Length;
+                    Assert.Equal(new[] { "Completed!" }, app.Press(run));
+                    Assert.Equal(before, display.Log.Length);
+                    app.Pick("Model_CB", "Mx-Pro");
                     Assert.Equal(new[] { "Completed!" }, app.Press(run));
                     Assert.Equal(before, display.Log.Length);
                 }
@@ -126,6 +131,23 @@ namespace VFD_Setup.Tests
                 Assert.Empty(app.Press(app.Get<Button>("button11")));
                 Received(display, "1CBC", new byte[62 * 256]);
                 Received(display, "1CBDF4", new byte[192 * 256]);
+
+                // A picked code page of an odd number of blocks, more than the bar first allows.
+                string folder = Path.Combine(app.Do(() => Application.StartupPath), "CodePages");
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    byte[] page = Random(121 * 256, 5).Select(b => (byte)(b | 1)).ToArray();
+                    File.WriteAllBytes(Path.Combine(folder, "page.bin"), page);
+                    app.Do(() => app.Get<CheckBox>("DownCW_CK").Checked = true);
+                    Assert.Empty(app.Press(app.Get<Button>("button11"), Path.Combine(folder, "page.bin")));
+                    Received(display, "1CBC", page);
+                    app.Do(() => app.Get<CheckBox>("DownCW_CK").Checked = false);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
 
                 Assert.Empty(app.Press(app.Get<Button>("button9")));
                 Received(display, "1D49D0", new byte[2097152]);

@@ -41,6 +41,7 @@ namespace VFD_Setup.Tests
                 display["scroll3"] = "1";
                 display["fontcolor"] = "255,128,0";
                 display["brightness"] = "40";
+                display["firmware"] = "1313";
                 app.Do(() => { app.Get<TextBox>("MsgL1_01").Text = "R&D"; app.Get<ComboBox>("Model_CB").SelectedItem = "LED-32DM"; });
                 Assert.Empty(app.Press(get));
                 Assert.Equal("Third line", Text("TX_Msg4_03"));
@@ -48,6 +49,7 @@ namespace VFD_Setup.Tests
                 Assert.Equal("Use iAVD_01", Text("CB_Basic07"));
                 Assert.Equal(System.Drawing.Color.FromArgb(255, 128, 0), app.Do(() => app.Get<PictureBox>("PB_FontColor").BackColor));
                 Assert.Equal("40%", Text("CB_Brightness"));
+                Assert.Equal("1313", Text("textBox06"));
 
                 // The settings block of the GetSetting_LM930 family (type 11).
                 display["type"] = "11";
@@ -94,6 +96,16 @@ namespace VFD_Setup.Tests
                 Assert.Empty(app.Press(get));
                 Assert.True(Checked("Scroll_CK2"));
                 Assert.Equal("LCM line", Text("TX_Msg01").Trim('\0', ' '));
+
+                // An LD250 (type 14) shows only the entries it knows: the code page follows the
+                // first reply byte, and a list left empty leaves the rest to be read.
+                display["type"] = "14";
+                display["ld250codepage"] = "1|0:ANSI|1:PC850|244:ASCII";
+                display["ld250cmdmode"] = "1|1:ESC/POS";
+                display["msg1"] = Display.Hex("LD250 line", "utf-16");
+                Assert.Empty(app.Press(get));
+                Assert.Equal("ANSI", Text("CB_Basic04"));
+                Assert.Equal("LD250 line", Text("TX_Msg4_01"));
             }
         }
 

@@ -157,6 +157,10 @@ namespace VFD_Setup.Tests
                 Assert.Equal(name + "\\1\\switch.jpg", Row(app, 1)[1]);
                 using (Bitmap saved = new Bitmap(second))
                     Assert.Equal(new Size(1280, 400), saved.Size);
+                // A row is deleted with no port chosen.
+                app.Do(() => { app.Get<ComboBox>("COMselect_CB").SelectedIndex = -1; app.Get<ListView>("mediaList").Items[1].Selected = true; });
+                app.Press(app.Get<Button>("Bt_mediaDelbtn"));
+                Assert.False(File.Exists(second));
                 app.Press(app.Get<Button>("Bt_mediaClearbtn"));
                 Assert.False(File.Exists(file) || File.Exists(second));
             }
@@ -166,10 +170,10 @@ namespace VFD_Setup.Tests
         public void VideoSetupShowsAFrameSeeksCropsAndConverts()
         {
             string name = Guid.NewGuid().ToString("N");
-            string Clip()
+            string Clip(string size = "640x360")
             {
                 string made = Source(name, ".mp4");
-                Command("ffmpeg", "-y -loglevel error -f lavfi -i color=c=red:s=640x360:d=1.5 -f lavfi -i color=c=blue:s=640x360:d=1.5 -filter_complex [0][1]concat -pix_fmt yuv420p " + made);
+                Command("ffmpeg", "-y -loglevel error -f lavfi -i color=c=red:s=" + size + ":d=1.5 -f lavfi -i color=c=blue:s=" + size + ":d=1.5 -filter_complex [0][1]concat -pix_fmt yuv420p " + made);
                 return made;
             }
             string video = Clip();
@@ -221,6 +225,15 @@ namespace VFD_Setup.Tests
                     app.Do(() => App.Field<Button>(form, "BTN_conv").PerformClick());
                 });
                 Assert.Equal("854,480", Command("ffprobe", "-v error -show_entries stream=width,height -of csv=p=0 \"" + Path.Combine(Converted, name, "1", "output.jpg") + "\""));
+
+                // Proportional: a full-HD video shrinks to fit 1280x480 and keeps its shape.
+                Add(app, Clip("1920x1080"), form =>
+                {
+                    for (int i = 0; i < 200 && app.Do(() => App.Field<Control>(form, "LB_videoW").Text) != "1920"; i++) Thread.Sleep(100);
+                    app.Do(() => App.Field<ComboBox>(form, "CB_convertType").SelectedIndex = 0);
+                    app.Do(() => App.Field<Button>(form, "BTN_conv").PerformClick());
+                });
+                Assert.Equal("852,480", Command("ffprobe", "-v error -show_entries stream=width,height -of csv=p=0 \"" + Path.Combine(Converted, name, "2", "output.jpg") + "\""));
                 app.Press(app.Get<Button>("Bt_mediaClearbtn"));
             }
         }
@@ -239,7 +252,7 @@ namespace VFD_Setup.Tests
                 app.Press(app.Get<Button>("Get_Bt"));
                 app.Press(app.Get<Button>("Bt_tdGraphic"));
                 AddPicture(app, Picture(1280, 480));
-                AddPicture(app, Picture(640, 480));
+                AddPicture(app, Picture(640, 480, "with-hyphen-" + Guid.NewGuid().ToString("N")));
                 string[] names = { Row(app, 0)[1], Row(app, 1)[1] };
 
                 // The second row's duration: digits only, Enter keeps it; emptied, it becomes 7.
@@ -262,7 +275,7 @@ namespace VFD_Setup.Tests
                 Func<bool> finished = () => app.Get<Button>("Get_Bt").Enabled;
                 Assert.Equal(new[] { "VFD2700" }, app.Press(download, until: finished));
                 for (int i = 0; i < 2; i++)
-                    Assert.Equal(File.ReadAllBytes(Path.Combine(Converted, names[i])), File.ReadAllBytes(Path.Combine(display.Folder, "_ota0" + names[i].Replace('\\', '_'))));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(Converted, names[i])), File.ReadAllBytes(Path.Combine(display.Folder, "_ota0" + names[i].Replace('\\', '_').Replace('-', '_'))));
                 Assert.Equal(new[] { "MediaID,FileName,FileSize,FilePath", "1:" + names[0] + "#7-" + Row(app, 0)[3], "2:" + names[1] + "#12-" + Row(app, 1)[3] },
                     File.ReadAllLines(Path.Combine(display.Folder, "_pl1.bin")));
                 Assert.Equal(new[] { "已同步", "已同步" }, new[] { Row(app, 0)[4], Row(app, 1)[4] });

@@ -33,7 +33,7 @@ namespace VFD_Setup.Tests
         [Fact]
         public void MessageTextAndHexCellsFollowEachOtherInTheChosenCodePage()
         {
-            using (Display display = new Display())
+            using (Display display = new Display("codepage=0|0:PC437 USA|16:WPC1252|17:CP915"))
             using (App app = new App())
             {
                 string Cells(int n) => app.Do(() => string.Join(" ", app.Get<TextBox[]>("MsgL1").Take(n).Select(c => c.Text)));
@@ -60,6 +60,13 @@ namespace VFD_Setup.Tests
                 Assert.False(app.Do(() => app.Get<TextBox>("MsgL2_21").Visible));
                 app.Do(() => app.Get<CheckBox>("Scroll_CK2").Checked = true);
                 Assert.True(app.Do(() => app.Get<TextBox>("MsgL2_21").Visible));
+
+                // The LED-16D folds page 915 to a byte a character: Š (01 60) wraps to 00.
+                app.Pick("CB_Basic04", "CP915");
+                app.RD();
+                app.Pick("Model_CB", "LED-16D");
+                app.Type("TX_Msg01", "AŠ");
+                Assert.Equal("41 00 20", Cells(3));
             }
         }
     }

@@ -61,6 +61,11 @@ namespace VFD_Setup.Tests
                 display["refuse"] = "5A5AF011";
                 app.Press(app.Get<Button>("Bt_aSet"));
                 Assert.Equal(new[] { "Fail" }, app.Press(app.Get<Button>("button2")));
+
+                // A VID of fewer than four characters fails, and the window is enabled again.
+                app.Do(() => app.Get<TextBox>("textBox01").Text = "B4D");
+                app.Run(() => { try { app.Get<Button>("button2").PerformClick(); } catch (System.ArgumentOutOfRangeException) { } });
+                Assert.True(app.Do(() => app.Get<Button>("Get_Bt").Enabled));
             }
         }
     }

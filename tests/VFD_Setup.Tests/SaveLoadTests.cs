@@ -143,6 +143,12 @@ namespace VFD_Setup.Tests
 
                 app.Press(Find("Action"));
                 Assert.Empty(app.Do(() => app.Form.Controls.Find("myButton", true)));
+
+                // Load with no settings file loaded yet says so, and the window is enabled again.
+                File.WriteAllText(batch, "B L\n");
+                Assert.Empty(app.Drop(batch));
+                Assert.Equal(new[] { "Unable to open Setting file", "Completed!" }, app.Press(Find("Click Me")));
+                Assert.True(app.Do(() => app.Get<Button>("Get_Bt").Enabled));
             }
         }
     }

@@ -78,6 +78,11 @@ namespace VFD_Setup.Tests
                 // Each clear blanks the 40 cells of both rows.
                 Assert.True(Holds(all, Hex("1B 68 01" + new string('0', 80) + "1B 40")));
                 Assert.True(all.Skip(all.Length - 40).All(x => x == 0));
+
+                // With no code page chosen the text goes without a page select.
+                app.Do(() => { app.Get<ComboBox>("CB_Codepage").SelectedIndex = -1; app.Get<TextBox>("Text_T").Text = "A"; });
+                app.Press(app.Get<Button>("Bt_Text01"));
+                Assert.Equal(Hex("FF 00 41 00"), Screen(display, ref seen));
             }
         }
 
