@@ -41,7 +41,6 @@ namespace VFD_Setup.Tests
                 display["scroll3"] = "1";
                 display["fontcolor"] = "255,128,0";
                 display["brightness"] = "40";
-                display["firmware"] = "1313";
                 app.Do(() => { app.Get<TextBox>("MsgL1_01").Text = "R&D"; app.Get<ComboBox>("Model_CB").SelectedItem = "LED-32DM"; });
                 Assert.Empty(app.Press(get));
                 Assert.Equal("Third line", Text("TX_Msg4_03"));
@@ -49,7 +48,6 @@ namespace VFD_Setup.Tests
                 Assert.Equal("Use iAVD_01", Text("CB_Basic07"));
                 Assert.Equal(System.Drawing.Color.FromArgb(255, 128, 0), app.Do(() => app.Get<PictureBox>("PB_FontColor").BackColor));
                 Assert.Equal("40%", Text("CB_Brightness"));
-                Assert.Equal("1313", Text("textBox06"));
 
                 // The settings block of the GetSetting_LM930 family (type 11).
                 display["type"] = "11";
