@@ -138,8 +138,7 @@ namespace VFD_Setup
             AllEnabled(false);
             // Builds "VID\tPID\tdescription\tname\tserial\t". An unchecked field leaves an empty
             // slot, which Down_advSet skips. VID and PID keep only their last four characters, so
-            // "0x0B4D" becomes "0B4D", and shorter text throws; the controls are enabled again
-            // all the same.
+            // "0x0B4D" becomes "0B4D", and shorter text fails the write as a refused one does.
             string stmp = string.Empty;
             try
             {
@@ -154,6 +153,7 @@ namespace VFD_Setup
                 }
                 if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
             }
+            catch { if (RDmode) MessageBox.Show("Fail"); }
             finally { AllEnabled(true); }
         }//Set message
 

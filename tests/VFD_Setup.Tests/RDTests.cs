@@ -64,7 +64,7 @@ namespace VFD_Setup.Tests
 
                 // A VID of fewer than four characters fails, and the window is enabled again.
                 app.Do(() => app.Get<TextBox>("textBox01").Text = "B4D");
-                app.Run(() => { try { app.Get<Button>("button2").PerformClick(); } catch (System.ArgumentOutOfRangeException) { } });
+                Assert.Equal(new[] { "Fail" }, app.Press(app.Get<Button>("button2")));
                 Assert.True(app.Do(() => app.Get<Button>("Get_Bt").Enabled));
             }
         }
