@@ -104,12 +104,6 @@ namespace VFD_Setup
                 }
                 else
                     CB.Items.AddRange(separatorVar);
-
-                // The online-help lists below must show the filtered items, so the split array is
-                // rebuilt from what the combobox now holds.
-                separatorVar = new string[CB.Items.Count];
-                for (int i = 0; i < CB.Items.Count; i++)
-                    separatorVar[i] = CB.Items[i].ToString();
             }
             else
             {
