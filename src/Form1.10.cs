@@ -271,7 +271,7 @@ namespace VFD_Setup
                 //Download fonts
                 for (int i = 0; i < 5; i++)
                 {
-                    ComboBox tempCB = GB_LM730.Controls.Find((StringTable.StringLookup.ol99ukmDA(1328) + i.ToString()), true)[0] as ComboBox;
+                    ComboBox tempCB = GB_LM730.Controls.Find((StringTable.StringLookup.GetString(1328) + i.ToString()), true)[0] as ComboBox;
                     //Choose codepage.
                     int CP_index = tempCB.SelectedIndex;
                     //Codepage
@@ -372,7 +372,7 @@ namespace VFD_Setup
                     iCodePageList = CBsetting(sp, CMD.GetCodePagelist, codePageBox, 0x0B, null);
 
                     Console.WriteLine(codePageBox.SelectedIndex);
-                    ComboBox tempCB = GB_LM730.Controls.Find(StringTable.StringLookup.ol99ukmDA(1328) + Current_CodePage_Set.ToString(), true)[0] as ComboBox;
+                    ComboBox tempCB = GB_LM730.Controls.Find(StringTable.StringLookup.GetString(1328) + Current_CodePage_Set.ToString(), true)[0] as ComboBox;
                     //Set Current code page.
                     ReadSetting[7] = (byte)iCodePageList[Current_CodePage_Set];
                     Console.WriteLine(tempCB.Items[Current_CodePage_Set]);

@@ -339,7 +339,7 @@ namespace VFD_Setup
                             // Each code-page entry i needs a matching control named
                             // list i of create_LM730CP_CB inside GB_LM730. Find returns an array, and a
                             // missing control makes [0] throw.
-                            ComboBox list = GB_LM730.Controls.Find(StringTable.StringLookup.ol99ukmDA(1328) + i.ToString(), true)[0] as ComboBox;
+                            ComboBox list = GB_LM730.Controls.Find(StringTable.StringLookup.GetString(1328) + i.ToString(), true)[0] as ComboBox;
                             list.SelectedIndex = list.FindString(Set_Lists[3].Items[i] as string);
                         }
                     }

@@ -23,51 +23,51 @@ public partial class Form1 : Form
 			comboBox.BackColor = Color.White;
 			comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBox.FlatStyle = FlatStyle.Flat;
-			comboBox.Font = new Font(StringLookup.ol99ukmDA(630), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			comboBox.Font = new Font(StringLookup.GetString(630), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			comboBox.ForeColor = Color.FromArgb(51, 102, 153);
 			comboBox.FormattingEnabled = true;
 			comboBox.Items.AddRange(new object[40]
 			{
-				StringLookup.ol99ukmDA(644),
-				StringLookup.ol99ukmDA(660),
-				StringLookup.ol99ukmDA(680),
-				StringLookup.ol99ukmDA(696),
-				StringLookup.ol99ukmDA(712),
-				StringLookup.ol99ukmDA(728),
-				StringLookup.ol99ukmDA(744),
-				StringLookup.ol99ukmDA(760),
-				StringLookup.ol99ukmDA(776),
-				StringLookup.ol99ukmDA(792),
-				StringLookup.ol99ukmDA(808),
-				StringLookup.ol99ukmDA(828),
-				StringLookup.ol99ukmDA(846),
-				StringLookup.ol99ukmDA(862),
-				StringLookup.ol99ukmDA(878),
-				StringLookup.ol99ukmDA(894),
-				StringLookup.ol99ukmDA(910),
-				StringLookup.ol99ukmDA(930),
-				StringLookup.ol99ukmDA(950),
-				StringLookup.ol99ukmDA(966),
-				StringLookup.ol99ukmDA(982),
-				StringLookup.ol99ukmDA(998),
-				StringLookup.ol99ukmDA(1014),
-				StringLookup.ol99ukmDA(1030),
-				StringLookup.ol99ukmDA(1046),
-				StringLookup.ol99ukmDA(1062),
-				StringLookup.ol99ukmDA(1082),
-				StringLookup.ol99ukmDA(1102),
-				StringLookup.ol99ukmDA(1118),
-				StringLookup.ol99ukmDA(1134),
-				StringLookup.ol99ukmDA(1150),
-				StringLookup.ol99ukmDA(1168),
-				StringLookup.ol99ukmDA(1186),
-				StringLookup.ol99ukmDA(1204),
-				StringLookup.ol99ukmDA(1222),
-				StringLookup.ol99ukmDA(1240),
-				StringLookup.ol99ukmDA(1258),
-				StringLookup.ol99ukmDA(1276),
-				StringLookup.ol99ukmDA(1294),
-				StringLookup.ol99ukmDA(1312)
+				StringLookup.GetString(644),
+				StringLookup.GetString(660),
+				StringLookup.GetString(680),
+				StringLookup.GetString(696),
+				StringLookup.GetString(712),
+				StringLookup.GetString(728),
+				StringLookup.GetString(744),
+				StringLookup.GetString(760),
+				StringLookup.GetString(776),
+				StringLookup.GetString(792),
+				StringLookup.GetString(808),
+				StringLookup.GetString(828),
+				StringLookup.GetString(846),
+				StringLookup.GetString(862),
+				StringLookup.GetString(878),
+				StringLookup.GetString(894),
+				StringLookup.GetString(910),
+				StringLookup.GetString(930),
+				StringLookup.GetString(950),
+				StringLookup.GetString(966),
+				StringLookup.GetString(982),
+				StringLookup.GetString(998),
+				StringLookup.GetString(1014),
+				StringLookup.GetString(1030),
+				StringLookup.GetString(1046),
+				StringLookup.GetString(1062),
+				StringLookup.GetString(1082),
+				StringLookup.GetString(1102),
+				StringLookup.GetString(1118),
+				StringLookup.GetString(1134),
+				StringLookup.GetString(1150),
+				StringLookup.GetString(1168),
+				StringLookup.GetString(1186),
+				StringLookup.GetString(1204),
+				StringLookup.GetString(1222),
+				StringLookup.GetString(1240),
+				StringLookup.GetString(1258),
+				StringLookup.GetString(1276),
+				StringLookup.GetString(1294),
+				StringLookup.GetString(1312)
 			});
 			num2 = i * 30;
 			// Only the fifth list (i = 4) trips this: 20 + 120 = 140 > 130, so it moves to a
@@ -80,7 +80,7 @@ public partial class Form1 : Form
 			}
 			comboBox.Location = new Point(230 + num, 20 + num2);
 			comboBox.Margin = new Padding(6);
-			comboBox.Name = StringLookup.ol99ukmDA(1328) + i;
+			comboBox.Name = StringLookup.GetString(1328) + i;
 			comboBox.Size = new Size(100, 23);
 			// Tag keeps the list's position so handlers can tell the five lists apart.
 			comboBox.Tag = i;

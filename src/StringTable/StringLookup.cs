@@ -10,10 +10,5 @@ namespace StringTable
         {
             return "#" + id;
         }
-
-        public static string ol99ukmDA(int id)
-        {
-            return GetString(id);
-        }
     }
 }
