@@ -2329,19 +2329,19 @@ namespace VFD_Setup
 			}
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int CKBuad_Firmware(string sCom, string[] sABund, ref int iBund, ref string[] sASetting)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int CKBuad_Firmware(string sCom, string[] baudRates, ref int baudIndex, ref string[] sASetting)
 		{
 			CSerial serial = new CSerial();
-			int criteria = 0;
+			int firmwareType = 0;
 			try
 			{
-				serial.Open(sCom, SetupHelpers.ToInt(sABund[iBund]));
+				serial.Open(sCom, SetupHelpers.ToInt(baudRates[baudIndex]));
 				serial.ClearComPortBuff();
 				serial.SendData(SetupHelpers.ToByteArray("1D 49 C0"), false);
 				if (serial.CheckComPortBuffSize(3, 500))
 				{
-					string StmpD = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
-					if (StmpD == "C" || StmpD.Contains("0B"))
+					string loaderReply = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
+					if (loaderReply == "C" || loaderReply.Contains("0B"))
 					{
 						serial.Close();
 						SetupHelpers.UpdateLM730B(sCom);
@@ -2353,7 +2353,7 @@ namespace VFD_Setup
 				if (serial.IsOpen) serial.Close();
 				if (!serial.IsOpen)
                 {
-					serial.Open(sCom, SetupHelpers.ToInt(sABund[iBund]));
+					serial.Open(sCom, SetupHelpers.ToInt(baudRates[baudIndex]));
 					serial.ClearComPortBuff();
                 }
 						
@@ -2369,22 +2369,22 @@ namespace VFD_Setup
 				else
 				{
 					serial.Close();
-					int oBund = iBund;
-					for (int ai = 0; ai < sABund.Length; ai++)
+					int firstIndex = baudIndex;
+					for (int ai = 0; ai < baudRates.Length; ai++)
 					{
-						if (ai != oBund)
+						if (ai != firstIndex)
 						{
-							serial.Open(sCom, SetupHelpers.ToInt(sABund[ai]));
+							serial.Open(sCom, SetupHelpers.ToInt(baudRates[ai]));
 							serial.SendData(CMD.GetVID, false);
 							if (serial.CheckComPortBuffSize(1, 500))
 							{
 								sASetting[0] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
-								iBund = ai;
+								baudIndex = ai;
 								break;
 							}
 							serial.Close();
 						}
-						if (ai == sABund.Length - 1) i = -1;
+						if (ai == baudRates.Length - 1) i = -1;
 					}
 				}
 				
@@ -2401,7 +2401,7 @@ namespace VFD_Setup
 					else
 					{
 						serial.Close();
-						iBund = 1;
+						baudIndex = 1;
 						serial.Open(sCom, 19200);
 						serial.SendData(CMD.GetSetting_HP220, false);
 						if (serial.CheckComPortBuffSize(1, 300))
@@ -2419,8 +2419,8 @@ namespace VFD_Setup
 				if (sASetting[1] == "") return -1;
 								
 				serial.SendData(CMD.Getdescription, false);
-				byte[] cGetDesciription = serial.TransferComplete(0, 999);
-				sASetting[2] = SetupHelpers.ReadByte2Str(cGetDesciription, false, 0);
+				byte[] descriptionReply = serial.TransferComplete(0, 999);
+				sASetting[2] = SetupHelpers.ReadByte2Str(descriptionReply, false, 0);
 				serial.SendData(CMD.GetDeviceName, false);
 				serial.SendData(SetupHelpers.ToByteArray("1D 49 43 00"), false);
 				sASetting[4] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
@@ -2429,54 +2429,54 @@ namespace VFD_Setup
                 {
 					serial.SendData(CMD.GetFirmware, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
-					criteria = 0;
+					firmwareType = 0;
                 }
 				else if (sASetting[4].Contains("CD5220 - 30") || sASetting[4].Contains("CD50 - 30") || sASetting[4].Contains("CD50-N") || sASetting[4].Contains("CD240-R") || sASetting[4].Contains("CD240-U") || sASetting[4].Contains("CD2000") || sASetting[4].Contains("CD512") || sASetting[4].Contains("CD340") || sASetting[4].Contains("CD300"))
                 {
-					criteria = 0;
+					firmwareType = 0;
 					serial.SendData(CMD.GetFirmware_R, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
                 }
 				else if (sASetting[4].Contains("CD525"))
                 {
-					criteria = 7;
+					firmwareType = 7;
 					serial.SendData(CMD.GetFirmware_R, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
 				}
 				else if (sASetting[4].Contains("CD502"))
                 {
-					criteria = 8;
+					firmwareType = 8;
 					serial.SendData(CMD.GetFirmware_R, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
 				}
 				else if (sASetting[4].Contains("CD511"))
                 {
-					criteria = 12;
+					firmwareType = 12;
 					serial.SendData(CMD.GetFirmware_R, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
 				}
 				else if (sASetting[4].Contains("CD540"))
 				{
-					criteria = 14;
+					firmwareType = 14;
 					serial.SendData(CMD.GetFirmware_R, false);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0).Replace("C", "");
 				}
-				else if (cGetDesciription.Length > 1 && cGetDesciription[cGetDesciription.Length-1] != 0xAA)
+				else if (descriptionReply.Length > 1 && descriptionReply[descriptionReply.Length-1] != 0xAA)
                 {
 					serial.SendData(CMD.GetDotMatrixSize, false);
 					sASetting[3] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
-					criteria = (sASetting[3] == "6002" ? 2 : 1);
+					firmwareType = (sASetting[3] == "6002" ? 2 : 1);
 					if (SetupHelpers.ToInt(sASetting[3]) == 0 || (sASetting[3].Length > 2 && sASetting[3].Substring(0, 2) == "70"))
 					{
 						serial.SendData(CMD.GetFirmware, false);
 						sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
-						int ti = SetupHelpers.ToInt(sASetting[5]);
-						if (ti == 7700) criteria = 3;
-						else if (sASetting[3].Contains("2X10E-U2B3-D01-R")) criteria = 1;
-						else if (sASetting[3].Contains("2X20DP")) criteria = 5;
+						int firmwareNumber = SetupHelpers.ToInt(sASetting[5]);
+						if (firmwareNumber == 7700) firmwareType = 3;
+						else if (sASetting[3].Contains("2X10E-U2B3-D01-R")) firmwareType = 1;
+						else if (sASetting[3].Contains("2X20DP")) firmwareType = 5;
 						else
                         {
-							switch (ti)
+							switch (firmwareNumber)
 							{
 								case 117000:
 								case 118000:
@@ -2486,7 +2486,7 @@ namespace VFD_Setup
 								case 141000:
 								case 627000:
 								case 657300:
-									criteria = 4;
+									firmwareType = 4;
 									break;
 							}
 						}
@@ -2498,7 +2498,7 @@ namespace VFD_Setup
 					serial.CheckComPortBuffSize(4, 1000);
 					sASetting[5] = SetupHelpers.ReadByte2Str(serial.TransferComplete(0, 999), false, 0);
 				}
-				return criteria;
+				return firmwareType;
 			}
 			catch
 			{
