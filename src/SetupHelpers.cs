@@ -2553,50 +2553,50 @@ namespace VFD_Setup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string[] GetCodepage_1D4970(CSerial serial, ref int[] iCodePageList)
 		{
 			serial.SendData(CMD.Ask_Codepage, false);
-			bool mode5 = true;
+			bool oneEntryPerReply = true;
 			byte c = 0;
-			string cpN = string.Empty;
-			string rs = string.Empty;
+			string valueHex = string.Empty;
+			string names = string.Empty;
 			int tmpnum = 0;
-			int ntact = 0;
-			while (!(ntact == 4))
+			int state = 0;
+			while (!(state == 4))
             {
                 if (!serial.CheckComPortBuffSize(1, 2000)) {
 					break;
 				}
 				byte[] b = serial.TransferComplete(0, 999);
-				if (tmpnum == 0 & mode5)
+				if (tmpnum == 0 & oneEntryPerReply)
                 {
-					int aNum = 0;
-					for (int i = 0; i < b.Length; ++i) aNum += (b[i] == 10 ? 1 : 0);
-					if ((b[0] == 0x0a && aNum > 2) || (b[0] != 0x0a && aNum>1)) mode5 = false;
+					int lineFeeds = 0;
+					for (int i = 0; i < b.Length; ++i) lineFeeds += (b[i] == 10 ? 1 : 0);
+					if ((b[0] == 0x0a && lineFeeds > 2) || (b[0] != 0x0a && lineFeeds>1)) oneEntryPerReply = false;
 				}
-				string ssss = string.Empty;
+				string name = string.Empty;
 				for (int j = 0; j < b.Length; ++j)
 				{
 					c = b[j];
-					if (ntact == 0)
+					if (state == 0)
 					{
-						cpN = cpN + string.Format("{0:X2}", c) + "|";
-						ntact++;
-						ssss = string.Empty;
+						valueHex = valueHex + string.Format("{0:X2}", c) + "|";
+						state++;
+						name = string.Empty;
 					}
-					else if (ntact == 1)
+					else if (state == 1)
 					{
-						ntact = (c == 13 ? 2 : 1);
-						if (ntact == 1) ssss += Convert.ToChar(c).ToString();
+						state = (c == 13 ? 2 : 1);
+						if (state == 1) name += Convert.ToChar(c).ToString();
 					}
-					else if (ntact == 2)
+					else if (state == 2)
 					{
 						if (c == 10 || c == 11)
 						{
-							if (ssss.Length > 0 && ssss != " ") rs = rs + "CP" + ssss + "|";
-							if (c == 11) ntact = 4;
+							if (name.Length > 0 && name != " ") names = names + "CP" + name + "|";
+							if (c == 11) state = 4;
 							else
 							{
-								ntact = 0;
-								rs += "|";
-								if (mode5 && c == 10 && serial.BytesToRead < 1)
+								state = 0;
+								names += "|";
+								if (oneEntryPerReply && c == 10 && serial.BytesToRead < 1)
                                 {
 									serial.SendData(SetupHelpers.ToByteArray("0A"), false);
                                 }
@@ -2604,21 +2604,21 @@ namespace VFD_Setup
 						}
 						else
 						{
-							rs += Convert.ToChar(c).ToString();
+							names += Convert.ToChar(c).ToString();
 						}
 					}
 				}
 			}
 			string[] sk = { "|" };
 			iCodePageList = null;
-			byte[] s = SetupHelpers.ToByteArray(cpN.Replace("|", ""));
-			if (s.Length != 0) 
+			byte[] values = SetupHelpers.ToByteArray(valueHex.Replace("|", ""));
+			if (values.Length != 0) 
             {
-				iCodePageList = new int[s.Length];
-				iCodePageList[0] = s[0];
-				for (int i = 1; i < s.Length; i++) iCodePageList[i] = (s[i] == 0 ? i : s[i]);
+				iCodePageList = new int[values.Length];
+				iCodePageList[0] = values[0];
+				for (int i = 1; i < values.Length; i++) iCodePageList[i] = (values[i] == 0 ? i : values[i]);
 			}
-			return rs.Replace(" ", "").Split(sk, StringSplitOptions.RemoveEmptyEntries);
+			return names.Replace(" ", "").Split(sk, StringSplitOptions.RemoveEmptyEntries);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static void Sleep_ms(int TimeOut)
