@@ -2300,15 +2300,15 @@ namespace VFD_Setup
 
 				int iAddress = 0x17F00;
 				int ij = 0;
-				byte[] BRes = new byte[0x20000];
-				byte[] BWho = global::VFD_Setup.Properties.Resources.Two_Display_V1_02_00;
-				Buffer.BlockCopy(BWho, 0, BRes, 0x2800, BWho.Length);
+				byte[] memory = new byte[0x20000];
+				byte[] image = global::VFD_Setup.Properties.Resources.Two_Display_V1_02_00;
+				Buffer.BlockCopy(image, 0, memory, 0x2800, image.Length);
 				
-				iAddress = (int)(BWho.Length / 256) * 256 + 256 + 0x2800;
+				iAddress = (int)(image.Length / 256) * 256 + 256 + 0x2800;
 				while (iAddress >= 0x2800)
                 {
 					ij++;
-					for (int i = 0; i < 0x100; i++) Cmds[i + 0x06] = BRes[iAddress + i];
+					for (int i = 0; i < 0x100; i++) Cmds[i + 0x06] = memory[iAddress + i];
 					Cmds[3] = (byte) (iAddress >> 16);
 					Cmds[4] = (byte) (iAddress >> 8);
 					Cmds[5] = (byte) iAddress;
