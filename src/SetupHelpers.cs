@@ -18,7 +18,7 @@ namespace VFD_Setup
 			
 			result = new string[sT1.Length + 1];
 			for (int c = 0; c < sT1.Length; c++) result[c] = sT1[c];
-			result[sT1.Length] = (string) sT2;
+			result[sT1.Length] = sT2;
 			return result;
 		}
 		
@@ -277,7 +277,7 @@ namespace VFD_Setup
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int[] SplitStringToInts(string sIn, string[] spr)
 		{
-			string[] ip = ((string[]) sIn.Split(spr, System.StringSplitOptions.RemoveEmptyEntries));
+			string[] ip = sIn.Split(spr, System.StringSplitOptions.RemoveEmptyEntries);
 			int[] iArr = new int[ip.Length];
 			for (int i = 0; i < ip.Length; i++) iArr[i] = SetupHelpers.ToInt(ip[i]);
 			return iArr;
@@ -330,8 +330,7 @@ namespace VFD_Setup
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string CheckDeviceModel(string strDeviceName)
 		{
-			string text;
-			switch (text = strDeviceName)
+			switch (strDeviceName)
 			{
 				case "DLI DL-20":
 				case "2X10E-U1B3-D01-R":
@@ -2299,15 +2298,13 @@ namespace VFD_Setup
 				Cmds[2] = 170;
 
 				int iAddress = 0x17F00;
-				int ij = 0;
 				byte[] memory = new byte[0x20000];
 				byte[] image = global::VFD_Setup.Properties.Resources.Two_Display_V1_02_00;
 				Buffer.BlockCopy(image, 0, memory, 0x2800, image.Length);
 				
-				iAddress = (int)(image.Length / 256) * 256 + 256 + 0x2800;
+				iAddress = image.Length / 256 * 256 + 256 + 0x2800;
 				while (iAddress >= 0x2800)
                 {
-					ij++;
 					for (int i = 0; i < 0x100; i++) Cmds[i + 0x06] = memory[iAddress + i];
 					Cmds[3] = (byte) (iAddress >> 16);
 					Cmds[4] = (byte) (iAddress >> 8);
@@ -2539,10 +2536,9 @@ namespace VFD_Setup
 			}
 			saAdd = null;
 			GC.Collect();
-			saAdd = (string[]) s.Split(sa, System.StringSplitOptions.RemoveEmptyEntries);
+			saAdd = s.Split(sa, System.StringSplitOptions.RemoveEmptyEntries);
 			int[] icb = new int[saAdd.Length];
 			icb[0] = (saAdd.Length > 1 ? b[1] : b[0]);
-			int iis = b[0];
 			for (int c = 0, i = 1; c < b.Length && i < icb.Length; c++) if (c != 0 && b[c] == 0x0a) icb[i++] = b[++c];
 
 			return icb;
