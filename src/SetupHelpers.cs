@@ -2290,7 +2290,7 @@ namespace VFD_Setup
 				
 				serial.SendData(BOOTCMD, false);
 				
-				if (serial.ReadByte(1, 2000, 0)[0] != 0xAA) return false;
+				if (serial.ReadByte(1, 2000, RT.NONE)[0] != 0xAA) return false;
 				
 				byte[] Cmds = new byte[262];
 				Cmds[0] = 1;
