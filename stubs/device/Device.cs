@@ -73,9 +73,9 @@ class Device
 
         // With "lm730b" set, the display's LM730B firmware is what Get updates: it answers 0B.
         On(HexBytes("1D49C0"), () => { if (Value("lm730b") != "") Write(0x30, 0x42, 0); });
-        Reply(HexBytes("1D 49 43 00"));
-        Reply(HexBytes("1A 02 7D"));
-        Reply(CMD.Reset);
+        NoAnswer(HexBytes("1D 49 43 00"));
+        NoAnswer(HexBytes("1A 02 7D"));
+        NoAnswer(CMD.Reset);
         // Type 6 does not answer the VID query.
         On(CMD.GetVID, () => { if (Int("type") != 6) Write(Encoding.ASCII.GetBytes(Value("vid")).Concat(new byte[] { 0 }).ToArray()); });
         Text(CMD.GetPID, "pid", 0);
@@ -165,7 +165,7 @@ class Device
             Hex("msg2").Take(40).ToArray().CopyTo(block, 74);
             Write(block);
         });
-        Reply(new byte[] { 0x43 });
+        NoAnswer(new byte[] { 0x43 });
         // The LD's block (type 5): screen at byte 2, scroll bits at 3, code page at 4, command
         // mode at 6, standby at 7, line 1 from byte 37 and line 2 from 77.
         On(CMD.GetSetting_LD, () =>
@@ -225,7 +225,7 @@ class Device
         On(CMD.SetMsgType.Take(4).ToArray(), () => { Set("msgtype", Next().ToString()); Ack(); });
         On(CMD.SetBrightness.Take(4).ToArray(), () => { Set("brightness", Next().ToString()); Ack(); });
         On(CMD.ChangeBrightness_TD820.Take(4).ToArray(), () => Set("brightness", Next().ToString()));
-        Reply(HexBytes("1D 49 F1"));
+        NoAnswer(HexBytes("1D 49 F1"));
         On(CMD.SetColor, () =>
         {
             Ack();
@@ -242,7 +242,7 @@ class Device
             Set("adv", Next() + "," + Ints("adv")[1]);
             Write(0);
         });
-        Reply(Encoding.ASCII.GetBytes("^RST".PadRight(40)));
+        NoAnswer(Encoding.ASCII.GetBytes("^RST".PadRight(40)));
         On(CMD.SetSetting_LM930, () =>
         {
             Write(0xAA);
@@ -258,8 +258,8 @@ class Device
             Set("msg2", BitConverter.ToString(block, 96, 80).Replace("-", ""));
             Ack();
         });
-        Reply(CMD.ReStart);
-        Reply(CMD.ReStart_R);
+        NoAnswer(CMD.ReStart);
+        NoAnswer(CMD.ReStart_R);
         // The LD380's settings: the digits at bytes 12 and 14 to 17, answered with 8 bytes, AA AA last.
         On(CMD.SetSetting_LD380.Take(4).ToArray(), () =>
         {
@@ -273,7 +273,7 @@ class Device
         // The LD's settings (type 5), after 5A 5A FF 13 14: AA, then decimal numbers written as hex
         // digits (baud, 04, the scroll bits and code page one digit each, command mode, standby,
         // screen), fixed bytes, line 1 from byte 40 and line 2 from 60.
-        Reply(HexBytes("7A75AAA5"));
+        NoAnswer(HexBytes("7A75AAA5"));
         On(HexBytes("5A5AFF1314"), () =>
         {
             Ack();
@@ -294,7 +294,7 @@ class Device
         On(HexBytes("5A5AFFFC"), Ack);
         // A CD525's line (type 7): 1B 2B 1F, then 5A 5A F0 21 and the line, answered AA, then the
         // scroll byte and the text up to 1B 2B 1F, answered AA.
-        Reply(HexBytes("1B2B1F"));
+        NoAnswer(HexBytes("1B2B1F"));
         On(CMD.SetMsg.Take(4).ToArray(), () =>
         {
             int line = Next();
@@ -329,8 +329,8 @@ class Device
             }
         });
         // Media download: its start, and the end after a failed file.
-        Reply(HexBytes("35033951"));
-        Reply(HexBytes("35033923"));
+        NoAnswer(HexBytes("35033951"));
+        NoAnswer(HexBytes("35033923"));
 
         // Firmware update: the loader's frames (02 check, 00 start, 01 block at a 24-bit address,
         // 05 end), entered by the boost sequences; the flashed bytes go to FOLDER/flash.bin.
@@ -345,7 +345,7 @@ class Device
         On(HexBytes("1BEF").Concat(labau).ToArray(), () => { loader = true; oneAck = false; });
         On(HexBytes("000906"), () => Write(0xAA, 0xAA));
         On(HexBytes("010A07"), () => { Ack(); output.Flush(); Blocks("010A07", -1, 0, int.MaxValue, 4); });
-        Reply(HexBytes("1D 84 00"));
+        NoAnswer(HexBytes("1D 84 00"));
         On(HexBytes("0255AA"), () => { if (loader) Ack(); });
         On(HexBytes("0055AA"), () => { if (loader) Write(oneAck ? new byte[] { 0xAA } : new byte[] { 0xAA, 0xAA, 0xAA, 0xAA, 0xAA }); });
         On(HexBytes("0155AA"), () =>
@@ -489,8 +489,8 @@ class Device
                 Blocks(name, first);
             });
         }
-        Reply(HexBytes("1B5B323B323600"));
-        Reply(HexBytes("1B5B323B323500"));
+        NoAnswer(HexBytes("1B5B323B323600"));
+        NoAnswer(HexBytes("1B5B323B323500"));
         // Deletes a file: "M:", the path's length + 1, the path and a zero byte.
         On(Encoding.ASCII.GetBytes("M:"), () =>
         {
@@ -525,8 +525,8 @@ class Device
         On(CMD.SetMsgLogoSec.Take(4).ToArray(), () => { Set("logosec", Next().ToString()); Ack(); });
         On(CMD.GetMsgLogoSec, () => Write((byte)Int("logosec"), 0, (byte)Int("logos"), 0xAA));
         On(CMD.ShowMsgLogNo.Take(4).ToArray(), () => { Set("shown", Next().ToString()); Ack(); });
-        Reply(Encoding.ASCII.GetBytes("TD"));
-        Reply(Encoding.ASCII.GetBytes("RESTART"));
+        NoAnswer(Encoding.ASCII.GetBytes("TD"));
+        NoAnswer(Encoding.ASCII.GetBytes("RESTART"));
 
         new Thread(() =>
         {
@@ -548,7 +548,7 @@ class Device
             if (b < 0)
             {
                 // Idle: a command begun and not finished was text; what was flashed is written out.
-                foreach (byte t in pending) Text(t);
+                foreach (byte t in pending) ToScreen(t);
                 pending.Clear();
                 if (flashed) File.WriteAllBytes(Path.Combine(folder, "flash.bin"), flash.Take(flashEnd).ToArray());
                 flashed = false;
@@ -575,7 +575,7 @@ class Device
                 else if (commands.Any(c => c.Key.Length > pending.Count && c.Key.Take(pending.Count).SequenceEqual(pending))) break;
                 else
                 {
-                    Text(pending[0]);
+                    ToScreen(pending[0]);
                     pending.RemoveAt(0);
                 }
             }
@@ -590,7 +590,7 @@ class Device
     }
 
     /// <summary>A command the display takes without answering.</summary>
-    static void Reply(byte[] command)
+    static void NoAnswer(byte[] command)
     {
         On(command, () => { });
     }
@@ -801,7 +801,7 @@ class Device
     }
 
     /// <summary>A byte of the display's text path, kept in FOLDER/text.bin.</summary>
-    static void Text(byte b)
+    static void ToScreen(byte b)
     {
         using (FileStream text = new FileStream(Path.Combine(folder, "text.bin"), FileMode.Append)) text.WriteByte(b);
     }
