@@ -2522,10 +2522,10 @@ namespace VFD_Setup
 			return rFW;
 		}
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private int[] CBsetting(CSerial serial, byte[] CMD, ref string[] saAdd, bool RDmode, byte stop = 11, string spr = "\r\n")
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private int[] CBsetting(CSerial serial, byte[] command, ref string[] saAdd, bool RDmode, byte stop = 11, string spr = "\r\n")
 		{
 			if (!serial.IsOpen) return null;
-			serial.SendData(CMD, false);
+			serial.SendData(command, false);
 			byte[] b = serial.TransferComplete(stop, 999);
 			if (b.Length == 0) return null;
 			string[] sa = new string[2] {"\n", spr};
@@ -2619,13 +2619,13 @@ namespace VFD_Setup
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static void Sleep_ms(int TimeOut)
 		{
-			DateTime T1 = System.DateTime.Now.AddMilliseconds(TimeOut);
+			DateTime end = System.DateTime.Now.AddMilliseconds(TimeOut);
 			do
 			{
 				System.Threading.Thread.Sleep(2);
 				System.Windows.Forms.Application.DoEvents();
 			}
-			while (System.DateTime.Now < T1);
+			while (System.DateTime.Now < end);
 		}
 		
 	}
