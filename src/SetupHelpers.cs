@@ -127,7 +127,7 @@ namespace VFD_Setup
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int ToInt(string T)
 		{
 			int ND = 0;
-			for (int c = 0; c < T.Length; c++) if (char.IsNumber(T[c])) ND = ND * 10 + ((int) T[c]) - 48;
+			for (int c = 0; c < T.Length; c++) if (char.IsNumber(T[c])) ND = ND * 10 + T[c] - 48;
 			return ND;
 		}
 		
@@ -138,7 +138,7 @@ namespace VFD_Setup
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int ToInt(byte T)
 		{
-			return ((int) T) - 48;
+			return T - 48;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int ToInt(byte[] T)
@@ -152,7 +152,7 @@ namespace VFD_Setup
 			for (int c = 0; c < T.Length; c++)
 			{
 				result[c] = 0;
-				for (int d = 0; d < T[c].Length; d++) if (char.IsNumber(T[c][d])) result[c] = result[c] * 10 + ((int) T[c][d]) - 48;
+				for (int d = 0; d < T[c].Length; d++) if (char.IsNumber(T[c][d])) result[c] = result[c] * 10 + T[c][d] - 48;
 			}
 			return result;
 		}
@@ -184,7 +184,7 @@ namespace VFD_Setup
 				case 56:
 				case 57:
 				{
-					return ((int) b) - 48;
+					return b - 48;
 				}
 				case 65:
 				case 66:
@@ -193,7 +193,7 @@ namespace VFD_Setup
 				case 69:
 				case 70:
 				{
-					return (((int) b) - 65) + 10;
+					return b - 65 + 10;
 				}
 				case 97:
 				case 98:
@@ -202,7 +202,7 @@ namespace VFD_Setup
 				case 101:
 				case 102:
 				{
-					return (((int) b) - 97) + 10;
+					return b - 97 + 10;
 				}
 			}
 			return 0;
@@ -219,16 +219,14 @@ namespace VFD_Setup
 		{
 			int D0 = B >> 4;
 			int D1 = (B & 15);
-			string Ret = ((char) SetupHelpers.To16S(D0)).ToString() + ((char) SetupHelpers.To16S(D1)).ToString();
-			return Ret;
+			return ((char) SetupHelpers.To16S(D0)).ToString() + ((char) SetupHelpers.To16S(D1)).ToString();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string ToHexS(byte B)
 		{
 			int D0 = B >> 4;
 			int D1 = (B & 15);
-			string Ret = ((char) SetupHelpers.To16S(D0)).ToString() + ((char) SetupHelpers.To16S(D1)).ToString();
-			return Ret;
+			return ((char) SetupHelpers.To16S(D0)).ToString() + ((char) SetupHelpers.To16S(D1)).ToString();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string ToHexString(byte[] B)
