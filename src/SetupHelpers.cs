@@ -7,18 +7,18 @@ namespace VFD_Setup
 {
 	internal class SetupHelpers
 	{
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string[] Combine(string[] sT1, string sT2)
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static string[] Combine(string[] items, string item)
 		{
 			string[] result;
-			if (sT1 == null)
+			if (items == null)
 			{
-				result = new[] {sT2};
+				result = new[] {item};
 				return result;
 			}
 			
-			result = new string[sT1.Length + 1];
-			for (int c = 0; c < sT1.Length; c++) result[c] = sT1[c];
-			result[sT1.Length] = sT2;
+			result = new string[items.Length + 1];
+			for (int c = 0; c < items.Length; c++) result[c] = items[c];
+			result[items.Length] = item;
 			return result;
 		}
 		
