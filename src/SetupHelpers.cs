@@ -275,9 +275,9 @@ namespace VFD_Setup
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static int[] SplitStringToInts(string sIn, string[] spr)
 		{
-			string[] ip = sIn.Split(spr, System.StringSplitOptions.RemoveEmptyEntries);
-			int[] iArr = new int[ip.Length];
-			for (int i = 0; i < ip.Length; i++) iArr[i] = SetupHelpers.ToInt(ip[i]);
+			string[] parts = sIn.Split(spr, System.StringSplitOptions.RemoveEmptyEntries);
+			int[] iArr = new int[parts.Length];
+			for (int i = 0; i < parts.Length; i++) iArr[i] = SetupHelpers.ToInt(parts[i]);
 			return iArr;
 		}
 
