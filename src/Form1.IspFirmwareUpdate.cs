@@ -115,11 +115,10 @@ namespace VFD_Setup
                     // of "A5" becomes " /05", which is 0xA5 - 0xA0. A box of "41" becomes ";41".
                     if (CodePage == 1201 && (Model_CB.SelectedItem.ToString() == "LD230"))
                     {
-                        var oAdd = int.Parse(Msg[i].Text, NumberStyles.HexNumber);
-                        if (oAdd >= 0xA0)
+                        var charCode = int.Parse(Msg[i].Text, NumberStyles.HexNumber);
+                        if (charCode >= 0xA0)
                         {
-                            var kwayBytes = new byte[] { (byte)(oAdd - 0xA0) };
-                            outString += " /" + BitConverter.ToString(kwayBytes);
+                            outString += " /" + BitConverter.ToString(new byte[] { (byte)(charCode - 0xA0) });
                         }
                         else
                         {
@@ -648,17 +647,16 @@ namespace VFD_Setup
             var CS = new CSerial();
             // The port name is the text before the first space in the combo box entry. The entry
             // must contain a space.
-            var curP = ((string)COMselect_CB.Text).Substring(0, COMselect_CB.Text.IndexOf(' '));
-            var bAuad = ByteConverter.ToInt((string)Baudselect_CB.Text);
-            var c = CS.Open(curP, bAuad);
-            if (!c)
+            var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+            var baudRate = ByteConverter.ToInt(Baudselect_CB.Text);
+            if (!CS.Open(portName, baudRate))
             {
                 return false;
             }
 
             CS.ClearComPortBuff();
             label10.Text = "Progress: ";
-            var j = "";
+            var comPort = "";
 
             // change download meida mode
             byte[] buffer;
@@ -670,14 +668,14 @@ namespace VFD_Setup
                 buffer = CS.ReadByte(1, 200);
                 CS.Close();
                 // Polls up to ten times, half a second apart, for a port whose id contains
-                // "2E42&0020". If none is found, j stays empty and the method returns false.
+                // "2E42&0020". If none is found, comPort stays empty and the method returns false.
                 var reCount = 0;
                 do
                 {
                     Thread.Sleep(500);
                     // FIND COM PORT
-                    var TedatarePortName = OPOSReg.GetPortInf();
-                    var iCOM = TedatarePortName.Length;
+                    var portInfo = OPOSReg.GetPortInf();
+                    var iCOM = portInfo.Length;
                     rePortName = null;
                     reCOMport = null;
                     rePortPV = null;
@@ -689,37 +687,37 @@ namespace VFD_Setup
                     {
                         // Each entry is read as the id up to '#', then an 8-character serial
                         // number, then the port name up to the next space.
-                        rePortPV[i] = TedatarePortName[i].Substring(0, TedatarePortName[i].IndexOf('#'));
-                        rePortSN[i] = TedatarePortName[i].Substring(rePortPV[i].Length + 1, 8);
-                        TedatarePortName[i] = TedatarePortName[i].Substring(rePortPV[i].Length + 10);
-                        reCOMport[i] = TedatarePortName[i].Substring(0, TedatarePortName[i].IndexOf(' '));
+                        rePortPV[i] = portInfo[i].Substring(0, portInfo[i].IndexOf('#'));
+                        rePortSN[i] = portInfo[i].Substring(rePortPV[i].Length + 1, 8);
+                        portInfo[i] = portInfo[i].Substring(rePortPV[i].Length + 10);
+                        reCOMport[i] = portInfo[i].Substring(0, portInfo[i].IndexOf(' '));
                         if (rePortPV[i].Contains("2E42&0020"))
                         {
-                            j = reCOMport[i];
+                            comPort = reCOMport[i];
                             break;
                         }
                     }
 
                     reCount += 1;
                 }
-                while (!(j.Length > 0 || reCount >= 10));
+                while (!(comPort.Length > 0 || reCount >= 10));
             }
             else
             {
-                j = curP;
+                comPort = portName;
                 // ESC[2;26 is the COM-side switch. The same port is then reopened at 460800.
                 CS.SendData(ByteConverter.ToByteArray("1B 5B 32 3B 32 36 00"));
                 buffer = CS.ReadByte(1, 200);
                 CS.Close();
             }
 
-            if (j.Length > 0)
+            if (comPort.Length > 0)
             {
                 Thread.Sleep(100);
-                if (!CS.Open(j, 460800))
+                if (!CS.Open(comPort, 460800))
                 {
                     AllEnabled(true);
-                    label10.Text = "Port: " + j + " not found";
+                    label10.Text = "Port: " + comPort + " not found";
                     return false;
                 }
 
@@ -738,7 +736,7 @@ namespace VFD_Setup
                 }
 
                 // Start Download
-                var CheckSum = new byte[] { 0x1D, 0x49, 0xB0, 0x02 };
+                var command = new byte[] { 0x1D, 0x49, 0xB0, 0x02 };
                 string sFileName = "SD:\\FONT\\";
                 if (fileName.Contains("font.ubf"))
                 {
@@ -770,14 +768,13 @@ namespace VFD_Setup
                     var DataLen = new byte[] { (byte)(Bin.Length & 0xFF), (byte)((Bin.Length >> 8) & 0xFF), (byte)((Bin.Length >> 16) & 0xFF), (byte)((Bin.Length >> 24) & 0xFF), 0x00 };
                     // Number of packets, rounded up. 20000 bytes gives 3 packets of up to 8192
                     // bytes.
-                    int nDoByte = (int)(Bin.Length / packetLen + (Bin.Length % packetLen > 0 ? 1 : 0));
+                    int packetCount = Bin.Length / packetLen + (Bin.Length % packetLen > 0 ? 1 : 0);
                     int nCurrent = 0;
                     var crc32 = Crc32Hasher.Create();
-                    byte[] CK = crc32.ComputeHash(Bin);
+                    byte[] crc = crc32.ComputeHash(Bin);
                     // The header is sent in this order: command bytes, file name, CRC32, length. A
                     // reply of 0 accepts it.
-                    var buf = CheckSum.Concat(fileNameP).Concat(CK).Concat(DataLen).ToArray();
-                    CS.SendData(buf, false);
+                    CS.SendData(command.Concat(fileNameP).Concat(crc).Concat(DataLen).ToArray(), false);
                     buffer = CS.ReadByte(1, 200);
                     if (buffer[0] == 0)
                     {
@@ -841,7 +838,7 @@ namespace VFD_Setup
 
                             // Progress is computed before nCurrent goes up, so it stays below 100
                             // until every packet is sent.
-                            FUprogressBar.Value = (int)(nCurrent / (float)nDoByte * 100f);
+                            FUprogressBar.Value = (int)(nCurrent / (float)packetCount * 100f);
                             label10.Text = "Updating Image... " + FUprogressBar.Value.ToString() + "%";
                             nCurrent += 1;
                         }
