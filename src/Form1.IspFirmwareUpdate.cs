@@ -218,7 +218,7 @@ namespace VFD_Setup
                         fio.Close();
                         var fwModel = string.Empty;
                         var bCheck = true;
-                        var bCheck2 = true;
+                        var isLD230 = true;
                         // The file size is checked first and takes priority over the name
                         // signatures. 256 KiB gives 6008. 512 KiB gives 7500, or 74?? when
                         // Firmware_type is 12. Anything larger, or Firmware_type 13, gives 3008.
@@ -245,15 +245,15 @@ namespace VFD_Setup
                         }
                         else
                         {
-                            var byteString = new byte[] { 0x5f, 0x4c, 0x4d, 0x39, 0x33, 0x30 }; // "_LM930"
-                            var byteString1 = new byte[] { 0x4C, 0x4D, 0x33, 0x38, 0x31 };      // "LM381"
-                            var byteString2 = new byte[] { 0x4C, 0x4D, 0x37, 0x33, 0x30 };      // "LM730"
-                            var byteString3 = new byte[] { 0x4C, 0x4D, 0x32, 0x39, 0x33 };      // "LM293"
-                            var PreFWB = new byte[] { 0x46, 0x69, 0x72, 0x6D, 0x77, 0x61, 0x72, 0x65 }; // "Firmware";
+                            var lm930Tag = new byte[] { 0x5f, 0x4c, 0x4d, 0x39, 0x33, 0x30 }; // "_LM930"
+                            var lm381Tag = new byte[] { 0x4C, 0x4D, 0x33, 0x38, 0x31 };      // "LM381"
+                            var lm730Tag = new byte[] { 0x4C, 0x4D, 0x37, 0x33, 0x30 };      // "LM730"
+                            var lm293Tag = new byte[] { 0x4C, 0x4D, 0x32, 0x39, 0x33 };      // "LM293"
+                            var firmwareTag = new byte[] { 0x46, 0x69, 0x72, 0x6D, 0x77, 0x61, 0x72, 0x65 }; // "Firmware";
                             // Signatures are tried in order: LM930, then LM381, then LM730, then
                             // LM293. The first one that matches wins. A Firmware_type value forces
                             // its branch without any search.
-                            if (Firmware_type == 9 || byteArrayIndexOf(Buf, byteString, 0) > 0)
+                            if (Firmware_type == 9 || byteArrayIndexOf(Buf, lm930Tag, 0) > 0)
                             {
                                 // LM930
                                 fwModel = "9300";
@@ -263,15 +263,15 @@ namespace VFD_Setup
                                 if (Buf.Length == 128 * 1024)
                                 {
                                     ispFirmwareVer = "";
-                                    var NodeBuf9 = new byte[9]; // 9300 version 
+                                    var versionChars = new byte[9]; // 9300 version 
                                     for (int I = 0; I < 9; I++)
                                     {
-                                        NodeBuf9[I] = Buf[10240 + 10 + I];
+                                        versionChars[I] = Buf[10240 + 10 + I];
                                     }
-                                    ispFirmwareVer = Encoding.ASCII.GetString(NodeBuf9);
-                                    for (var i = 0; i < PreFWB.Length; i++)
+                                    ispFirmwareVer = Encoding.ASCII.GetString(versionChars);
+                                    for (var i = 0; i < firmwareTag.Length; i++)
                                     {
-                                        bCheck = (Buf[10240 + i] == PreFWB[i]);
+                                        bCheck = (Buf[10240 + i] == firmwareTag[i]);
                                         if (!bCheck)
                                             break;
                                     }
@@ -296,9 +296,9 @@ namespace VFD_Setup
                                     // offset 10240 inside the 128 KiB buffer, and its nine version
                                     // characters start at 10.
                                     ispFirmwareVer = Encoding.ASCII.GetString(Buf, 10, 9);
-                                    for (var i = 0; i < PreFWB.Length; i++)
+                                    for (var i = 0; i < firmwareTag.Length; i++)
                                     {
-                                        bCheck = (Buf[i] == PreFWB[i]);
+                                        bCheck = (Buf[i] == firmwareTag[i]);
                                         if (!bCheck)
                                             break;
                                     }
@@ -318,7 +318,7 @@ namespace VFD_Setup
                                     }
                                 }
                             }
-                            else if (Firmware_type == 14 || byteArrayIndexOf(Buf, byteString1, 0) > 0)
+                            else if (Firmware_type == 14 || byteArrayIndexOf(Buf, lm381Tag, 0) > 0)
                             {
                                 fwModel = "3810";
                                 if (Buf.Length == 128 * 1024)
@@ -342,25 +342,25 @@ namespace VFD_Setup
                                         NodeBuf5[12288 + i] = Buf[i];
                                 }
                             }
-                            else if (Firmware_type == 10 || byteArrayIndexOf(Buf, byteString2, 0) > 0)
+                            else if (Firmware_type == 10 || byteArrayIndexOf(Buf, lm730Tag, 0) > 0)
                             {
                                 // LM730
                                 fwModel = "7300";
                                 if (Buf.Length == 128 * 1024)
                                 {
                                     ispFirmwareVer = "";
-                                    var NodeBuf4 = new byte[9]; // 730 version
+                                    var versionChars = new byte[9]; // 730 version
                                     for (int I = 0; I < 9; I++)
                                     {
                                         // The LM730 version is read from the same offsets as
                                         // LM930: the tag at 10240 and the version at 10250.
-                                        NodeBuf4[I] = Buf[10240 + 10 + I];
+                                        versionChars[I] = Buf[10240 + 10 + I];
                                     }
 
-                                    ispFirmwareVer = Encoding.ASCII.GetString(NodeBuf4);
-                                    for (int i = 0, loopTo = PreFWB.Length - 1; i <= loopTo; i++)
+                                    ispFirmwareVer = Encoding.ASCII.GetString(versionChars);
+                                    for (int i = 0, loopTo = firmwareTag.Length - 1; i <= loopTo; i++)
                                     {
-                                        bCheck = (Buf[10240 + i] == PreFWB[i]);
+                                        bCheck = (Buf[10240 + i] == firmwareTag[i]);
                                         if (!bCheck)
                                             break;
                                     }
@@ -379,7 +379,7 @@ namespace VFD_Setup
                                     return;
                                 }
                             }
-                            else if (byteArrayIndexOf(Buf, byteString3, 0) > 0)
+                            else if (byteArrayIndexOf(Buf, lm293Tag, 0) > 0)
                             {
                                 // LM293
                                 fwModel = "LD29";
@@ -393,24 +393,24 @@ namespace VFD_Setup
                             }
                             else
                             {
-                                var byteString5 = new byte[] { 0xC2, 0xB3, 0xC2, 0xB4, 0x75, 0x90, 0x19, 0x75, 0x98, 0x50, 0x90, 0x00, 0x00, 0x75, 0xA8, 0x00 };
+                                var ld230Signature = new byte[] { 0xC2, 0xB3, 0xC2, 0xB4, 0x75, 0x90, 0x19, 0x75, 0x98, 0x50, 0x90, 0x00, 0x00, 0x75, 0xA8, 0x00 };
                                 // A file too short for the read below fits neither LD230 nor 5008.
-                                if (Buf.Length < (63 * 1024) + byteString5.Length)
+                                if (Buf.Length < (63 * 1024) + ld230Signature.Length)
                                 {
                                     MessageBox.Show("Please select the correct *.bin file. !");
                                     bError = true;
                                     return;
                                 }
-                                for (int i = 0, loopTo3 = byteString5.Length - 1; i <= loopTo3; i++)
+                                for (int i = 0, loopTo3 = ld230Signature.Length - 1; i <= loopTo3; i++)
                                 {
                                     // Compares 16 bytes starting at 64512 (63 KiB). A file must
                                     // reach at least 64528 bytes for this read.
-                                    bCheck2 = (Buf[i + (63 * 1024)] == byteString5[i]);
-                                    if (!bCheck2)
+                                    isLD230 = (Buf[i + (63 * 1024)] == ld230Signature[i]);
+                                    if (!isLD230)
                                         break;
                                 }
 
-                                if (bCheck2)
+                                if (isLD230)
                                 {
                                     fwModel = "LD230";
                                     ChangeModel("LD230");
@@ -424,7 +424,7 @@ namespace VFD_Setup
                         }
 
                         var bok = true;
-                        var boKeyAdd = new byte[10];
+                        var versionBytes = new byte[10];
                         var iMark = 0;
                         // The model chosen above decides which update routine is used and which
                         // buffer it is given.
@@ -470,7 +470,7 @@ namespace VFD_Setup
                                 {
                                     bok = UpdateLCM960(Buf);
                                     // LCM960 Version Check
-                                    var bSN = false;
+                                    var versionFound = false;
                                     // Searches the first half of the image for "PID". It then
                                     // looks 15 to 79 bytes past that point for four ASCII digits
                                     // in a row, and copies the 10 bytes that start there as the
@@ -489,14 +489,14 @@ namespace VFD_Setup
                                                 {
                                                     // check VFD FW Version
                                                     for (int k = 0; k < 10; k++)
-                                                        boKeyAdd[k] = Buf[i + j + k];
-                                                    bSN = true;
+                                                        versionBytes[k] = Buf[i + j + k];
+                                                    versionFound = true;
                                                     break;
                                                 }
                                             }
                                         }
 
-                                        if (bSN)
+                                        if (versionFound)
                                             break;
                                     }
 
@@ -504,7 +504,7 @@ namespace VFD_Setup
                                     // which allows the follow-up step. Any other value, or no
                                     // version found, leaves iMark at 4.
                                     iMark = 4;
-                                    var iFw = ByteConverter.ToInt(boKeyAdd);
+                                    var iFw = ByteConverter.ToInt(versionBytes);
                                     if ((iFw > 15800) && (iFw < 117000))
                                         iMark = 0;
 
@@ -557,10 +557,10 @@ namespace VFD_Setup
 
                                     // LCM960 Version Check
                                     for (int i = 0; i < 10; i++)
-                                        boKeyAdd[i] = Buf[58860 + i];
+                                        versionBytes[i] = Buf[58860 + i];
                                     // The version sits as 10 bytes at offset 58860. A value above
                                     // 100 sets iMark to 5, which skips the follow-up step.
-                                    iMark = ByteConverter.ToInt(boKeyAdd) > 100 ? 5 : 0;
+                                    iMark = ByteConverter.ToInt(versionBytes) > 100 ? 5 : 0;
                                     if (bok)
                                     {
                                         if (iMark == 0) // upgrad firmware ok then
