@@ -10,9 +10,9 @@ namespace VFD_Setup
     {
         private void DownFont_Bt_Click(object sender, EventArgs e)
         {
-            var flag = false;
-            var flag4 = false;
-            byte[] array = null;
+            var failed = false;
+            var fontSent = false;
+            byte[] fontData = null;
             var cserial = new CSerial();
             // Value is set to 0 first, and then Minimum takes that same 0.
             FUprogressBar.Minimum = (FUprogressBar.Value = 0);
@@ -21,13 +21,13 @@ namespace VFD_Setup
             {
                 Application.DoEvents();
                 AllEnabled(false);
-                var num = 0.0;
+                var percent = 0.0;
                 if (Model_CB.SelectedItem.ToString() == "LS2" || Model_CB.SelectedItem.ToString() == "FontModel2")
                 {
-                    var flag2 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    var hasDataFolder = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
                     var openFileDialog = new OpenFileDialog
                     {
-                        InitialDirectory = Application.StartupPath + (flag2 ? "\\Data" : ""),
+                        InitialDirectory = Application.StartupPath + (hasDataFolder ? "\\Data" : ""),
                         Filter = "png files (*.png)|*.png|bin files (*.bin)|*.bin",
                         Title = "Please select the file you want to update."
                     };
@@ -35,35 +35,35 @@ namespace VFD_Setup
                     if (openFileDialog.FileName.Length > 0)
                     {
                         var fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                        array = new byte[fileStream.Length];
-                        fileStream.Read(array, 0, (int)fileStream.Length);
+                        fontData = new byte[fileStream.Length];
+                        fileStream.Read(fontData, 0, (int)fileStream.Length);
                         fileStream.Close();
                     }
                     else
                         return;
-                    if (array == null) return;
+                    if (fontData == null) return;
                     // On this model the file is handed to UpdateFontTD8XX, and a false result is
                     // reported through the shared failure flag.
-                    if (UpdateFontTD8XX(array, false, openFileDialog.SafeFileName))
+                    if (UpdateFontTD8XX(fontData, false, openFileDialog.SafeFileName))
                         label10.Text = "Ready";
                     else                    
-                        flag = true;    
+                        failed = true;    
                     Application.DoEvents();
                 }
                 else
                 {
                     label10.Text = "Step1. ";
-                    var num2 = ByteConverter.ToInt(textBox06.Text);
-                    var num3 = System.IO.Directory.GetFiles(Application.StartupPath, "*.png").Length + System.IO.Directory.GetFiles(Application.StartupPath, "*.bin").Length;
-                    var flag3 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    var firmwareVersion = ByteConverter.ToInt(textBox06.Text);
+                    var fontFileCount = System.IO.Directory.GetFiles(Application.StartupPath, "*.png").Length + System.IO.Directory.GetFiles(Application.StartupPath, "*.bin").Length;
+                    var hasDataFolder = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
                     // && binds tighter than ||, so this reads (!auto && Data folder exists) || any
                     // png/bin in the startup folder. When neither holds, no dialog is shown and
                     // the embedded font below is used.
-                    if (!CK_Auto_C_F.Checked && flag3 || num3 > 0)
+                    if (!CK_Auto_C_F.Checked && hasDataFolder || fontFileCount > 0)
                     {
                         var openFileDialog2 = new OpenFileDialog
                         {
-                            InitialDirectory = Application.StartupPath + (flag3 ? "\\Data" : ""),
+                            InitialDirectory = Application.StartupPath + (hasDataFolder ? "\\Data" : ""),
                             Filter = "bin files (*.bin)|*.bin",
                             Title = "Please select the file you want to update."
                         };
@@ -71,19 +71,19 @@ namespace VFD_Setup
                         if (openFileDialog2.FileName.Length > 0)
                         {
                             var fileStream2 = new System.IO.FileStream(openFileDialog2.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                            array = new byte[fileStream2.Length];
-                            fileStream2.Read(array, 0, (int)fileStream2.Length);
+                            fontData = new byte[fileStream2.Length];
+                            fileStream2.Read(fontData, 0, (int)fileStream2.Length);
                             fileStream2.Close();
                         }
                         else return;
                     }
                     // Reached with a null array only when no dialog was shown, so the embedded
                     // font resource is the default source.
-                    if (array == null) array = Properties.Resources.LCM_Unicode_16x16_110;
+                    if (fontData == null) fontData = Properties.Resources.LCM_Unicode_16x16_110;
                     // Flash window handled for Mx-Pro: start 1048576 (0x100000), end 3145728
                     // (0x300000). The same start address is reused for the block writes below.
-                    uint num4 = 1048576U;
-                    uint num5 = 3145728U;
+                    uint flashStart = 1048576U;
+                    uint flashEnd = 3145728U;
                     System.Threading.Thread.Sleep(500);
                     Application.DoEvents();
                     // The port name is the text before the first space of the combo entry, e.g.
@@ -93,24 +93,24 @@ namespace VFD_Setup
                     cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
                     if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
                     {
-                        var array6 = new byte[]
+                        var eraseCommand = new byte[]
                         {
                             29, 73, 160, 216, 0, 0, 0
                         };
                         // One command per 65536-byte step gives (3145728 - 1048576) / 65536 = 32
                         // commands. Each must be acknowledged with 170 within 5 s, or the whole
                         // update is reported as failed.
-                        for (var i = num4; i < num5; i += 65536U)
+                        for (var i = flashStart; i < flashEnd; i += 65536U)
                         {
                             // The address is sent big-endian in the last three bytes. For example,
                             // 1048576 becomes 16, 0, 0, and 1114112 becomes 17, 0, 0.
-                            array6[4] = (byte)(i >> 16);
-                            array6[5] = (byte)(i >> 8);
-                            array6[6] = (byte)i;
-                            cserial.SendData(array6);
+                            eraseCommand[4] = (byte)(i >> 16);
+                            eraseCommand[5] = (byte)(i >> 8);
+                            eraseCommand[6] = (byte)i;
+                            cserial.SendData(eraseCommand);
                             if (cserial.ReadByte(1, 5000)[0] != 170)
                             {
-                                flag = true;
+                                failed = true;
                                 return;
                             }
                             label10.Text = "Step2. ";
@@ -125,7 +125,7 @@ namespace VFD_Setup
                         // download command. Anything else is sent as 8192 blocks, i.e. 2097152
                         // bytes. The loop below reads 256 * Maximum bytes, so a shorter array
                         // throws.
-                        if (array.Length == 1048576)
+                        if (fontData.Length == 1048576)
                         {
                             FUprogressBar.Maximum = 4096;
                             cserial.SendData(CMD.DownloadFont_LCM2);
@@ -139,7 +139,7 @@ namespace VFD_Setup
                         // Here the port is reopened at 115200 and an extra handshake is sent,
                         // unless firmware type is non-zero with textBox06 at or below 130000. The
                         // value 657300 always takes this path.
-                        if (!(Firmware_type != 0 && num2 <= 130000) || 657300 == num2)
+                        if (!(Firmware_type != 0 && firmwareVersion <= 130000) || 657300 == firmwareVersion)
                         {
                             cserial.Close();
                             System.Threading.Thread.Sleep(300);
@@ -151,11 +151,11 @@ namespace VFD_Setup
                         }
                         cserial.ReadByte(1, 40000);
                     }
-                    var array7 = new byte[]
+                    var addressCommand = new byte[]
                     {
                         29, 73, 160, 2, 0, 0, 0
                     };
-                    var num6 = num4;
+                    var address = flashStart;
                     // One 256-byte block per step with a 1 s acknowledgement timeout. The first
                     // reply other than 170 sets the failure flag and stops the loop.
                     for (var j = 0; j < FUprogressBar.Maximum; j++)
@@ -165,38 +165,38 @@ namespace VFD_Setup
                             // For Mx-Pro every block is preceded by an address command, starting
                             // at 1048576 and advancing by 256. For example, the second block goes
                             // to 1048832, i.e. 16, 1, 0.
-                            array7[4] = (byte)(num6 >> 16);
-                            array7[5] = (byte)(num6 >> 8);
-                            array7[6] = (byte)num6;
-                            num6 += 256U;
-                            cserial.SendData(array7);
+                            addressCommand[4] = (byte)(address >> 16);
+                            addressCommand[5] = (byte)(address >> 8);
+                            addressCommand[6] = (byte)address;
+                            address += 256U;
+                            cserial.SendData(addressCommand);
                         }
-                        cserial.ComPortWrite(array, 256 * j, 256);
+                        cserial.ComPortWrite(fontData, 256 * j, 256);
                         if (cserial.ReadByte(1, 1000)[0] != 170)
                         {
-                            flag = true;
+                            failed = true;
                             break;
                         }
                         FUprogressBar.Value++;
                         // Percentage of blocks sent, e.g. 2048 of 8192 shows "25.00 %".
-                        num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
-                        label10.Text = "Updating Font.." + num.ToString("0.00") + " %  ";
+                        percent = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                        label10.Text = "Updating Font.." + percent.ToString("0.00") + " %  ";
                         Application.DoEvents();
                     }
-                    flag4 = true;
+                    fontSent = true;
                     label10.Text = "Ready";
                     Application.DoEvents();
                 }
             }
             finally
             {
-                array = null;
+                fontData = null;
                 GC.Collect();
                 cserial.Close();
                 FUprogressBar.Value = 0;
                 AllEnabled(true);
                 Application.DoEvents();
-                if (flag)
+                if (failed)
                 {
                     bError = true;
                     MessageBox.Show("Update Fail!");
@@ -205,7 +205,7 @@ namespace VFD_Setup
                 {
                     // Only a successful Mx-Pro font load continues with the BIDI table, on a newly
                     // opened port.
-                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && flag4)
+                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && fontSent)
                     {
                         LM930_BIID_Update();
                     }
