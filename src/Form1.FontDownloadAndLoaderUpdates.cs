@@ -207,7 +207,7 @@ namespace VFD_Setup
                     // opened port.
                     if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && fontSent)
                     {
-                        LM930_BIID_Update();
+                        LM930_BIDI_Update();
                     }
                 }
             }
@@ -219,79 +219,79 @@ namespace VFD_Setup
         /// blocks of 256 bytes, so the resource must hold at least 65536 bytes or the write throws
         /// and false is returned.
         /// </summary>
-        private bool LM930_BIID_Update()
+        private bool LM930_BIDI_Update()
         {
-            var flag = false;
+            var failed = false;
             var cserial = new CSerial();
             // The byte 14 at index 4 is the high address byte, so 14 << 16 = 917504, the same base
-            // as num2 below.
-            var array = new byte[]
+            // as bidiBase below.
+            var eraseCommand = new byte[]
             {
                 29, 73, 160, 216, 14, 0, 0
             };
-            var array2 = new byte[]
+            var addressCommand = new byte[]
             {
                 29, 73, 160, 2, 0, 0, 0
             };
-            var array3 = Properties.Resources.BIDI;
+            var bidiTable = Properties.Resources.BIDI;
             FUprogressBar.Minimum = (FUprogressBar.Value = 0);
             FUprogressBar.Maximum = 256;
-            var num = 0.0;
+            var percent = 0.0;
             // The write range runs from 917504 to 917504 + 256 * 256 = 983040.
-            var num2 = 917504U;
+            var bidiBase = 917504U;
             try
             {
                 var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                 cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
                 AllEnabled(false);
                 Application.DoEvents();
-                cserial.SendData(array);
+                cserial.SendData(eraseCommand);
                 if (cserial.ReadByte(1, 5000)[0] != 170)
                 {
-                    flag = true;
+                    failed = true;
                     // The finally block still runs here, so the failure message is shown before
                     // false is returned.
                     return false;
                 }
                 label10.Text = "Earase BIID..";
                 Application.DoEvents();
-                var num3 = num2;
+                var address = bidiBase;
                 for (var i = 0; i < 256; i++)
                 {
-                    array2[4] = (byte)(num3 >> 16);
-                    array2[5] = (byte)(num3 >> 8);
-                    array2[6] = (byte)num3;
-                    num3 += 256U;
-                    cserial.SendData(array2);
-                    cserial.ComPortWrite(array3, 256 * i, 256);
+                    addressCommand[4] = (byte)(address >> 16);
+                    addressCommand[5] = (byte)(address >> 8);
+                    addressCommand[6] = (byte)address;
+                    address += 256U;
+                    cserial.SendData(addressCommand);
+                    cserial.ComPortWrite(bidiTable, 256 * i, 256);
                     if (cserial.ReadByte(1, 1000)[0] != 170)
                     {
-                        flag = true;
-                        // After a break the method returns false, and flag triggers the message
+                        failed = true;
+                        // After a break the method returns false, and failed triggers the message
                         // in finally.
                         break;
                     }
                     FUprogressBar.Value++;
-                    num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
-                    label10.Text = "Updating BIID.." + num.ToString("0.00") + " %  ";
+                    percent = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                    label10.Text = "Updating BIID.." + percent.ToString("0.00") + " %  ";
                     Application.DoEvents();
                 }
                 label10.Text = "Ready";
-                return !flag;
+                return !failed;
             }
             catch
             {
-                flag = true;
+                failed = true;
                 return false;
             }
             finally
             {
-                array3 = null;
+                bidiTable = null;
                 FUprogressBar.Value = 0;
                 cserial.Close();
                 AllEnabled(true);
                 Application.DoEvents();
-                if (flag)
+                if (failed)
                 {
                     bError = true;
                     MessageBox.Show("Update Fail!");

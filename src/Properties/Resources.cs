@@ -6,7 +6,7 @@ namespace VFD_Setup.Properties
     /// </summary>
     internal static class Resources
     {
-        /// <summary>256 blocks of 256 bytes (LM930_BIID_Update).</summary>
+        /// <summary>256 blocks of 256 bytes (LM930_BIDI_Update).</summary>
         internal static byte[] BIDI { get { return new byte[65536]; } }
         /// <summary>One LM730 slot's glyphs, 0x1000 bytes apart (DownLM730CP_Bt_Click).</summary>
         internal static byte[] CP852_FontJust { get { return new byte[4096]; } }
