@@ -355,29 +355,29 @@ namespace VFD_Setup
                 // within the Maximum of 14593.
                 FUprogressBar.Maximum = 14593;
                 FUprogressBar.Value = 1;
-                var array4 = new byte[4];
-                var array5 = new byte[1];
+                var word = new byte[4];
+                var reply = new byte[1];
                 for (var i = 65532; i >= 7172; i -= 4)
                 {
                     // The bytes of each word are reversed, e.g. Bin[65532..65535] is sent as
                     // Bin[65535], Bin[65534], Bin[65533], Bin[65532].
-                    array4[0] = Bin[i + 3];
-                    array4[1] = Bin[i + 2];
-                    array4[2] = Bin[i + 1];
-                    array4[3] = Bin[i];
-                    cserial.SendData(array4);
-                    cserial.Read(ref array5, 1, 800);
-                    if (array5[0] != 170) return false;
+                    word[0] = Bin[i + 3];
+                    word[1] = Bin[i + 2];
+                    word[2] = Bin[i + 1];
+                    word[3] = Bin[i];
+                    cserial.SendData(word);
+                    cserial.Read(ref reply, 1, 800);
+                    if (reply[0] != 170) return false;
                     FUprogressBar.Value++;
                     label10.Text = "Step2. " + (FUprogressBar.Value * 100 /
                                    FUprogressBar.Maximum) + " %  " + sStatus;
                     Application.DoEvents();
                 }
-                var array6 = new byte[8];
+                var tail = new byte[8];
                 // The tail is Bin[7171] down to Bin[7164], which are the 8 bytes just below the
                 // last word sent in the loop.
-                for (var j = 0; j < 8; j++) array6[j] = Bin[7171 - j];
-                cserial.SendData(array6);
+                for (var j = 0; j < 8; j++) tail[j] = Bin[7171 - j];
+                cserial.SendData(tail);
                 return true;
             }
             catch
@@ -444,33 +444,33 @@ namespace VFD_Setup
                     }
                     if (cserial.ReadByte(1, 10000)[0] != 170)  continue;
                     if (!cserial.Check_return(return_Download_BootLoader, 170, 1)) continue;
-                    var array = Properties.Resources.LD960_BootLoader_103;
-                    var array2 = new byte[4];
-                    var array3 = new byte[1];
-                    var flag = true;
-                    FUprogressBar.Maximum = array.Length/4;
+                    var bootLoader = Properties.Resources.LD960_BootLoader_103;
+                    var word = new byte[4];
+                    var reply = new byte[1];
+                    var allAcknowledged = true;
+                    FUprogressBar.Maximum = bootLoader.Length/4;
                     FUprogressBar.Minimum = (FUprogressBar.Value = 0);
                     // The bootloader resource is sent in 4-byte words, and its length must be a
                     // multiple of 4. Otherwise the index runs past the end, the exception is
                     // caught, and false is returned.
-                    for (var j = 0; j < array.Length; j += 4)
+                    for (var j = 0; j < bootLoader.Length; j += 4)
                     {
-                        array2[0] = array[j];
-                        array2[1] = array[j + 1];
-                        array2[2] = array[j + 2];
-                        array2[3] = array[j + 3];
-                        cserial.SendData(array2);
-                        cserial.Read(ref array3, 1, 800);
+                        word[0] = bootLoader[j];
+                        word[1] = bootLoader[j + 1];
+                        word[2] = bootLoader[j + 2];
+                        word[3] = bootLoader[j + 3];
+                        cserial.SendData(word);
+                        cserial.Read(ref reply, 1, 800);
                         // A bad acknowledgement does not stop the transfer. The whole attempt is
                         // only judged after all words are sent, and a failed attempt is then
                         // repeated from the handshake.
-                        if (array3[0] != 170) flag = false;
+                        if (reply[0] != 170) allAcknowledged = false;
                         FUprogressBar.Value++;
                         label10.Text = "Step2. " +
                                        (FUprogressBar.Value*100/FUprogressBar.Maximum) + " %  " + sStatus;
                         Application.DoEvents();
                     }
-                    if (flag)
+                    if (allAcknowledged)
                     {
                         break;
                     }
