@@ -537,80 +537,80 @@ namespace VFD_Setup
 
                 // Frame layout: 3 header bytes, 3 address bytes, and 256 data bytes, 262 bytes in
                 // all.
-                var array = new byte[262]; 
-                array[0] = 1;
-                array[1] = 85;
-                array[2] = 170;
+                var packet = new byte[262]; 
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
                 // There are 240 blocks from 65280 downward in steps of 256, so the last block
                 // starts at 65280 - 239 * 256 = 4096. Bin must hold at least 65536 bytes.
-                var num = 65280;
-                var bPUdata = 1;
-                var num2 = 0;
-                var num3 = 0;
+                var address = 65280;
+                var blockUsed = 1;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 FUprogressBar.Maximum = 240;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
 
                 
-                for (var i = 0; i < FUprogressBar.Maximum; i++, num -= 256)
+                for (var i = 0; i < FUprogressBar.Maximum; i++, address -= 256)
                 {
-                    // In RDmode, num2 stays below 3, so every block is scanned and a block of all
-                    // zero bytes is not sent.
+                    // In RDmode, sentBlocks stays below 3, so every block is scanned and a block of
+                    // all zero bytes is not sent.
                     if(RDmode==true)
                     {
-                        if (num2 < 3)
+                        if (sentBlocks < 3)
                         {
-                            bPUdata = 0;
+                            blockUsed = 0;
                             for (var j = 0; j < 256; j++)
                             {
-                                array[j + 6] = Bin[num + j];
-                                if (array[j + 6] != 0) bPUdata = 1;
+                                packet[j + 6] = Bin[address + j];
+                                if (packet[j + 6] != 0) blockUsed = 1;
                             }
                         }
                         else
                         {
-                            num2++;
-                            for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                            sentBlocks++;
+                            for (var j = 0; j < 256; j++) packet[j + 6] = Bin[address + j];
                         }
                     }
                     else
                     {
-                        num2++;
-                        for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                        sentBlocks++;
+                        for (var j = 0; j < 256; j++) packet[j + 6] = Bin[address + j];
                     }
                     FUprogressBar.Value++;
-                    // For a skipped block, Minimum and num3 are both reduced, so the percentage
-                    // counts only blocks that are actually sent.
-                    if (bPUdata == 0)
+                    // For a skipped block, Minimum and blocksToSend are both reduced, so the
+                    // percentage counts only blocks that are actually sent.
+                    if (blockUsed == 0)
                     {
-                        bPUdata = 1;
-                        num3--;
+                        blockUsed = 1;
+                        blocksToSend--;
                         FUprogressBar.Minimum++;
                         Application.DoEvents();
                     }
                     else
                     {
-                        array[3] = 0;
+                        packet[3] = 0;
                         // The address goes into bytes 4 and 5 only, and byte 3 stays 0. For
                         // example, 65280 gives 0, 255, 0.
-                        array[4] = (byte)(num >> 8 & 255);
-                        array[5] = (byte)(num & 255);
-                        var num4 = 0;
-                        bool flag;
-                        // Each block is tried at most three times: num4 is 0, 1, then 2, and the
+                        packet[4] = (byte)(address >> 8 & 255);
+                        packet[5] = (byte)(address & 255);
+                        var attempt = 0;
+                        bool acknowledged;
+                        // Each block is tried at most three times: attempt is 0, 1, then 2, and the
                         // third failure returns false.
                         do
                         {
-                            flag = cserial.Check_return(array, 170, 1);
-                            if (!flag)
+                            acknowledged = cserial.Check_return(packet, 170, 1);
+                            if (!acknowledged)
                             {
-                                if (num4 == 2) return false;
-                                num4++;
+                                if (attempt == 2) return false;
+                                attempt++;
                             }
                         }
-                        while (!flag);
+                        while (!acknowledged);
                     }
-                    label10.Text = "Step2. " + ((FUprogressBar.Value-FUprogressBar.Minimum)*100/num3) + " %  " + sStatus;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value-FUprogressBar.Minimum)*100/blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
@@ -678,30 +678,30 @@ namespace VFD_Setup
                 cserial.SendData(return_Download_Bin);
                 if (cserial.ReadByte(1, 3000)[0] != 170) return false;
 
-                var array = new byte[262];
-                array[0] = 1;
-                array[1] = 85;
-                array[2] = 170;
-                var num = 130816;
-                var num2 = 0;
-                var num3 = 0;
+                var packet = new byte[262];
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
+                var address = 130816;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 // (130816 - 10240) / 256 + 1 gives 472 blocks, written from the highest address
                 // down to 10240.
-                FUprogressBar.Maximum = (num - 10240)/256 + 1 ;
+                FUprogressBar.Maximum = (address - 10240)/256 + 1 ;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
-                for (; num >= 10240; num -= 256)
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; address >= 10240; address -= 256)
                 {
-                    num2++;
-                    for (var i = 0; i < 256; i++) array[i + 6] = Bin[num + i];
+                    sentBlocks++;
+                    for (var i = 0; i < 256; i++) packet[i + 6] = Bin[address + i];
                     FUprogressBar.Value++;
                     // Big-endian 24-bit address. For example, 130816 gives 1, 255, 0.
-                    array[3] = (byte)(num >> 16);
-                    array[4] = (byte)(num >> 8);
-                    array[5] = (byte)num;
+                    packet[3] = (byte)(address >> 16);
+                    packet[4] = (byte)(address >> 8);
+                    packet[5] = (byte)address;
                     // There is no retry here, so a single unacknowledged block ends the update.
-                    if (!cserial.Check_return(array, 170, 1)) return false;
-                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num3) + " %  " + sStatus;
+                    if (!cserial.Check_return(packet, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
@@ -747,12 +747,12 @@ namespace VFD_Setup
                 if (!cserial.Open(portName, 9600)) return false;
                 cserial.ClearComPortBuff();
                 cserial.Send(return_Bin_Info);
-                var array = new byte[12];
+                var versionReply = new byte[12];
                 // The version is only enforced when the device answers the 9600-baud query.
                 // Silence lets the update go ahead.
-                var num = cserial.ReadData(ref array, array.Length, 800);
+                var replyLength = cserial.ReadData(ref versionReply, versionReply.Length, 800);
                 cserial.Close();
-                if (num > 0)
+                if (replyLength > 0)
                 {
                     // The dotted version with its dots removed is compared as an integer, e.g.
                     // "2.05.03" becomes 20503, which is the lowest accepted value.
@@ -782,28 +782,28 @@ namespace VFD_Setup
                 cserial.SendData(return_Download_Bin);
                 if (cserial.ReadByte(1, 3000)[0] != 170) return false;
 
-                var array2 = new byte[262];
-                array2[0] = 1;
-                array2[1] = 85;
-                array2[2] = 170;
-                var num2 = 98048;
-                var num3 = 0;
-                var num4 = 0;
+                var packet = new byte[262];
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
+                var address = 98048;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 // (98048 - 10240) / 256 + 1 gives 344 blocks. Bin must hold at least 98048 + 256 =
                 // 98304 bytes.
-                FUprogressBar.Maximum = (num2 - 10240) / 256 + 1;
+                FUprogressBar.Maximum = (address - 10240) / 256 + 1;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num4 = FUprogressBar.Maximum - FUprogressBar.Minimum;
-                for (; num2 >= 10240; num2 -= 256)
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; address >= 10240; address -= 256)
                 {
-                    num3++;
-                    for (var i = 0; i < 256; i++) array2[i + 6] = Bin[num2 + i];
+                    sentBlocks++;
+                    for (var i = 0; i < 256; i++) packet[i + 6] = Bin[address + i];
                     FUprogressBar.Value++;
-                    array2[3] = (byte)(num2 >> 16);
-                    array2[4] = (byte)(num2 >> 8);
-                    array2[5] = (byte)num2;
-                    if (!cserial.Check_return(array2, 170, 1)) return false;
-                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num4) + " %  " + sStatus;
+                    packet[3] = (byte)(address >> 16);
+                    packet[4] = (byte)(address >> 8);
+                    packet[5] = (byte)address;
+                    if (!cserial.Check_return(packet, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
