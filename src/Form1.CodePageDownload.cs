@@ -104,12 +104,12 @@ namespace VFD_Setup
                 //Command
                 byte[] com = { 0x1d, 0x49, 0xb0, 0x2 };
                 string sString = "TD Firmware!";
-                byte[] bufname = Encoding.GetEncoding(65001).GetBytes(sString);
-                byte[] sctring = new byte[bufname.Length + 2];
-                Array.Copy(bufname, 0, sctring, 1, bufname.Length);
+                byte[] nameBytes = Encoding.GetEncoding(65001).GetBytes(sString);
+                byte[] namePacket = new byte[nameBytes.Length + 2];
+                Array.Copy(nameBytes, 0, namePacket, 1, nameBytes.Length);
                 // The first byte holds the name length plus one. The buffer keeps one extra zero
                 // byte at the end, which is sent too.
-                sctring[0] = (byte)(bufname.Length + 1);
+                namePacket[0] = (byte)(nameBytes.Length + 1);
                 FUprogressBar.Maximum = 100;
                 FUprogressBar.Value = 0;
                 try
@@ -122,14 +122,13 @@ namespace VFD_Setup
                     byte[] len = { (byte)((Bin.Length >> 0) & 0xFF), (byte)((Bin.Length >> 8) & 0xFF), (byte)((Bin.Length >> 16) & 0xFF), (byte)((Bin.Length >> 24) & 0xFF), 0 };
                     // Number of blocks rounded up. For example 20000 bytes with 8192-byte blocks
                     // gives 2 full blocks plus a partial one, so 3.
-                    int totle = Bin.Length / buffsize + ((Bin.Length % buffsize) > 0 ? 1 : 0);
+                    int blockCount = Bin.Length / buffsize + ((Bin.Length % buffsize) > 0 ? 1 : 0);
                     int progress = 0;
                     //CRC32
                     Crc32Hasher crc32 = Crc32Hasher.Create();
                     byte[] crc = crc32.ComputeHash(Bin);
                     //Send command
-                    byte[] data = new byte[] { com[0], com[1], com[2], com[3] }.Concat(sctring).Concat(crc).Concat(len).ToArray();
-                    sp.SendData(data, false);
+                    sp.SendData(com.Concat(namePacket).Concat(crc).Concat(len).ToArray(), false);
                     rtn = sp.ReadByte(1, 200);
                     if (rtn[0] == 0x00)
                     {
@@ -177,7 +176,7 @@ namespace VFD_Setup
                             else
                                 count = count + buffsize;
                             //progress.
-                            FUprogressBar.Value = (int)(((float)progress / (float)totle) * 100);
+                            FUprogressBar.Value = (int)(((float)progress / blockCount) * 100);
                             progress++;
                         }
                         if (sp.IsOpen)
@@ -312,8 +311,8 @@ namespace VFD_Setup
                             // Each character maps to a big-endian 16-bit Unicode value. That value
                             // selects a 32-byte glyph in the 16x16 table. For example the value
                             // 0x00E9 picks the bytes at offset 0xE9 * 32.
-                            int temp = index * 2 + CP_index * (256 * 2);
-                            ushort Unicode = (ushort)((ushort)Font_Data[temp + 0] * 256 + Font_Data[temp + 1]);
+                            int unicodeOffset = index * 2 + CP_index * (256 * 2);
+                            ushort Unicode = (ushort)(Font_Data[unicodeOffset + 0] * 256 + Font_Data[unicodeOffset + 1]);
                             Array.Copy(Font_Unicode, Unicode * 32, outputData, 0x800 + 0x1000 * i + index * 32, 32);
                         }
                     }
@@ -323,7 +322,7 @@ namespace VFD_Setup
                 //To Flasher
                 if (!sp.Check_return(new byte[] { 0x94 }, 0xAA, 1)) { err = true; return; }
 
-                byte GetData = 0x00;
+                byte reply = 0x00;
                 double Percentage = 0;
                 FUprogressBar.Maximum = 88;
                 FUprogressBar.Minimum = 0;
@@ -332,12 +331,12 @@ namespace VFD_Setup
                 for (int i = 0; i < 88; i++)
                 {
                     sp.ComPortWrite(outputData, 256 * i, 256);
-                    GetData = sp.ReadByte(1, 4000)[0];
-                    if (GetData == 0xbb)
+                    reply = sp.ReadByte(1, 4000)[0];
+                    if (reply == 0xbb)
                     {
                         break;
                     }
-                    else if (GetData != 0xAA)
+                    else if (reply != 0xAA)
                     {
                         err = true;
                         break;
@@ -430,14 +429,14 @@ namespace VFD_Setup
             {
                 AllEnabled(false);
                 string[] inputPath = new string[5] { "", "", "", "", "" };
-                bool InitF = Directory.Exists(Application.StartupPath + @"\125x16x2");
+                bool hasFontFolder = Directory.Exists(Application.StartupPath + @"\125x16x2");
                 // A file is picked when auto mode is off and the font folder exists, or when any
                 // .bin file sits next to the program. If the dialog is cancelled, the method
                 // returns.
-                if ((!CK_Auto_C_F.Checked & InitF) | (Directory.GetFiles(Application.StartupPath, "*.bin*").Length != 0))
+                if ((!CK_Auto_C_F.Checked & hasFontFolder) | (Directory.GetFiles(Application.StartupPath, "*.bin*").Length != 0))
                 {
                     OpenFileDialog fileDialog = new OpenFileDialog();
-                    fileDialog.InitialDirectory = Application.StartupPath + (InitF ? @"\125x16x2" : "");
+                    fileDialog.InitialDirectory = Application.StartupPath + (hasFontFolder ? @"\125x16x2" : "");
                     fileDialog.Filter = "Bin|*.bin";
                     fileDialog.Title = "Open Codepage file";
                     fileDialog.ShowDialog();
@@ -459,8 +458,8 @@ namespace VFD_Setup
                     else
                         return;
                 }
-                int Totle = 0xC0;
-                int CodepageTotle = 0;
+                int blockCount = 0xC0;
+                int codePageBlocks = 0;
                 double Percentage = 0;
                 //You can edit the filenames if you want to get Codepage type.
                 if (inputPath[0].Length > 0)
@@ -471,11 +470,11 @@ namespace VFD_Setup
                     Code_Page.Close();
                     //Count the non-empty pages.
                     int count = 0;
-                    int totle = strCodepage.Length / (16 * 16);
+                    int pageBlocks = strCodepage.Length / (16 * 16);
                     int isempty = 0;
                     // Pages are checked in pairs of 256-byte blocks. Counting stops at the first
                     // all-zero block and adds 2 for each non-empty pair, or 1 for a last odd block.
-                    for (int i = 0; i < totle; i += 2)
+                    for (int i = 0; i < pageBlocks; i += 2)
                     {
                         isempty = 0;
                         for (int j = 0; j < (16 * 16); j++)
@@ -485,17 +484,17 @@ namespace VFD_Setup
                                 break;
                             }
                         if (isempty != 0)
-                            count += Math.Min(2, totle - i);
+                            count += Math.Min(2, pageBlocks - i);
                         else
                             break;
                     }
-                    CodepageTotle = count;
+                    codePageBlocks = count;
                 }
                 else
-                    CodepageTotle = (256 / 16) * 5;
+                    codePageBlocks = (256 / 16) * 5;
 
                 //Setting Progress bar
-                FUprogressBar.Maximum = DownCW_CK.Checked ? CodepageTotle : (256 * 3) + CodepageTotle;
+                FUprogressBar.Maximum = DownCW_CK.Checked ? codePageBlocks : (256 * 3) + codePageBlocks;
                 FUprogressBar.Minimum = 0;
                 FUprogressBar.Value = 0;
                 byte[] com = { 0x1C, 0xBD, 0xF1 };
@@ -510,7 +509,7 @@ namespace VFD_Setup
                     switch (i)
                     {
                         case 0:
-                            Totle = CodepageTotle;
+                            blockCount = codePageBlocks;
                             com = new byte[] { 0x1C, 0xBC };
                             if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                             {
@@ -525,7 +524,7 @@ namespace VFD_Setup
                             outputData = inputPath[i].Length > 0 ? null : VFD_Setup.Properties.Resources.Codepage_107;
                             break;
                         case 1:
-                            Totle = 192;
+                            blockCount = 192;
                             com = new byte[3] { 0x1C, 0xBD, 0xF1 };
                             if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                             {
@@ -537,7 +536,7 @@ namespace VFD_Setup
                             outputData = inputPath[i].Length > 0 ? null : VFD_Setup.Properties.Resources.CP950;
                             break;
                         case 2:
-                            Totle = 192;
+                            blockCount = 192;
                             com = new byte[3] { 0x1C, 0xBD, 0xF2 };
                             if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                             {
@@ -549,7 +548,7 @@ namespace VFD_Setup
                             outputData = inputPath[i].Length > 0 ? null : VFD_Setup.Properties.Resources.CP936;
                             break;
                         case 3:
-                            Totle = 192;
+                            blockCount = 192;
                             com = new byte[3] { 0x1C, 0xBD, 0xF3 };
                             if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                             {
@@ -561,7 +560,7 @@ namespace VFD_Setup
                             outputData = inputPath[i].Length > 0 ? null : VFD_Setup.Properties.Resources.CP949;
                             break;
                         case 4:
-                            Totle = 192;
+                            blockCount = 192;
                             com = new byte[] { 0x1C, 0xBD, 0xF4 };
                             if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                             {
@@ -642,12 +641,12 @@ namespace VFD_Setup
                         sp.Open();
                         sp.SendData(com, false);
                     }
-                    byte GetData = 0x00;
+                    byte reply = 0x00;
                     // From here on, com is the per-block address command. For P125_LCD every
                     // 256-byte block is preceded by its address, with the low byte always zero.
-                    com = new byte[] { 0x1D, (byte)'I', (byte)0xA0, 0x02, 0, 0, 0 };
+                    com = new byte[] { 0x1D, (byte)'I', 0xA0, 0x02, 0, 0, 0 };
                     uint baseAddr = RamBaseAddr;
-                    for (int i2 = 0; i2 < Totle; i2++)
+                    for (int i2 = 0; i2 < blockCount; i2++)
                     {
                         if (Model_CB.SelectedItem.ToString() == "P125_LCD")
                         {
@@ -657,15 +656,15 @@ namespace VFD_Setup
                             sp.SendData(com, false);
                             baseAddr += 256;
                         }
-                        // The block count comes from Totle, not from the data length, so
-                        // outputData must hold at least Totle * 256 bytes.
+                        // The number of blocks comes from blockCount, not from the data length, so
+                        // outputData must hold at least blockCount * 256 bytes.
                         sp.ComPortWrite(outputData, 256 * i2, 256);
-                        GetData = sp.ReadByte(1, 1000)[0];
-                        if (GetData == 0xbb)
+                        reply = sp.ReadByte(1, 1000)[0];
+                        if (reply == 0xbb)
                         {
                             break;
                         }
-                        else if(GetData != 0xAA)
+                        else if(reply != 0xAA)
                         {
                             err = true;
                             break;
