@@ -510,7 +510,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 27, 234, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -525,7 +525,7 @@ namespace VFD_Setup
                 // is sent, followed by a 1 s pause and a single recheck.
                 if (!cserial.Check_return(item_Check_Setting, 170, 1))
                 {
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(1000);
                     cserial.ClearComPortBuff();
                     if (!cserial.Check_return(item_Check_Setting, 170, 1)) return false;
@@ -645,7 +645,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -667,7 +667,7 @@ namespace VFD_Setup
                     cserial.Close();
                     System.Threading.Thread.Sleep(10);
                     if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(10);
                     cserial.Close();
                     System.Threading.Thread.Sleep(4000);
@@ -732,7 +732,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -771,7 +771,7 @@ namespace VFD_Setup
                     cserial.Close();
                     System.Threading.Thread.Sleep(10);
                     if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(10);
                     cserial.Close();
                     System.Threading.Thread.Sleep(4000);

@@ -680,19 +680,19 @@ namespace VFD_Setup
             string Com_TD = string.Empty;
             // Codepage Select
             string Codep = CB_Codepage.SelectedIndex > -1 ? CB_Codepage.SelectedItem.ToString().ToUpper() : "";
-            Encoding Ename;
+            Encoding encoding;
             try
             {
                 // Any code page name containing "JP" maps to 932; otherwise the name itself is
                 // parsed as the number. If that fails, 437 is used.
-                Ename = Encoding.GetEncoding(Codep.Contains("JP") ? 932 : ByteConverter.ToInt(Codep));
+                encoding = Encoding.GetEncoding(Codep.Contains("JP") ? 932 : ByteConverter.ToInt(Codep));
             }
             catch
             {
                 MessageBox.Show("Not Support Codepage " + Codep + " English instead!");
-                Ename = Encoding.GetEncoding(437);
+                encoding = Encoding.GetEncoding(437);
             }
-            Com_TD = BitConverter.ToString(Ename.GetBytes(Text_T.Text)).Replace("-", "") + " 00";
+            Com_TD = BitConverter.ToString(encoding.GetBytes(Text_T.Text)).Replace("-", "") + " 00";
 
             // Text Insert; with no code page selected the text goes without the page select.
             Com_TD = "FF 00 " + (CB_Codepage.SelectedIndex > -1 ? string.Format(@"1B 74 {0:X2}", iCodePageList[CB_Codepage.SelectedIndex]) : "") + Com_TD;
