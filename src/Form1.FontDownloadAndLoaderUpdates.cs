@@ -61,19 +61,19 @@ namespace VFD_Setup
                     // the embedded font below is used.
                     if (!CK_Auto_C_F.Checked && hasDataFolder || fontFileCount > 0)
                     {
-                        var openFileDialog2 = new OpenFileDialog
+                        var openFileDialog = new OpenFileDialog
                         {
                             InitialDirectory = Application.StartupPath + (hasDataFolder ? "\\Data" : ""),
                             Filter = "bin files (*.bin)|*.bin",
                             Title = "Please select the file you want to update."
                         };
-                        openFileDialog2.ShowDialog();
-                        if (openFileDialog2.FileName.Length > 0)
+                        openFileDialog.ShowDialog();
+                        if (openFileDialog.FileName.Length > 0)
                         {
-                            var fileStream2 = new System.IO.FileStream(openFileDialog2.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                            fontData = new byte[fileStream2.Length];
-                            fileStream2.Read(fontData, 0, (int)fileStream2.Length);
-                            fileStream2.Close();
+                            var fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                            fontData = new byte[fileStream.Length];
+                            fileStream.Read(fontData, 0, (int)fileStream.Length);
+                            fileStream.Close();
                         }
                         else return;
                     }
