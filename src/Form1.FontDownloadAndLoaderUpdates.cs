@@ -10,9 +10,9 @@ namespace VFD_Setup
     {
         private void DownFont_Bt_Click(object sender, EventArgs e)
         {
-            var flag = false;
-            var flag4 = false;
-            byte[] array = null;
+            var failed = false;
+            var fontSent = false;
+            byte[] fontData = null;
             var cserial = new CSerial();
             // Value is set to 0 first, and then Minimum takes that same 0.
             FUprogressBar.Minimum = (FUprogressBar.Value = 0);
@@ -21,13 +21,13 @@ namespace VFD_Setup
             {
                 Application.DoEvents();
                 AllEnabled(false);
-                var num = 0.0;
+                var percent = 0.0;
                 if (Model_CB.SelectedItem.ToString() == "LS2" || Model_CB.SelectedItem.ToString() == "FontModel2")
                 {
-                    var flag2 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    var hasDataFolder = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
                     var openFileDialog = new OpenFileDialog
                     {
-                        InitialDirectory = Application.StartupPath + (flag2 ? "\\Data" : ""),
+                        InitialDirectory = Application.StartupPath + (hasDataFolder ? "\\Data" : ""),
                         Filter = "png files (*.png)|*.png|bin files (*.bin)|*.bin",
                         Title = "Please select the file you want to update."
                     };
@@ -35,55 +35,55 @@ namespace VFD_Setup
                     if (openFileDialog.FileName.Length > 0)
                     {
                         var fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                        array = new byte[fileStream.Length];
-                        fileStream.Read(array, 0, (int)fileStream.Length);
+                        fontData = new byte[fileStream.Length];
+                        fileStream.Read(fontData, 0, (int)fileStream.Length);
                         fileStream.Close();
                     }
                     else
                         return;
-                    if (array == null) return;
+                    if (fontData == null) return;
                     // On this model the file is handed to UpdateFontTD8XX, and a false result is
                     // reported through the shared failure flag.
-                    if (UpdateFontTD8XX(array, false, openFileDialog.SafeFileName))
+                    if (UpdateFontTD8XX(fontData, false, openFileDialog.SafeFileName))
                         label10.Text = "Ready";
                     else                    
-                        flag = true;    
+                        failed = true;    
                     Application.DoEvents();
                 }
                 else
                 {
                     label10.Text = "Step1. ";
-                    var num2 = ByteConverter.ToInt(textBox06.Text);
-                    var num3 = System.IO.Directory.GetFiles(Application.StartupPath, "*.png").Length + System.IO.Directory.GetFiles(Application.StartupPath, "*.bin").Length;
-                    var flag3 = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
+                    var firmwareVersion = ByteConverter.ToInt(textBox06.Text);
+                    var fontFileCount = System.IO.Directory.GetFiles(Application.StartupPath, "*.png").Length + System.IO.Directory.GetFiles(Application.StartupPath, "*.bin").Length;
+                    var hasDataFolder = System.IO.Directory.Exists(Application.StartupPath + "\\Data");
                     // && binds tighter than ||, so this reads (!auto && Data folder exists) || any
                     // png/bin in the startup folder. When neither holds, no dialog is shown and
                     // the embedded font below is used.
-                    if (!CK_Auto_C_F.Checked && flag3 || num3 > 0)
+                    if (!CK_Auto_C_F.Checked && hasDataFolder || fontFileCount > 0)
                     {
-                        var openFileDialog2 = new OpenFileDialog
+                        var openFileDialog = new OpenFileDialog
                         {
-                            InitialDirectory = Application.StartupPath + (flag3 ? "\\Data" : ""),
+                            InitialDirectory = Application.StartupPath + (hasDataFolder ? "\\Data" : ""),
                             Filter = "bin files (*.bin)|*.bin",
                             Title = "Please select the file you want to update."
                         };
-                        openFileDialog2.ShowDialog();
-                        if (openFileDialog2.FileName.Length > 0)
+                        openFileDialog.ShowDialog();
+                        if (openFileDialog.FileName.Length > 0)
                         {
-                            var fileStream2 = new System.IO.FileStream(openFileDialog2.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                            array = new byte[fileStream2.Length];
-                            fileStream2.Read(array, 0, (int)fileStream2.Length);
-                            fileStream2.Close();
+                            var fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                            fontData = new byte[fileStream.Length];
+                            fileStream.Read(fontData, 0, (int)fileStream.Length);
+                            fileStream.Close();
                         }
                         else return;
                     }
                     // Reached with a null array only when no dialog was shown, so the embedded
                     // font resource is the default source.
-                    if (array == null) array = Properties.Resources.LCM_Unicode_16x16_110;
+                    if (fontData == null) fontData = Properties.Resources.LCM_Unicode_16x16_110;
                     // Flash window handled for Mx-Pro: start 1048576 (0x100000), end 3145728
                     // (0x300000). The same start address is reused for the block writes below.
-                    uint num4 = 1048576U;
-                    uint num5 = 3145728U;
+                    uint flashStart = 1048576U;
+                    uint flashEnd = 3145728U;
                     System.Threading.Thread.Sleep(500);
                     Application.DoEvents();
                     // The port name is the text before the first space of the combo entry, e.g.
@@ -93,24 +93,24 @@ namespace VFD_Setup
                     cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
                     if (Model_CB.SelectedItem.ToString() == "Mx-Pro")
                     {
-                        var array6 = new byte[]
+                        var eraseCommand = new byte[]
                         {
                             29, 73, 160, 216, 0, 0, 0
                         };
                         // One command per 65536-byte step gives (3145728 - 1048576) / 65536 = 32
                         // commands. Each must be acknowledged with 170 within 5 s, or the whole
                         // update is reported as failed.
-                        for (var i = num4; i < num5; i += 65536U)
+                        for (var i = flashStart; i < flashEnd; i += 65536U)
                         {
                             // The address is sent big-endian in the last three bytes. For example,
                             // 1048576 becomes 16, 0, 0, and 1114112 becomes 17, 0, 0.
-                            array6[4] = (byte)(i >> 16);
-                            array6[5] = (byte)(i >> 8);
-                            array6[6] = (byte)i;
-                            cserial.SendData(array6);
+                            eraseCommand[4] = (byte)(i >> 16);
+                            eraseCommand[5] = (byte)(i >> 8);
+                            eraseCommand[6] = (byte)i;
+                            cserial.SendData(eraseCommand);
                             if (cserial.ReadByte(1, 5000)[0] != 170)
                             {
-                                flag = true;
+                                failed = true;
                                 return;
                             }
                             label10.Text = "Step2. ";
@@ -125,7 +125,7 @@ namespace VFD_Setup
                         // download command. Anything else is sent as 8192 blocks, i.e. 2097152
                         // bytes. The loop below reads 256 * Maximum bytes, so a shorter array
                         // throws.
-                        if (array.Length == 1048576)
+                        if (fontData.Length == 1048576)
                         {
                             FUprogressBar.Maximum = 4096;
                             cserial.SendData(CMD.DownloadFont_LCM2);
@@ -139,7 +139,7 @@ namespace VFD_Setup
                         // Here the port is reopened at 115200 and an extra handshake is sent,
                         // unless firmware type is non-zero with textBox06 at or below 130000. The
                         // value 657300 always takes this path.
-                        if (!(Firmware_type != 0 && num2 <= 130000) || 657300 == num2)
+                        if (!(Firmware_type != 0 && firmwareVersion <= 130000) || 657300 == firmwareVersion)
                         {
                             cserial.Close();
                             System.Threading.Thread.Sleep(300);
@@ -151,11 +151,11 @@ namespace VFD_Setup
                         }
                         cserial.ReadByte(1, 40000);
                     }
-                    var array7 = new byte[]
+                    var addressCommand = new byte[]
                     {
                         29, 73, 160, 2, 0, 0, 0
                     };
-                    var num6 = num4;
+                    var address = flashStart;
                     // One 256-byte block per step with a 1 s acknowledgement timeout. The first
                     // reply other than 170 sets the failure flag and stops the loop.
                     for (var j = 0; j < FUprogressBar.Maximum; j++)
@@ -165,38 +165,38 @@ namespace VFD_Setup
                             // For Mx-Pro every block is preceded by an address command, starting
                             // at 1048576 and advancing by 256. For example, the second block goes
                             // to 1048832, i.e. 16, 1, 0.
-                            array7[4] = (byte)(num6 >> 16);
-                            array7[5] = (byte)(num6 >> 8);
-                            array7[6] = (byte)num6;
-                            num6 += 256U;
-                            cserial.SendData(array7);
+                            addressCommand[4] = (byte)(address >> 16);
+                            addressCommand[5] = (byte)(address >> 8);
+                            addressCommand[6] = (byte)address;
+                            address += 256U;
+                            cserial.SendData(addressCommand);
                         }
-                        cserial.ComPortWrite(array, 256 * j, 256);
+                        cserial.ComPortWrite(fontData, 256 * j, 256);
                         if (cserial.ReadByte(1, 1000)[0] != 170)
                         {
-                            flag = true;
+                            failed = true;
                             break;
                         }
                         FUprogressBar.Value++;
                         // Percentage of blocks sent, e.g. 2048 of 8192 shows "25.00 %".
-                        num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
-                        label10.Text = "Updating Font.." + num.ToString("0.00") + " %  ";
+                        percent = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                        label10.Text = "Updating Font.." + percent.ToString("0.00") + " %  ";
                         Application.DoEvents();
                     }
-                    flag4 = true;
+                    fontSent = true;
                     label10.Text = "Ready";
                     Application.DoEvents();
                 }
             }
             finally
             {
-                array = null;
+                fontData = null;
                 GC.Collect();
                 cserial.Close();
                 FUprogressBar.Value = 0;
                 AllEnabled(true);
                 Application.DoEvents();
-                if (flag)
+                if (failed)
                 {
                     bError = true;
                     MessageBox.Show("Update Fail!");
@@ -205,9 +205,9 @@ namespace VFD_Setup
                 {
                     // Only a successful Mx-Pro font load continues with the BIDI table, on a newly
                     // opened port.
-                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && flag4)
+                    if (Model_CB.SelectedItem.ToString() == "Mx-Pro" && fontSent)
                     {
-                        LM930_BIID_Update();
+                        LM930_BIDI_Update();
                     }
                 }
             }
@@ -219,79 +219,79 @@ namespace VFD_Setup
         /// blocks of 256 bytes, so the resource must hold at least 65536 bytes or the write throws
         /// and false is returned.
         /// </summary>
-        private bool LM930_BIID_Update()
+        private bool LM930_BIDI_Update()
         {
-            var flag = false;
+            var failed = false;
             var cserial = new CSerial();
             // The byte 14 at index 4 is the high address byte, so 14 << 16 = 917504, the same base
-            // as num2 below.
-            var array = new byte[]
+            // as bidiBase below.
+            var eraseCommand = new byte[]
             {
                 29, 73, 160, 216, 14, 0, 0
             };
-            var array2 = new byte[]
+            var addressCommand = new byte[]
             {
                 29, 73, 160, 2, 0, 0, 0
             };
-            var array3 = Properties.Resources.BIDI;
+            var bidiTable = Properties.Resources.BIDI;
             FUprogressBar.Minimum = (FUprogressBar.Value = 0);
             FUprogressBar.Maximum = 256;
-            var num = 0.0;
+            var percent = 0.0;
             // The write range runs from 917504 to 917504 + 256 * 256 = 983040.
-            var num2 = 917504U;
+            var bidiBase = 917504U;
             try
             {
                 var portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                 cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text));
                 AllEnabled(false);
                 Application.DoEvents();
-                cserial.SendData(array);
+                cserial.SendData(eraseCommand);
                 if (cserial.ReadByte(1, 5000)[0] != 170)
                 {
-                    flag = true;
+                    failed = true;
                     // The finally block still runs here, so the failure message is shown before
                     // false is returned.
                     return false;
                 }
                 label10.Text = "Earase BIID..";
                 Application.DoEvents();
-                var num3 = num2;
+                var address = bidiBase;
                 for (var i = 0; i < 256; i++)
                 {
-                    array2[4] = (byte)(num3 >> 16);
-                    array2[5] = (byte)(num3 >> 8);
-                    array2[6] = (byte)num3;
-                    num3 += 256U;
-                    cserial.SendData(array2);
-                    cserial.ComPortWrite(array3, 256 * i, 256);
+                    addressCommand[4] = (byte)(address >> 16);
+                    addressCommand[5] = (byte)(address >> 8);
+                    addressCommand[6] = (byte)address;
+                    address += 256U;
+                    cserial.SendData(addressCommand);
+                    cserial.ComPortWrite(bidiTable, 256 * i, 256);
                     if (cserial.ReadByte(1, 1000)[0] != 170)
                     {
-                        flag = true;
-                        // After a break the method returns false, and flag triggers the message
+                        failed = true;
+                        // After a break the method returns false, and failed triggers the message
                         // in finally.
                         break;
                     }
                     FUprogressBar.Value++;
-                    num = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
-                    label10.Text = "Updating BIID.." + num.ToString("0.00") + " %  ";
+                    percent = FUprogressBar.Value * 100.0 / FUprogressBar.Maximum;
+                    label10.Text = "Updating BIID.." + percent.ToString("0.00") + " %  ";
                     Application.DoEvents();
                 }
                 label10.Text = "Ready";
-                return !flag;
+                return !failed;
             }
             catch
             {
-                flag = true;
+                failed = true;
                 return false;
             }
             finally
             {
-                array3 = null;
+                bidiTable = null;
                 FUprogressBar.Value = 0;
                 cserial.Close();
                 AllEnabled(true);
                 Application.DoEvents();
-                if (flag)
+                if (failed)
                 {
                     bError = true;
                     MessageBox.Show("Update Fail!");
@@ -355,29 +355,29 @@ namespace VFD_Setup
                 // within the Maximum of 14593.
                 FUprogressBar.Maximum = 14593;
                 FUprogressBar.Value = 1;
-                var array4 = new byte[4];
-                var array5 = new byte[1];
+                var word = new byte[4];
+                var reply = new byte[1];
                 for (var i = 65532; i >= 7172; i -= 4)
                 {
                     // The bytes of each word are reversed, e.g. Bin[65532..65535] is sent as
                     // Bin[65535], Bin[65534], Bin[65533], Bin[65532].
-                    array4[0] = Bin[i + 3];
-                    array4[1] = Bin[i + 2];
-                    array4[2] = Bin[i + 1];
-                    array4[3] = Bin[i];
-                    cserial.SendData(array4);
-                    cserial.Read(ref array5, 1, 800);
-                    if (array5[0] != 170) return false;
+                    word[0] = Bin[i + 3];
+                    word[1] = Bin[i + 2];
+                    word[2] = Bin[i + 1];
+                    word[3] = Bin[i];
+                    cserial.SendData(word);
+                    cserial.Read(ref reply, 1, 800);
+                    if (reply[0] != 170) return false;
                     FUprogressBar.Value++;
                     label10.Text = "Step2. " + (FUprogressBar.Value * 100 /
                                    FUprogressBar.Maximum) + " %  " + sStatus;
                     Application.DoEvents();
                 }
-                var array6 = new byte[8];
+                var tail = new byte[8];
                 // The tail is Bin[7171] down to Bin[7164], which are the 8 bytes just below the
                 // last word sent in the loop.
-                for (var j = 0; j < 8; j++) array6[j] = Bin[7171 - j];
-                cserial.SendData(array6);
+                for (var j = 0; j < 8; j++) tail[j] = Bin[7171 - j];
+                cserial.SendData(tail);
                 return true;
             }
             catch
@@ -444,33 +444,33 @@ namespace VFD_Setup
                     }
                     if (cserial.ReadByte(1, 10000)[0] != 170)  continue;
                     if (!cserial.Check_return(return_Download_BootLoader, 170, 1)) continue;
-                    var array = Properties.Resources.LD960_BootLoader_103;
-                    var array2 = new byte[4];
-                    var array3 = new byte[1];
-                    var flag = true;
-                    FUprogressBar.Maximum = array.Length/4;
+                    var bootLoader = Properties.Resources.LD960_BootLoader_103;
+                    var word = new byte[4];
+                    var reply = new byte[1];
+                    var allAcknowledged = true;
+                    FUprogressBar.Maximum = bootLoader.Length/4;
                     FUprogressBar.Minimum = (FUprogressBar.Value = 0);
                     // The bootloader resource is sent in 4-byte words, and its length must be a
                     // multiple of 4. Otherwise the index runs past the end, the exception is
                     // caught, and false is returned.
-                    for (var j = 0; j < array.Length; j += 4)
+                    for (var j = 0; j < bootLoader.Length; j += 4)
                     {
-                        array2[0] = array[j];
-                        array2[1] = array[j + 1];
-                        array2[2] = array[j + 2];
-                        array2[3] = array[j + 3];
-                        cserial.SendData(array2);
-                        cserial.Read(ref array3, 1, 800);
+                        word[0] = bootLoader[j];
+                        word[1] = bootLoader[j + 1];
+                        word[2] = bootLoader[j + 2];
+                        word[3] = bootLoader[j + 3];
+                        cserial.SendData(word);
+                        cserial.Read(ref reply, 1, 800);
                         // A bad acknowledgement does not stop the transfer. The whole attempt is
                         // only judged after all words are sent, and a failed attempt is then
                         // repeated from the handshake.
-                        if (array3[0] != 170) flag = false;
+                        if (reply[0] != 170) allAcknowledged = false;
                         FUprogressBar.Value++;
                         label10.Text = "Step2. " +
                                        (FUprogressBar.Value*100/FUprogressBar.Maximum) + " %  " + sStatus;
                         Application.DoEvents();
                     }
-                    if (flag)
+                    if (allAcknowledged)
                     {
                         break;
                     }
@@ -510,7 +510,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 27, 234, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -525,7 +525,7 @@ namespace VFD_Setup
                 // is sent, followed by a 1 s pause and a single recheck.
                 if (!cserial.Check_return(item_Check_Setting, 170, 1))
                 {
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(1000);
                     cserial.ClearComPortBuff();
                     if (!cserial.Check_return(item_Check_Setting, 170, 1)) return false;
@@ -537,80 +537,80 @@ namespace VFD_Setup
 
                 // Frame layout: 3 header bytes, 3 address bytes, and 256 data bytes, 262 bytes in
                 // all.
-                var array = new byte[262]; 
-                array[0] = 1;
-                array[1] = 85;
-                array[2] = 170;
+                var packet = new byte[262]; 
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
                 // There are 240 blocks from 65280 downward in steps of 256, so the last block
                 // starts at 65280 - 239 * 256 = 4096. Bin must hold at least 65536 bytes.
-                var num = 65280;
-                var bPUdata = 1;
-                var num2 = 0;
-                var num3 = 0;
+                var address = 65280;
+                var blockUsed = 1;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 FUprogressBar.Maximum = 240;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
 
                 
-                for (var i = 0; i < FUprogressBar.Maximum; i++, num -= 256)
+                for (var i = 0; i < FUprogressBar.Maximum; i++, address -= 256)
                 {
-                    // In RDmode, num2 stays below 3, so every block is scanned and a block of all
-                    // zero bytes is not sent.
+                    // In RDmode, sentBlocks stays below 3, so every block is scanned and a block of
+                    // all zero bytes is not sent.
                     if(RDmode==true)
                     {
-                        if (num2 < 3)
+                        if (sentBlocks < 3)
                         {
-                            bPUdata = 0;
+                            blockUsed = 0;
                             for (var j = 0; j < 256; j++)
                             {
-                                array[j + 6] = Bin[num + j];
-                                if (array[j + 6] != 0) bPUdata = 1;
+                                packet[j + 6] = Bin[address + j];
+                                if (packet[j + 6] != 0) blockUsed = 1;
                             }
                         }
                         else
                         {
-                            num2++;
-                            for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                            sentBlocks++;
+                            for (var j = 0; j < 256; j++) packet[j + 6] = Bin[address + j];
                         }
                     }
                     else
                     {
-                        num2++;
-                        for (var j = 0; j < 256; j++) array[j + 6] = Bin[num + j];
+                        sentBlocks++;
+                        for (var j = 0; j < 256; j++) packet[j + 6] = Bin[address + j];
                     }
                     FUprogressBar.Value++;
-                    // For a skipped block, Minimum and num3 are both reduced, so the percentage
-                    // counts only blocks that are actually sent.
-                    if (bPUdata == 0)
+                    // For a skipped block, Minimum and blocksToSend are both reduced, so the
+                    // percentage counts only blocks that are actually sent.
+                    if (blockUsed == 0)
                     {
-                        bPUdata = 1;
-                        num3--;
+                        blockUsed = 1;
+                        blocksToSend--;
                         FUprogressBar.Minimum++;
                         Application.DoEvents();
                     }
                     else
                     {
-                        array[3] = 0;
+                        packet[3] = 0;
                         // The address goes into bytes 4 and 5 only, and byte 3 stays 0. For
                         // example, 65280 gives 0, 255, 0.
-                        array[4] = (byte)(num >> 8 & 255);
-                        array[5] = (byte)(num & 255);
-                        var num4 = 0;
-                        bool flag;
-                        // Each block is tried at most three times: num4 is 0, 1, then 2, and the
+                        packet[4] = (byte)(address >> 8 & 255);
+                        packet[5] = (byte)(address & 255);
+                        var attempt = 0;
+                        bool acknowledged;
+                        // Each block is tried at most three times: attempt is 0, 1, then 2, and the
                         // third failure returns false.
                         do
                         {
-                            flag = cserial.Check_return(array, 170, 1);
-                            if (!flag)
+                            acknowledged = cserial.Check_return(packet, 170, 1);
+                            if (!acknowledged)
                             {
-                                if (num4 == 2) return false;
-                                num4++;
+                                if (attempt == 2) return false;
+                                attempt++;
                             }
                         }
-                        while (!flag);
+                        while (!acknowledged);
                     }
-                    label10.Text = "Step2. " + ((FUprogressBar.Value-FUprogressBar.Minimum)*100/num3) + " %  " + sStatus;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value-FUprogressBar.Minimum)*100/blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
@@ -645,7 +645,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -667,7 +667,7 @@ namespace VFD_Setup
                     cserial.Close();
                     System.Threading.Thread.Sleep(10);
                     if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(10);
                     cserial.Close();
                     System.Threading.Thread.Sleep(4000);
@@ -678,30 +678,30 @@ namespace VFD_Setup
                 cserial.SendData(return_Download_Bin);
                 if (cserial.ReadByte(1, 3000)[0] != 170) return false;
 
-                var array = new byte[262];
-                array[0] = 1;
-                array[1] = 85;
-                array[2] = 170;
-                var num = 130816;
-                var num2 = 0;
-                var num3 = 0;
+                var packet = new byte[262];
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
+                var address = 130816;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 // (130816 - 10240) / 256 + 1 gives 472 blocks, written from the highest address
                 // down to 10240.
-                FUprogressBar.Maximum = (num - 10240)/256 + 1 ;
+                FUprogressBar.Maximum = (address - 10240)/256 + 1 ;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num3 = FUprogressBar.Maximum - FUprogressBar.Minimum;
-                for (; num >= 10240; num -= 256)
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; address >= 10240; address -= 256)
                 {
-                    num2++;
-                    for (var i = 0; i < 256; i++) array[i + 6] = Bin[num + i];
+                    sentBlocks++;
+                    for (var i = 0; i < 256; i++) packet[i + 6] = Bin[address + i];
                     FUprogressBar.Value++;
                     // Big-endian 24-bit address. For example, 130816 gives 1, 255, 0.
-                    array[3] = (byte)(num >> 16);
-                    array[4] = (byte)(num >> 8);
-                    array[5] = (byte)num;
+                    packet[3] = (byte)(address >> 16);
+                    packet[4] = (byte)(address >> 8);
+                    packet[5] = (byte)address;
                     // There is no retry here, so a single unacknowledged block ends the update.
-                    if (!cserial.Check_return(array, 170, 1)) return false;
-                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num3) + " %  " + sStatus;
+                    if (!cserial.Check_return(packet, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
@@ -732,7 +732,7 @@ namespace VFD_Setup
             {
                 5, 85, 170
             };
-            var blDelay = new byte[]
+            var bootCommand = new byte[]
             {
                 29, 73, 128, 76, 65, 66, 65, 85, 76, 65, 66, 65, 85
             };
@@ -747,12 +747,12 @@ namespace VFD_Setup
                 if (!cserial.Open(portName, 9600)) return false;
                 cserial.ClearComPortBuff();
                 cserial.Send(return_Bin_Info);
-                var array = new byte[12];
+                var versionReply = new byte[12];
                 // The version is only enforced when the device answers the 9600-baud query.
                 // Silence lets the update go ahead.
-                var num = cserial.ReadData(ref array, array.Length, 800);
+                var replyLength = cserial.ReadData(ref versionReply, versionReply.Length, 800);
                 cserial.Close();
-                if (num > 0)
+                if (replyLength > 0)
                 {
                     // The dotted version with its dots removed is compared as an integer, e.g.
                     // "2.05.03" becomes 20503, which is the lowest accepted value.
@@ -771,7 +771,7 @@ namespace VFD_Setup
                     cserial.Close();
                     System.Threading.Thread.Sleep(10);
                     if (!cserial.Open(portName, ByteConverter.ToInt(Baudselect_CB.Text))) return false;
-                    cserial.SendData(blDelay);
+                    cserial.SendData(bootCommand);
                     System.Threading.Thread.Sleep(10);
                     cserial.Close();
                     System.Threading.Thread.Sleep(4000);
@@ -782,28 +782,28 @@ namespace VFD_Setup
                 cserial.SendData(return_Download_Bin);
                 if (cserial.ReadByte(1, 3000)[0] != 170) return false;
 
-                var array2 = new byte[262];
-                array2[0] = 1;
-                array2[1] = 85;
-                array2[2] = 170;
-                var num2 = 98048;
-                var num3 = 0;
-                var num4 = 0;
+                var packet = new byte[262];
+                packet[0] = 1;
+                packet[1] = 85;
+                packet[2] = 170;
+                var address = 98048;
+                var sentBlocks = 0;
+                var blocksToSend = 0;
                 // (98048 - 10240) / 256 + 1 gives 344 blocks. Bin must hold at least 98048 + 256 =
                 // 98304 bytes.
-                FUprogressBar.Maximum = (num2 - 10240) / 256 + 1;
+                FUprogressBar.Maximum = (address - 10240) / 256 + 1;
                 FUprogressBar.Minimum = (FUprogressBar.Value = 0);
-                num4 = FUprogressBar.Maximum - FUprogressBar.Minimum;
-                for (; num2 >= 10240; num2 -= 256)
+                blocksToSend = FUprogressBar.Maximum - FUprogressBar.Minimum;
+                for (; address >= 10240; address -= 256)
                 {
-                    num3++;
-                    for (var i = 0; i < 256; i++) array2[i + 6] = Bin[num2 + i];
+                    sentBlocks++;
+                    for (var i = 0; i < 256; i++) packet[i + 6] = Bin[address + i];
                     FUprogressBar.Value++;
-                    array2[3] = (byte)(num2 >> 16);
-                    array2[4] = (byte)(num2 >> 8);
-                    array2[5] = (byte)num2;
-                    if (!cserial.Check_return(array2, 170, 1)) return false;
-                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / num4) + " %  " + sStatus;
+                    packet[3] = (byte)(address >> 16);
+                    packet[4] = (byte)(address >> 8);
+                    packet[5] = (byte)address;
+                    if (!cserial.Check_return(packet, 170, 1)) return false;
+                    label10.Text = "Step2. " + ((FUprogressBar.Value - FUprogressBar.Minimum) * 100 / blocksToSend) + " %  " + sStatus;
                     Application.DoEvents();
                 }
                 System.Threading.Thread.Sleep(10);
