@@ -23,34 +23,31 @@ namespace VFD_Setup
             {
                 checked
                 {
-                    string[] array = new string[1] { "\t" };
-                    string[] separator = new string[1] { "," };
+                    string[] tab = new string[1] { "\t" };
+                    string[] comma = new string[1] { "," };
                     if (CBtext == "")
                     {
-                        string[] separator3 = new string[1] { "\r\n" };
-                        string[] array2 = oSet.Split(separator3, StringSplitOptions.RemoveEmptyEntries);
-                        if (array2.Length > 1)
+                        string[] lines = oSet.Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (lines.Length > 1)
                         {
-                            oSet = array2[0];
-                            CBtext = array2[1];
+                            oSet = lines[0];
+                            CBtext = lines[1];
                         }
 
                         // Only a block of three or more lines counts as a download with tagged
                         // rows. Otherwise the advanced group is hidden.
-                        if (array2.Length > 2)
+                        if (lines.Length > 2)
                         {
                             bDownload = true;
-                            int num = 2;
-                            int num2 = array2.Length - 1;
-                            while (num <= num2)
+                            int line = 2;
+                            int lastLine = lines.Length - 1;
+                            while (line <= lastLine)
                             {
                                 // Each row is tab-separated after "Row" is stripped. Field 0 is
                                 // the tag and unknown tags are skipped. A row missing fields
                                 // throws and the whole load returns false.
-                                string[] array3 = array2[num].Replace("Row", "").Split(array, StringSplitOptions.RemoveEmptyEntries);
-                                string text = array3[0];
-                                string text2 = text;
-                                switch (text2)
+                                string[] fields = lines[line].Replace("Row", "").Split(tab, StringSplitOptions.RemoveEmptyEntries);
+                                switch (fields[0])
                                 {
                                     case "0":
                                         iBaudRateList = null;
@@ -58,86 +55,86 @@ namespace VFD_Setup
                                         iInterCharList = null;
                                         iCodePageList = null;
                                         iCommandModeList = null;
-                                        iBaudRateList = SetupHelpers.SplitStringToInts(array3[1], separator);
-                                        iScreenModeList = SetupHelpers.SplitStringToInts(array3[2], separator);
-                                        iInterCharList = SetupHelpers.SplitStringToInts(array3[3], separator);
-                                        iCodePageList = SetupHelpers.SplitStringToInts(array3[4], separator);
-                                        iCommandModeList = SetupHelpers.SplitStringToInts(array3[5], separator);
+                                        iBaudRateList = SetupHelpers.SplitStringToInts(fields[1], comma);
+                                        iScreenModeList = SetupHelpers.SplitStringToInts(fields[2], comma);
+                                        iInterCharList = SetupHelpers.SplitStringToInts(fields[3], comma);
+                                        iCodePageList = SetupHelpers.SplitStringToInts(fields[4], comma);
+                                        iCommandModeList = SetupHelpers.SplitStringToInts(fields[5], comma);
                                         break;
                                     case "A":
                                         // Each field starts with a one-char enable flag ('1' means
                                         // on) and one separator char, so the text starts at index
                                         // 2.
-                                        textBox01.Text = array3[1].Substring(2);
-                                        textBox02.Text = array3[2].Substring(2);
-                                        textBox03.Text = array3[3].Substring(2);
-                                        textBox05.Text = array3[4].Substring(2);
-                                        textBox08.Text = array3[5].Substring(2);
-                                        checkBox01.Checked = array3[1][0] == '1';
-                                        checkBox02.Checked = array3[2][0] == '1';
-                                        checkBox03.Checked = array3[3][0] == '1';
-                                        checkBox05.Checked = array3[4][0] == '1';
-                                        checkBox08.Checked = array3[5][0] == '1';
+                                        textBox01.Text = fields[1].Substring(2);
+                                        textBox02.Text = fields[2].Substring(2);
+                                        textBox03.Text = fields[3].Substring(2);
+                                        textBox05.Text = fields[4].Substring(2);
+                                        textBox08.Text = fields[5].Substring(2);
+                                        checkBox01.Checked = fields[1][0] == '1';
+                                        checkBox02.Checked = fields[2][0] == '1';
+                                        checkBox03.Checked = fields[3][0] == '1';
+                                        checkBox05.Checked = fields[4][0] == '1';
+                                        checkBox08.Checked = fields[5][0] == '1';
                                         break;
                                     case "B":
                                         {
                                             bAdvSup00 = null;
                                             bAdvSet00 = null;
-                                            bAdvSup00 = SetupHelpers.SplitStringToInts(array3[1], separator);
-                                            bAdvSet00 = SetupHelpers.SplitStringToInts(array3[2], separator);
-                                            CheckBox[] array7 = new CheckBox[8] { CK_SP01, CK_SP02, CK_SP03, CK_SP04, CK_SP05, CK_SP06, CK_SP07, CK_SP08 };
-                                            int num3 = 0;
+                                            bAdvSup00 = SetupHelpers.SplitStringToInts(fields[1], comma);
+                                            bAdvSet00 = SetupHelpers.SplitStringToInts(fields[2], comma);
+                                            CheckBox[] advancedBoxes = new CheckBox[8] { CK_SP01, CK_SP02, CK_SP03, CK_SP04, CK_SP05, CK_SP06, CK_SP07, CK_SP08 };
+                                            int supportedCount = 0;
                                             // Needs at least eight entries in both lists, one per
                                             // box. A box is enabled only where support is 1, and
                                             // the group shows only in R&D mode with at least one
                                             // supported option.
-                                            for (int i = 0; i < array7.Length; i++)
+                                            for (int i = 0; i < advancedBoxes.Length; i++)
                                             {
-                                                num3 += bAdvSup00[i];
-                                                array7[i].Enabled = bAdvSup00[i] == 1;
-                                                array7[i].Checked = bAdvSet00[i] == 1;
+                                                supportedCount += bAdvSup00[i];
+                                                advancedBoxes[i].Enabled = bAdvSup00[i] == 1;
+                                                advancedBoxes[i].Checked = bAdvSet00[i] == 1;
                                             }
 
-                                            if (RDmode && num3 > 0)
+                                            if (RDmode && supportedCount > 0)
                                                 groupBox4.Visible = true;
                                             else
                                                 groupBox4.Visible = false;
                                         }
                                         break;
                                     case "C":
-                                        CK_MsgLogo.Checked = array3[1][0] == '1';
-                                        TX_Gsec.Text = SetupHelpers.ToInt(array3[2]).ToString();
-                                        if (array3.Length > 3)
+                                        CK_MsgLogo.Checked = fields[1][0] == '1';
+                                        TX_Gsec.Text = SetupHelpers.ToInt(fields[2]).ToString();
+                                        if (fields.Length > 3)
                                         {
-                                            string[] array5 = array3[3].Replace("Row", "").Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                                            string[] logoNames = fields[3].Replace("Row", "").Split(comma, StringSplitOptions.RemoveEmptyEntries);
                                             LxB_G.Items.Clear();
-                                            LxB_G.Items.AddRange(array5);
+                                            LxB_G.Items.AddRange(logoNames);
                                         }
 
                                         break;
                                     case "MSGQUEUE":
                                         {
-                                            string[] array4 = array3[1].Split(',');
-                                            if (array3.Length > 2)
-                                                TX_Msg4_01.Text = array3[2];
-                                            if (array3.Length > 3)
-                                                TX_Msg4_02.Text = array3[3];
-                                            if (array3.Length > 4)
-                                                TX_Msg4_03.Text = array3[4];
-                                            if (array3.Length > 5)
-                                                TX_Msg4_04.Text = array3[5];
-                                            Scroll4_CK1.Checked = array4[0] == "True";
-                                            Scroll4_CK2.Checked = array4[1] == "True";
-                                            Scroll4_CK3.Checked = array4[2] == "True";
-                                            Scroll4_CK4.Checked = array4[3] == "True";
+                                            string[] scrollFlags = fields[1].Split(',');
+                                            if (fields.Length > 2)
+                                                TX_Msg4_01.Text = fields[2];
+                                            if (fields.Length > 3)
+                                                TX_Msg4_02.Text = fields[3];
+                                            if (fields.Length > 4)
+                                                TX_Msg4_03.Text = fields[4];
+                                            if (fields.Length > 5)
+                                                TX_Msg4_04.Text = fields[5];
+                                            Scroll4_CK1.Checked = scrollFlags[0] == "True";
+                                            Scroll4_CK2.Checked = scrollFlags[1] == "True";
+                                            Scroll4_CK3.Checked = scrollFlags[2] == "True";
+                                            Scroll4_CK4.Checked = scrollFlags[3] == "True";
                                         }
                                         break;
                                     case "PLAYLIST":
                                         {
                                             StringBuilder stringBuilder = new StringBuilder();
-                                            for (int i = 1; i < array3.Length; i++)
+                                            for (int i = 1; i < fields.Length; i++)
                                             {
-                                                stringBuilder.AppendLine(array3[i]);
+                                                stringBuilder.AppendLine(fields[i]);
                                             }
 
                                             Properties.Settings.Default.playList = stringBuilder.ToString();
@@ -147,11 +144,11 @@ namespace VFD_Setup
                                         }
                                         break;
                                     case "COLOR":
-                                        PB_FontColor.BackColor = Color.FromArgb(Convert.ToInt32(array3[1]));
-                                        PB_FontbgColor.BackColor = Color.FromArgb(Convert.ToInt32(array3[2]));
+                                        PB_FontColor.BackColor = Color.FromArgb(Convert.ToInt32(fields[1]));
+                                        PB_FontbgColor.BackColor = Color.FromArgb(Convert.ToInt32(fields[2]));
                                         LB_fontColorDemo.ForeColor = PB_FontColor.BackColor;
                                         LB_fontColorDemo.BackColor = PB_FontbgColor.BackColor;
-                                        CB_Brightness.SelectedIndex = SetupHelpers.ToInt(array3[3]);
+                                        CB_Brightness.SelectedIndex = SetupHelpers.ToInt(fields[3]);
                                         break;
                                     // LED rows have no screen-mode list, so iScreenModeList stays
                                     // null after this row.
@@ -162,14 +159,14 @@ namespace VFD_Setup
                                         iInterCharList = null;
                                         iCodePageList = null;
                                         iCommandModeList = null;
-                                        iBaudRateList = SetupHelpers.SplitStringToInts(array3[1], separator);
-                                        iInterCharList = SetupHelpers.SplitStringToInts(array3[2], separator);
-                                        iCodePageList = SetupHelpers.SplitStringToInts(array3[3], separator);
-                                        iCommandModeList = SetupHelpers.SplitStringToInts(array3[4], separator);
+                                        iBaudRateList = SetupHelpers.SplitStringToInts(fields[1], comma);
+                                        iInterCharList = SetupHelpers.SplitStringToInts(fields[2], comma);
+                                        iCodePageList = SetupHelpers.SplitStringToInts(fields[3], comma);
+                                        iCommandModeList = SetupHelpers.SplitStringToInts(fields[4], comma);
                                         break;
                                 }
 
-                                num++;
+                                line++;
                             }
                         }
                         else
@@ -180,19 +177,19 @@ namespace VFD_Setup
                     // are refilled before the selected indexes below are set.
                     if (CBtext.Length > 0)
                     {
-                        string[] array8 = CBtext.Split(array, StringSplitOptions.RemoveEmptyEntries);
+                        string[] lists = CBtext.Split(tab, StringSplitOptions.RemoveEmptyEntries);
                         sBaudRateList = null;
-                        sBaudRateList = array8[0].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sBaudRateList = lists[0].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         sScreenModeList = null;
-                        sScreenModeList = array8[1].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sScreenModeList = lists[1].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         sInterCharList = null;
-                        sInterCharList = array8[2].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sInterCharList = lists[2].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         sCodePageList = null;
-                        sCodePageList = array8[3].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sCodePageList = lists[3].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         sCommandModeList = null;
-                        sCommandModeList = array8[4].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sCommandModeList = lists[4].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         sStandbyMode = null;
-                        sStandbyMode = array8[5].Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                        sStandbyMode = lists[5].Split(comma, StringSplitOptions.RemoveEmptyEntries);
                         CB_Basic01.Items.Clear();
                         CB_Basic02.Items.Clear();
                         CB_Basic03.Items.Clear();
@@ -207,32 +204,31 @@ namespace VFD_Setup
                         CB_Basic06.Items.AddRange(sStandbyMode);
                     }
 
-                    string[] separator4 = new string[1] { "Row" };
-                    string[] array9 = oSet.Split(separator4, StringSplitOptions.None);
+                    string[] rowParts = oSet.Split(new string[1] { "Row" }, StringSplitOptions.None);
                     // Settings fields: 0 firmware, 1 model, 2 to 7 combo indexes, 8 and 9 scroll
                     // flags, 10 the seventh combo index. Messages follow as the second and third
                     // "Row" parts.
-                    string[] array10 = array9[0].Split(new char[1] { ',' });
-                    Firmware_type = Convert.ToInt32(array10[0]);
+                    string[] settings = rowParts[0].Split(new char[1] { ',' });
+                    Firmware_type = Convert.ToInt32(settings[0]);
                     // The model is applied before the indexes, likely because changing it sets
                     // which controls are visible.
-                    ChangeModel(array10[1]);
-                    CB_Basic01.SelectedIndex = Convert.ToInt32(array10[2]);
-                    CB_Basic02.SelectedIndex = Convert.ToInt32(array10[3]);
-                    CB_Basic03.SelectedIndex = Convert.ToInt32(array10[4]);
-                    CB_Basic04.SelectedIndex = Convert.ToInt32(array10[5]);
-                    CB_Basic05.SelectedIndex = Convert.ToInt32(array10[6]);
-                    CB_Basic06.SelectedIndex = Convert.ToInt32(array10[7]);
+                    ChangeModel(settings[1]);
+                    CB_Basic01.SelectedIndex = Convert.ToInt32(settings[2]);
+                    CB_Basic02.SelectedIndex = Convert.ToInt32(settings[3]);
+                    CB_Basic03.SelectedIndex = Convert.ToInt32(settings[4]);
+                    CB_Basic04.SelectedIndex = Convert.ToInt32(settings[5]);
+                    CB_Basic05.SelectedIndex = Convert.ToInt32(settings[6]);
+                    CB_Basic06.SelectedIndex = Convert.ToInt32(settings[7]);
                     if (CB_Basic07.Visible)
                     {
-                        CB_Basic07.SelectedIndex = Convert.ToInt32(array10[10]);
+                        CB_Basic07.SelectedIndex = Convert.ToInt32(settings[10]);
                     }
 
                     // Firmware types 7, 8 and 12 carry no two-line message, so the fields at 8 and
                     // 9 are not read.
                     if (Firmware_type != 7 && Firmware_type != 8 && Firmware_type != 12)
                     {
-                        SetMessage(array10[8] == "True", array10[9] == "True", array9[1], array9[2]);
+                        SetMessage(settings[8] == "True", settings[9] == "True", rowParts[1], rowParts[2]);
                     }
                 }
             }
