@@ -279,13 +279,13 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int CKBuad_Firmware(bool bShow = true)
         {
-            string text;
+            string portName;
             checked
             {
                 // The port name is the text before the first space. With no space, IndexOf returns
                 // -1 and Substring throws.
-                text = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
-                string[] array = new string[6]
+                portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                string[] fields = new string[6]
                 {
           "",
           "",
@@ -294,7 +294,7 @@ namespace VFD_Setup
           "",
           ""
                 };
-                TextBox[] array2 = new TextBox[8]
+                TextBox[] identityBoxes = new TextBox[8]
                 {
           textBox01,
           textBox02,
@@ -306,18 +306,18 @@ namespace VFD_Setup
           textBox08
                 };
                 int selectedIndex = Baudselect_CB.SelectedIndex;
-                Firmware_type = SetupHelpers.CKBuad_Firmware(text, sADBaudList, ref selectedIndex, ref array);
+                Firmware_type = SetupHelpers.CKBuad_Firmware(portName, sADBaudList, ref selectedIndex, ref fields);
                 Baudselect_CB.SelectedIndex = selectedIndex;
                 // Field 5 of the reply holds the firmware number. Only the six reply fields fill
                 // the first six of the eight boxes.
-                Firmware_type_Number = SetupHelpers.ToInt(array[5]);
+                Firmware_type_Number = SetupHelpers.ToInt(fields[5]);
                 if (bShow)
                 {
-                    int num = array.Length - 1;
-                    for (int i = 0; i <= num; i++)
+                    int lastField = fields.Length - 1;
+                    for (int i = 0; i <= lastField; i++)
                     {
-                        array2[i].Text = string.Empty;
-                        array2[i].Text = array[i];
+                        identityBoxes[i].Text = string.Empty;
+                        identityBoxes[i].Text = fields[i];
                     }
                 }
                 else
@@ -325,19 +325,19 @@ namespace VFD_Setup
                     badvError = false;
                     // Flags an error unless the device reports a bootloader or flash-update state
                     // and its model is known by one of the two checks.
-                    if ((array[0] != "Device in Bootloader modified" && array[0] != "Device in flash update mode") || (SetupHelpers.CheckDeviceModel(array[4]) == "" && SetupHelpers.ReCheckDeviceModel(array[4]) == ""))
+                    if ((fields[0] != "Device in Bootloader modified" && fields[0] != "Device in flash update mode") || (SetupHelpers.CheckDeviceModel(fields[4]) == "" && SetupHelpers.ReCheckDeviceModel(fields[4]) == ""))
                     {
                         badvError = true;
                     }
                 }
 
-                if (array[3].Contains("Model"))
+                if (fields[3].Contains("Model"))
                 {
-                    ChangeModel(array[3]);
+                    ChangeModel(fields[3]);
                 }
                 else if (Firmware_type == 0)
                 {
-                    ChangeModel(array[4]);
+                    ChangeModel(fields[4]);
                     if (Model_CB.SelectedItem.ToString() == "LED-16D")
                     {
                         Firmware_type = 9;
