@@ -470,12 +470,12 @@ namespace VFD_Setup
             else if (MsgL1[0].Text.Contains("VFD"))
                 Firmware_type = SetupHelpers.ToInt(MsgL1[0].Text);
 
-            int num2;
-            for (num2 = 0; num2 < MsgL1.Length; num2++)
+            int index;
+            for (index = 0; index < MsgL1.Length; index++)
             {
-                if (sender.Equals(MsgL1[num2]))
+                if (sender.Equals(MsgL1[index]))
                 {
-                    Text_Change(MsgL1, num2);
+                    Text_Change(MsgL1, index);
                     break;
                 }
             }
@@ -484,12 +484,12 @@ namespace VFD_Setup
             // moves by move boxes, and a full box rebuilds the message text.
             if (paste != 0)
                 paste--;
-            else if (checked(num2 + move) < MsgL1.Length)
+            else if (checked(index + move) < MsgL1.Length)
             {
-                if (MsgL1[(checked(num2 + move))].Text.Length == iMsgL)
+                if (MsgL1[(checked(index + move))].Text.Length == iMsgL)
                     TX_Msg01.Text = Hex2String(MsgL1, false);
-                MsgL1[(checked(num2 + move))].Focus();
-                MsgL1[(checked(num2 + move))].Select(MsgL1[(checked(num2 + move))].Text.Length, 0);
+                MsgL1[(checked(index + move))].Focus();
+                MsgL1[(checked(index + move))].Select(MsgL1[(checked(index + move))].Text.Length, 0);
                 move = 0;
             }
         }
@@ -497,24 +497,24 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MsgL2_TextChanged(object sender, EventArgs e)
         {
-            int num2;
-            for (num2 = 0; num2 < MsgL2.Length; num2++)
+            int index;
+            for (index = 0; index < MsgL2.Length; index++)
             {
-                if (sender.Equals(MsgL2[num2]))
+                if (sender.Equals(MsgL2[index]))
                 {
-                    Text_Change(MsgL2, num2);
+                    Text_Change(MsgL2, index);
                     break;
                 }
             }
 
             if (paste != 0)
                 paste--;
-            else if (checked(num2 + move) < MsgL2.Length)
+            else if (checked(index + move) < MsgL2.Length)
             {
-                if (MsgL2[(checked(num2 + move))].Text.Length == iMsgL)
+                if (MsgL2[(checked(index + move))].Text.Length == iMsgL)
                     TX_Msg02.Text = Hex2String(MsgL2, Scroll_CK2.Checked);
-                MsgL2[(checked(num2 + move))].Focus();
-                MsgL2[(checked(num2 + move))].Select(MsgL2[(checked(num2 + move))].Text.Length, 0);
+                MsgL2[(checked(index + move))].Focus();
+                MsgL2[(checked(index + move))].Select(MsgL2[(checked(index + move))].Text.Length, 0);
                 move = 0;
             }
         }
@@ -548,22 +548,22 @@ namespace VFD_Setup
                 if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
                 {
                     byte[] bytes = encoding.GetBytes(TX_Msg01.Text.PadRight(20));
-                    byte[] array = new byte[checked(bytes.Length / 2)];
-                    int num = 0;
-                    int num2 = checked(bytes.Length - 1);
-                    for (int i = 1; i <= num2; i += 2)
+                    byte[] folded = new byte[checked(bytes.Length / 2)];
+                    int count = 0;
+                    int last = checked(bytes.Length - 1);
+                    for (int i = 1; i <= last; i += 2)
                     {
                         if (bytes[checked(i - 1)] > 0)
                         {
-                            array[num++] = (byte)(bytes[i] + 160);
+                            folded[count++] = (byte)(bytes[i] + 160);
                         }
                         else
                         {
-                            array[num++] = bytes[i];
+                            folded[count++] = bytes[i];
                         }
                     }
 
-                    MsgL1[0].Text = BitConverter.ToString(array).Replace("-", "");
+                    MsgL1[0].Text = BitConverter.ToString(folded).Replace("-", "");
                 }
                 else
                 {
@@ -580,7 +580,7 @@ namespace VFD_Setup
             {
                 reMsg2 = TX_Msg02.Text;
 
-                int num = Scroll_CK2.Checked ? 40 : 20;
+                int length = Scroll_CK2.Checked ? 40 : 20;
 
                 Encoding encoding = (iMsgL == 2)
                     ? (Encoding.GetEncoding(CodePage))
@@ -589,29 +589,29 @@ namespace VFD_Setup
                 // Same one-byte folding as line one, padded and cut to the scroll length as below.
                 if (CodePage == 1201 && Model_CB.SelectedItem.ToString() == "LED-16D")
                 {
-                    byte[] bytes = encoding.GetBytes(TX_Msg02.Text.PadRight(num).Substring(0, num));
-                    byte[] array = new byte[bytes.Length / 2];
-                    int num2 = 0;
-                    int num3 = bytes.Length - 1;
-                    for (int i = 1; i <= num3; i += 2)
+                    byte[] bytes = encoding.GetBytes(TX_Msg02.Text.PadRight(length).Substring(0, length));
+                    byte[] folded = new byte[bytes.Length / 2];
+                    int count = 0;
+                    int last = bytes.Length - 1;
+                    for (int i = 1; i <= last; i += 2)
                     {
                         if (bytes[i - 1] > 0)
                         {
-                            array[num2++] = (byte)(bytes[i] + 160);
+                            folded[count++] = (byte)(bytes[i] + 160);
                         }
                         else
                         {
-                            array[num2++] = bytes[i];
+                            folded[count++] = bytes[i];
                         }
                     }
-                    MsgL2[0].Text = BitConverter.ToString(array).Replace("-", "");
+                    MsgL2[0].Text = BitConverter.ToString(folded).Replace("-", "");
                 }
                 else
                 {
                     // Pads to 40 characters when scrolling and 20 when not, then cuts to that
                     // length. Longer text is dropped, and the hex string holds two digits per
                     // byte, so 20 single-byte chars give 40 hex digits.
-                    MsgL2[0].Text = BitConverter.ToString(encoding.GetBytes(TX_Msg02.Text.PadRight(num).Substring(0, num))).Replace("-", "");
+                    MsgL2[0].Text = BitConverter.ToString(encoding.GetBytes(TX_Msg02.Text.PadRight(length).Substring(0, length))).Replace("-", "");
                 }
             }
         }
@@ -621,10 +621,10 @@ namespace VFD_Setup
         {
             checked
             {
-                int num = MsgL2.Length - 1;
+                int last = MsgL2.Length - 1;
                 // Boxes from index 20 on hold the second half of the scrolling line, so they show
                 // only when scrolling.
-                for (int i = 20; i <= num; i++)
+                for (int i = 20; i <= last; i++)
                 {
                     MsgL2[i].Visible = Scroll_CK2.Checked;
                 }
