@@ -15,8 +15,8 @@ public partial class Form1 : Form
 		addGB.Controls.Clear();
 		DownCW_Bt.Click += DownLM730CP_Bt_Click;
 		addGB.Controls.Add(DownCW_Bt);
-		int num = 0;
-		int num2 = 0;
+		int columnOffset = 0;
+		int rowOffset = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			ComboBox comboBox = new ComboBox();
@@ -69,16 +69,16 @@ public partial class Form1 : Form
 				StringLookup.ol99ukmDA(1294),
 				StringLookup.ol99ukmDA(1312)
 			});
-			num2 = i * 30;
+			rowOffset = i * 30;
 			// Only the fifth list (i = 4) trips this: 20 + 120 = 140 > 130, so it moves to a
 			// second column at x = 350, y = 20, while lists 0 to 3 sit at x = 230, y = 20, 50, 80,
 			// 110.
-			if (20 + num2 > 130)
+			if (20 + rowOffset > 130)
 			{
-				num2 = 0;
-				num += 120;
+				rowOffset = 0;
+				columnOffset += 120;
 			}
-			comboBox.Location = new Point(230 + num, 20 + num2);
+			comboBox.Location = new Point(230 + columnOffset, 20 + rowOffset);
 			comboBox.Margin = new Padding(6);
 			comboBox.Name = StringLookup.ol99ukmDA(1328) + i;
 			comboBox.Size = new Size(100, 23);
