@@ -313,32 +313,28 @@ namespace VFD_Setup
                         else if (cbbase[3].SelectedIndex == 1) cmd[3][4] = 0xf4;
                         comport.SendData(cmd[3], false);
                         if (comport.ReadByte(1, 1000)[0] != 0xaa) throw new Exception("傳送資料無回傳無法設定!");
-                        string L4M = TX_Msg4_01.Text;
                         // Code page 1200 is UTF-16 little-endian, so each character is sent as 2
                         // bytes. The header, then the text, then the ESC '+' 0x1F marker are sent,
                         // and the marker must be answered with two 0xAA bytes.
-                        byte[] L4MB = Encoding.GetEncoding(1200).GetBytes(L4M);
+                        byte[] line1Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_01.Text);
                         cmd[5][5] = (byte)(Scroll4_CK1.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[5], false);
-                        comport.SendData(L4MB, false);
+                        comport.SendData(line1Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L3M = TX_Msg4_02.Text;
-                        byte[] L3MB = Encoding.GetEncoding(1200).GetBytes(L3M);
+                        byte[] line2Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_02.Text);
                         cmd[6][5] = (byte)(Scroll4_CK2.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[6], false);
-                        comport.SendData(L3MB, false);
+                        comport.SendData(line2Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L2M = TX_Msg4_03.Text;
-                        byte[] L2MB = Encoding.GetEncoding(1200).GetBytes(L2M);
+                        byte[] line3Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_03.Text);
                         cmd[7][5] = (byte)(Scroll4_CK3.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[7], false);
-                        comport.SendData(L2MB, false);
+                        comport.SendData(line3Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L1M = TX_Msg4_04.Text;
-                        byte[] L1MB = Encoding.GetEncoding(1200).GetBytes(L1M);
+                        byte[] line4Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_04.Text);
                         cmd[8][5] = (byte)(Scroll4_CK4.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[8], false);
-                        comport.SendData(L1MB, false);
+                        comport.SendData(line4Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         //send command "Reset" 
                         if ((RDmode || bDownload) && (checkBox01.Checked || checkBox02.Checked || checkBox03.Checked || checkBox05.Checked || checkBox08.Checked))
