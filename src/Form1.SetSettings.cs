@@ -190,8 +190,7 @@ namespace VFD_Setup
                         comport.SendData(ByteConverter.ToByteArray(stra.PadRight(256, '0')), false);
                         // This family sends no acknowledgement, so the code waits a fixed time
                         // instead: 3.5 s for model index 4 and 2 s for the rest.
-                        int senddelay = (Model_CB.SelectedIndex == 4) ? 3500 : 2000;
-                        Thread.Sleep(senddelay);
+                        Thread.Sleep((Model_CB.SelectedIndex == 4) ? 3500 : 2000);
                         break;
                     case 4: //LCM 
                         comport.SendData(CMD.SetSetting_LCM, false);
@@ -490,14 +489,12 @@ namespace VFD_Setup
                             setstandby13[6] = (byte)(standbytime13 < 256 ? 0 : (standbytime13 / 256));
                         }
                         if (!comport.Check_return(setstandby13, 0xaa, 1)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L1M13 = TX_Msg4_01.Text;
-                        byte[] L1MB13 = Encoding.GetEncoding(1200).GetBytes(L1M13);
+                        byte[] L1MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_01.Text);
                         cmd[5][5] = (byte)(Scroll4_CK1.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[5], false);
                         comport.SendData(L1MB13, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L2M13 = TX_Msg4_02.Text;
-                        byte[] L2MB13 = Encoding.GetEncoding(1200).GetBytes(L2M13);
+                        byte[] L2MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_02.Text);
                         cmd[6][5] = (byte)(Scroll4_CK2.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[6], false);
                         comport.SendData(L2MB13, false);
@@ -505,8 +502,7 @@ namespace VFD_Setup
                         // Lines 3 and 4 are sent only when the screen has at least that many rows.
                         if (iq >= 3)
                         {
-                            string L3M13 = TX_Msg4_03.Text;
-                            byte[] L3MB13 = Encoding.GetEncoding(1200).GetBytes(L3M13);
+                            byte[] L3MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_03.Text);
                             cmd[7][5] = (byte)(Scroll4_CK3.Checked ? 1 : 0);//是否滾動
                             comport.SendData(cmd[7], false);
                             comport.SendData(L3MB13, false);
@@ -514,8 +510,7 @@ namespace VFD_Setup
                         }
                         if (iq >= 4)
                         {
-                            string L4M13 = TX_Msg4_04.Text;
-                            byte[] L4MB13 = Encoding.GetEncoding(1200).GetBytes(L4M13);
+                            byte[] L4MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_04.Text);
                             cmd[8][5] = (byte)(Scroll4_CK4.Checked ? 1 : 0);//是否滾動
                             comport.SendData(cmd[8], false);
                             comport.SendData(L4MB13, false);
