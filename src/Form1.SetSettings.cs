@@ -30,7 +30,7 @@ namespace VFD_Setup
             CSerial comport = new CSerial();
             // Stays true only on full success. It gates the completion message in finally, so
             // every early exit must clear it.
-            bool bcb = true;
+            bool succeeded = true;
             try
             {
                 // Controls are disabled for the whole exchange, and DoEvents lets the form repaint
@@ -40,11 +40,11 @@ namespace VFD_Setup
                 string model = Model_CB.SelectedItem.ToString();
                 // CKBuad_Firmware sets Firmware_type, which chooses the protocol branch below. A
                 // result of -1 stops the run before anything is written.
-                if (CKBuad_Firmware(false) == -1) { MessageBox.Show("Firmware讀取失敗,無法設定!"); bcb = false; return; }
+                if (CKBuad_Firmware(false) == -1) { MessageBox.Show("Firmware讀取失敗,無法設定!"); succeeded = false; return; }
                 // The firmware check can change the selected model. The model captured before the
                 // check must still match, or settings meant for one model would be sent to
                 // another.
-                if (model != Model_CB.SelectedItem.ToString()) { MessageBox.Show("產品型號不一致,無法設定!"); bcb = false; return; }
+                if (model != Model_CB.SelectedItem.ToString()) { MessageBox.Show("產品型號不一致,無法設定!"); succeeded = false; return; }
                 // The port name is the text before the first space in the combo text. Text with no
                 // space makes Substring throw, and the catch block reports it as a failed setting.
                 string comno = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
@@ -464,9 +464,9 @@ namespace VFD_Setup
                         // The line count is the number between ':' and the first 'X' in the
                         // screen-mode text. For example, "A:4X20" gives 4. Text without ':' or 'X'
                         // makes this throw.
-                        int ieq = cbbase[1].SelectedItem.ToString().IndexOf(':') + 1;
-                        int jeq = cbbase[1].SelectedItem.ToString().ToUpper().IndexOf('X');
-                        int iq = Convert.ToInt32(cbbase[1].SelectedItem.ToString().Substring(ieq, jeq - ieq));
+                        int countStart = cbbase[1].SelectedItem.ToString().IndexOf(':') + 1;
+                        int countEnd = cbbase[1].SelectedItem.ToString().ToUpper().IndexOf('X');
+                        int lineCount = Convert.ToInt32(cbbase[1].SelectedItem.ToString().Substring(countStart, countEnd - countStart));
                         int[][] baseitem13 = { iBaudRateList, iScreenModeList, iInterCharList, iCodePageList, iCommandModeList };
                         cmd[0][4] = (byte)baseitem13[0][cbbase[0].SelectedIndex];
                         comport.SendData(cmd[0], false);
@@ -500,7 +500,7 @@ namespace VFD_Setup
                         comport.SendData(L2MB13, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         // Lines 3 and 4 are sent only when the screen has at least that many rows.
-                        if (iq >= 3)
+                        if (lineCount >= 3)
                         {
                             byte[] L3MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_03.Text);
                             cmd[7][5] = (byte)(Scroll4_CK3.Checked ? 1 : 0);//是否滾動
@@ -508,7 +508,7 @@ namespace VFD_Setup
                             comport.SendData(L3MB13, false);
                             if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         }
-                        if (iq >= 4)
+                        if (lineCount >= 4)
                         {
                             byte[] L4MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_04.Text);
                             cmd[8][5] = (byte)(Scroll4_CK4.Checked ? 1 : 0);//是否滾動
@@ -564,7 +564,7 @@ namespace VFD_Setup
                 // message is suppressed.
                 bError = true;
                 MessageBox.Show("設定失敗!");
-                bcb = false;
+                succeeded = false;
             }
             finally
             {
@@ -572,7 +572,7 @@ namespace VFD_Setup
                 AllEnabled(true);
                 // A null sender, as in a call from code, never shows the completion message. Type
                 // 0 also tells the user to reset the module.
-                if (sender != null & bcb) MessageBox.Show(Firmware_type == 0 ? "設定完成! 需重新Reset模組方可顯示!" : "設定完成!");
+                if (sender != null & succeeded) MessageBox.Show(Firmware_type == 0 ? "設定完成! 需重新Reset模組方可顯示!" : "設定完成!");
             }
         }
     }
