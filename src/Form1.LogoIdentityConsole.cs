@@ -83,12 +83,12 @@ namespace VFD_Setup
                 {
                     // The timing and type commands are filled in before the download but sent only
                     // after all images.
-                    byte[] tmp2 = CMD.SetLogo;
-                    byte[] tmp3 = CMD.SetMsgLogo;
-                    byte[] tmp5 = CMD.SetMsgLogoSec;
-                    tmp5[4] = (byte)SetupHelpers.ToInt(TX_Gsec.Text);//time to turn picture (0.1 sec)
-                    byte[] tmp4 = CMD.SetMsgType;
-                    tmp4[4] = (byte)(CK_MsgLogo.Checked ? 1 : 0);//message or logo display
+                    byte[] setLogo = CMD.SetLogo;
+                    byte[] setMsgLogo = CMD.SetMsgLogo;
+                    byte[] setMsgLogoSec = CMD.SetMsgLogoSec;
+                    setMsgLogoSec[4] = (byte)SetupHelpers.ToInt(TX_Gsec.Text);//time to turn picture (0.1 sec)
+                    byte[] setMsgType = CMD.SetMsgType;
+                    setMsgType[4] = (byte)(CK_MsgLogo.Checked ? 1 : 0);//message or logo display
                     for (int r = 0, sn = 0; r < LxB_G.Items.Count; r++)
                     {//Download to LED display
                         LxB_G.SelectedIndex = r;
@@ -100,10 +100,10 @@ namespace VFD_Setup
                         bObmap.Dispose();
                         Bt_LoadImage_Click(null, null);//preview image
                         GetBW2();//get BWcode
-                        // Both commands carry the same number. After the loop, tmp3 keeps the
+                        // Both commands carry the same number. After the loop, setMsgLogo keeps the
                         // number of the last image sent, and that is what gets written at the end.
-                        tmp3[6] = tmp2[4] = (byte)(sn + 1);//logo 1-4
-                        serial.SendData(tmp2, false);//stand by to get logo
+                        setMsgLogo[6] = setLogo[4] = (byte)(sn + 1);//logo 1-4
+                        serial.SendData(setLogo, false);//stand by to get logo
                         serial.ReadByte(1, 800);
                         for (int aj = 0; aj < 1280; aj += 256)
                         {
@@ -113,9 +113,9 @@ namespace VFD_Setup
                         }
                         sn++;
                     }
-                    if (!serial.Check_return(tmp3)) throw new Exception("Setting message fail");
-                    if (!serial.Check_return(tmp5)) throw new Exception("Setting message fail");
-                    if (!serial.Check_return(tmp4)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgLogo)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgLogoSec)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgType)) throw new Exception("Setting message fail");
                     if (bRestart) serial.SendData(CMD.ReStart, false);//restart
                 }
                 return true;
