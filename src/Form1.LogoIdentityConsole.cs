@@ -169,46 +169,43 @@ namespace VFD_Setup
         }//default ID
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool Down_advSet(string sSeting)
+        private bool Down_advSet(string identity)
         {//To write Vender ID&Product ID
             byte[][] cmdList = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName };
             CSerial serial = new CSerial();
             string tmpModel = Model_CB.SelectedItem.ToString();
             try
             {
-                string[] stmp = { "\t" };
                 // Slots are 0 VID, 1 PID, 2 description, 3 device name and 4 serial number.
-                string[] tmp = sSeting.Split(stmp, StringSplitOptions.None);
+                string[] fields = identity.Split(new[] { "\t" }, StringSplitOptions.None);
                 //open
                 string sCOM = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                 if (!serial.Open(sCOM, SetupHelpers.ToInt(Baudselect_CB.Text))) return false;
                 serial.ClearComPortBuff();
                 // Every field uses the same framing: leader, ASCII text and terminator, then one
                 // reply byte that must be 0xAA.
-                if (tmp[0].Length > 0)
+                if (fields[0].Length > 0)
                 {
                     serial.SendData(cmdList[0], false);//set leader
-                    byte[] tmp2 = Encoding.ASCII.GetBytes(tmp[0]);
-                    serial.SendData(tmp2, false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[0]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
                 }
-                if (tmp[1].Length > 0)
+                if (fields[1].Length > 0)
                 {
                     serial.SendData(cmdList[1], false);//set leader
-                    byte[] tmp2 = Encoding.ASCII.GetBytes(tmp[1]);
-                    serial.SendData(tmp2, false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[1]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
                 }
                 for (int i = 2; i < cmdList.Length; i++)
                 {//Driver,Ver and other
-                    if (tmp[i].Length > 0)
+                    if (fields[i].Length > 0)
                     {
                         serial.SendData(cmdList[i], false);
-                        serial.SendData(Encoding.ASCII.GetBytes(tmp[i]), false);
+                        serial.SendData(Encoding.ASCII.GetBytes(fields[i]), false);
                         serial.SendData("\0".ToByteArray(), false);//end
                         serial.CheckComPortBuffSize(1, 1000);
                         if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
@@ -220,7 +217,7 @@ namespace VFD_Setup
                 {//S/N
                     if (tmpModel == "VFD41R" || tmpModel == "VFD41RD") serial.SendData(CMD.SetSerial_R, false);//set leader
                     else serial.SendData(CMD.SetSerial, false);//set
-                    serial.SendData(Encoding.ASCII.GetBytes(tmp[4]), false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[4]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
