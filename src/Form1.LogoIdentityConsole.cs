@@ -239,22 +239,22 @@ namespace VFD_Setup
         }//To write Vender ID&Product ID
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ChangeModel(string swit)//Check and to change Model combobox
+        private void ChangeModel(string name)//Check and to change Model combobox
         {
             string now = Model_CB.SelectedItem.ToString();
-            if (swit == "" || swit == now) return;
+            if (name == "" || name == now) return;
             // Falls back from the given text to a recheck, then to the selected COM port text.
             // Nothing changes when all three come back empty or name the current model.
-            string sR = SetupHelpers.CheckDeviceModel(swit);
-            sR = sR == "" ? SetupHelpers.ReCheckDeviceModel(swit) : sR;
-            sR = sR == "" ? SetupHelpers.ReCheckDeviceModel(COMselect_CB.SelectedItem.ToString()) : sR;
-            if (sR == now) return;
-            if (sR.Length > 0) swit = sR;
+            string detected = SetupHelpers.CheckDeviceModel(name);
+            detected = detected == "" ? SetupHelpers.ReCheckDeviceModel(name) : detected;
+            detected = detected == "" ? SetupHelpers.ReCheckDeviceModel(COMselect_CB.SelectedItem.ToString()) : detected;
+            if (detected == now) return;
+            if (detected.Length > 0) name = detected;
             else return;
             // The first DevicesModel entry contained in the detected name wins, so a shorter name
             // listed before a longer one containing it is chosen instead. The index is used
             // directly as the Model_CB index.
-            for (int i = 0; i < DevicesModel.Length; i++) if (swit.Contains(DevicesModel[i])) { Model_CB.SelectedIndex = i; return; }
+            for (int i = 0; i < DevicesModel.Length; i++) if (name.Contains(DevicesModel[i])) { Model_CB.SelectedIndex = i; return; }
         }//Check and to change Model combobox
 
         [MethodImpl(MethodImplOptions.NoInlining)]
