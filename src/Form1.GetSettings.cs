@@ -37,8 +37,8 @@ namespace VFD_Setup
                 // The combo text starts with the port name followed by a space and a description,
                 // e.g. "COM3 (USB ...)" gives "COM3". Text with no space makes IndexOf return -1,
                 // and Substring then throws into the catch.
-                string SerialPort = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
-                serialPort1.Open(SerialPort, SetupHelpers.ToInt(Baudselect_CB.Text));
+                string portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                serialPort1.Open(portName, SetupHelpers.ToInt(Baudselect_CB.Text));
                 serialPort1.ClearComPortBuff();
                 // Type 0 gets CMD.Reset, and every other type gets the raw 1A 02 7D sequence. The
                 // 300 ms sleep after it gives the device time to settle before the first query.
@@ -126,19 +126,19 @@ namespace VFD_Setup
 
                         // The reply becomes a hex string with two characters per byte, so all
                         // offsets below count hex characters, not bytes.
-                        String s1 = BitConverter.ToString(msg).Replace("-", ""), s1tmep;
+                        String replyHex = BitConverter.ToString(msg).Replace("-", ""), lineText;
                         // The message body starts 4 hex characters (2 bytes) after the first "FF".
                         // When a later "FF" exists, the body length is its position minus iMsgL.
                         // Otherwise it is the whole string minus 6 characters.
-                        int e1 = (s1.LastIndexOf("FF") > 0) ? s1.LastIndexOf("FF") - iMsgL : s1.Length - 6;
+                        int bodyLength = (replyHex.LastIndexOf("FF") > 0) ? replyHex.LastIndexOf("FF") - iMsgL : replyHex.Length - 6;
                         // The message is padded to 160 hex characters, which is 80 bytes, so the
                         // text box always receives a full-width field.
-                        s1tmep = s1.Substring(s1.IndexOf("FF") + 4, e1).PadRight(160, '0');
+                        lineText = replyHex.Substring(replyHex.IndexOf("FF") + 4, bodyLength).PadRight(160, '0');
 
                         // With brev set, the hex is converted by Text2Unicode. Otherwise the box
                         // shows the raw hex.
-                        s1tmep = brev ? SetupHelpers.Text2Unicode(s1tmep) : s1tmep;
-                        Set_Boxs[10 + i].Text = s1tmep;
+                        lineText = brev ? SetupHelpers.Text2Unicode(lineText) : lineText;
+                        Set_Boxs[10 + i].Text = lineText;
                     }
                     // Calling the Leave handlers directly refreshes anything that depends on the
                     // two message boxes, since setting Text programmatically does not raise Leave.
