@@ -233,7 +233,6 @@ namespace VFD_Setup
                     if (Display_mode.Length != 0) Set_Lists[5].SelectedIndex = Display_mode[0];
 
                     //Get 4Lines Message
-                    int iMax = Set_Lists[1].Text.IndexOf(':') +1, Msg_Lint = Set_Lists[1].Text.ToUpper().IndexOf('X');
                     int iCMD_Len = 4;
                     byte[] CMD_Read = CMD.GetWelcomemessage1;
                     CheckBox[] checkboxy = { Scroll4_CK1, Scroll4_CK2, Scroll4_CK3, Scroll4_CK4, Scroll4_CK5, Scroll4_CK6, Scroll4_CK7, Scroll4_CK8 };
