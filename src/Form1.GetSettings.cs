@@ -714,22 +714,22 @@ namespace VFD_Setup
                 else LB_FW.Text = "Not Support Function";
 
                 //** Graphic Paramerts Setting
-                bool Bt_Graphic_flag = Bt_Graphic.Visible;
+                bool graphicWasShown = Bt_Graphic.Visible;
                 // The graphic tab is offered only for LD-300 from firmware 16270 (except 657300),
                 // LM-761 and LD-591.
-                bool Bt_Graphic_flag2 = (Model_CB.SelectedItem.ToString() == "LD-300" && iModelID >= 16270 && iModelID != 657300) || Model_CB.SelectedItem.ToString() == "LM-761" || Model_CB.SelectedItem.ToString() == "LD-591";
+                bool graphicSupported = (Model_CB.SelectedItem.ToString() == "LD-300" && iModelID >= 16270 && iModelID != 657300) || Model_CB.SelectedItem.ToString() == "LM-761" || Model_CB.SelectedItem.ToString() == "LD-591";
 
 
-                Bt_Graphic.Visible = Bt_Graphic_flag2;
-                bool Bt_TDGraphic_flag2 = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
+                Bt_Graphic.Visible = graphicSupported;
+                bool mediaSupported = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
                 BT_avd.Visible = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T" || Firmware_type == 13);
-                if (Bt_TDGraphic_flag2) { TP_TDGraphic_Init(); checkFileStatus(); }
+                if (mediaSupported) { TP_TDGraphic_Init(); checkFileStatus(); }
 
 
                 // If the graphic tab was showing and this device does not support it, the view
                 // switches back to the basic tab.
-                if (Bt_Graphic_flag && !Bt_Graphic_flag2) Bt_Basic_Click(Bt_Basic, null);
-                else if (Bt_Graphic_flag2)
+                if (graphicWasShown && !graphicSupported) Bt_Basic_Click(Bt_Basic, null);
+                else if (graphicSupported)
                 {
                     serialPort1.SendData(CMD.GetMsgType, false);//1A 55
                     byte[] RVal = serialPort1.TransferComplete(170, 999);
