@@ -128,7 +128,7 @@ namespace VFD_Setup
                 iComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
                 iComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
                 iComboBox.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-                iComboBox.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(102)))), ((int)(((byte)(153)))));
+                iComboBox.ForeColor = System.Drawing.Color.FromArgb(51, 102, 153);
                 iComboBox.FormattingEnabled = true;
                 iComboBox.Items.AddRange(new object[] {
                     "LM100",
@@ -173,9 +173,8 @@ namespace VFD_Setup
                 GB_LM730.Controls.Add(iComboBox);
             }
             #endregion
-            string pname = Process.GetCurrentProcess().MainModule.ModuleName;
             // A tilde in the running module's file name is what turns on RD mode.
-            RDmode = pname.Contains("~");
+            RDmode = Process.GetCurrentProcess().MainModule.ModuleName.Contains("~");
 
             MsgL1 = new TextBox[] {
                 MsgL1_01 ,  MsgL1_02 ,  MsgL1_03 ,  MsgL1_04 ,  MsgL1_05 ,  MsgL1_06 ,  MsgL1_07 ,  MsgL1_08 ,  MsgL1_09 ,  MsgL1_10,
@@ -354,8 +353,7 @@ namespace VFD_Setup
                         case 'P':
                             // A 'P' line pauses the batch on the UI thread for the number read
                             // from that line, taken as milliseconds by Thread.Sleep.
-                            int x = SetupHelpers.ToInt(CommandLines[i]);
-                            Thread.Sleep(x);
+                            Thread.Sleep(SetupHelpers.ToInt(CommandLines[i]));
                             break;
                     }
                 }
@@ -396,7 +394,6 @@ namespace VFD_Setup
             CK_Auto_C_F.Visible = DownCW_CK.Visible = Acp_TB.Visible = Bt_aSet.Visible = Bt_CMD.Visible = _RDmode;
 
             label11.Visible = Model_CB.Visible = label14.Visible = menuStrip1.Visible = _RDmode;
-            double[] d = new double[] { 1.667, 1.390, 1.340, 1.337 };
             Bt_GRead.Visible = CB_fix.Visible =
             KeyPreview = _RDmode;
             panel2.Visible = _RDmode;
