@@ -229,10 +229,10 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form1_DragDrop(object sender, DragEventArgs e)
         {
-            String[] f = (string[])e.Data.GetData(DataFormats.FileDrop);
-            for (int i = 0; i < f.Length; i++)
+            String[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            for (int i = 0; i < files.Length; i++)
             {
-                string name = f[i];
+                string name = files[i];
                 if (name.EndsWith(".bio") || name.EndsWith(".oxi"))//ISP檔或離線檔設定
                 {
                     // The ISP page is opened first so that the file path is shown in its textbox.
@@ -294,13 +294,13 @@ namespace VFD_Setup
         private void ButtonClick()
         {
             Control[] controlsToRemove = Controls.Find("myButton", true);
-            int j = 0;
+            int clickMeIndex = 0;
             for (int i = 0; i < controlsToRemove.Length; i++)
             {
                 if (controlsToRemove[i].Text == "Click Me")
                 {
                     controlsToRemove[i].Enabled = false;
-                    j = i;
+                    clickMeIndex = i;
                 }
             }
             try
@@ -363,9 +363,9 @@ namespace VFD_Setup
             catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally {
                 // The "Click Me" button is enabled again even when the batch fails; if none was
-                // found, j stays 0 and the inner catch absorbs an empty array.
+                // found, clickMeIndex stays 0 and the inner catch absorbs an empty array.
                 try {
-                    controlsToRemove[j].Enabled = true;
+                    controlsToRemove[clickMeIndex].Enabled = true;
                 }
                 catch { }
             }
