@@ -76,14 +76,14 @@ namespace VFD_Setup
                     TSMI_COM.DropDownItems.Add(TSMI_COM_TSS);
 
                     gTSMI_COM = new ToolStripMenuItem[rePortName.Length];
-                    string li;
+                    string portName;
                     for (int i = 0; i < rePortName.Length; i++)
                     {
                         if (rePortName[i].Length == 0) continue;
-                        li = rePortName[i].Substring(0, rePortName[i].IndexOf(' '));
+                        portName = rePortName[i].Substring(0, rePortName[i].IndexOf(' '));
                         gTSMI_COM[i] = new ToolStripMenuItem
                         {
-                            Name = StringTable.StringLookup.GetString(1634) + li,
+                            Name = StringTable.StringLookup.GetString(1634) + portName,
                             Text = rePortName[i]
                         };
                         gTSMI_COM[i].Click += tsmi_COMs_Clicked;
