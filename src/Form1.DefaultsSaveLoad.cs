@@ -77,11 +77,11 @@ namespace VFD_Setup
                     if (Firmware_type == 0)
                     {
                         sGC += sHeadA + "241128GU" + featModel;
-                        int iHZ = SetupHelpers.ToInt(textBox06.Text);
+                        int firmware = SetupHelpers.ToInt(textBox06.Text);
                         // The threshold compares the numeric value of textBox06, so text that
                         // SetupHelpers.ToInt cannot read gives whatever that helper returns and
                         // picks a branch from it.
-                        if (iHZ < 160070) sGC += "G100016UD503"; else sGC += "G100096UD503";
+                        if (firmware < 160070) sGC += "G100016UD503"; else sGC += "G100096UD503";
                         sGC += "PN-MCUSG";
                     }
                     else if (Firmware_type == 2)
@@ -113,9 +113,9 @@ namespace VFD_Setup
             if (type == 0) test2set(sMemo, sGC);
             else
             {
-                string[] split2 = sMemo.Split(new[] { "\r" }, StringSplitOptions.RemoveEmptyEntries);
-                var split0 = split2[0].Split(',');
-                SetMessage(split0[8] == "O", split0[9] == "O", split2[1], split2[2]);
+                string[] memoLines = sMemo.Split(new[] { "\r" }, StringSplitOptions.RemoveEmptyEntries);
+                var memoFields = memoLines[0].Split(',');
+                SetMessage(memoFields[8] == "O", memoFields[9] == "O", memoLines[1], memoLines[2]);
             }
 
         }
@@ -123,8 +123,7 @@ namespace VFD_Setup
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void textBox5_TextChanged(object sender, EventArgs e)
         {
-            var newModel = textBox05.Text;
-            ChangeModel(newModel);
+            ChangeModel(textBox05.Text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -190,9 +189,9 @@ namespace VFD_Setup
                     sw.WriteLine("RowB\t" + SetupHelpers.aInt2String(",", AdvancedSupportFlags) + "\t" + SetupHelpers.aInt2String(",", bAdvSet00));
                     if (Bt_Graphic.Visible)
                     {
-                        var lbc = "";
-                        for (int i = 0; i < LxB_G.Items.Count; i++) lbc = lbc + LxB_G.Items[i].ToString() + ",";
-                        sw.WriteLine("RowC\t" + (CK_MsgLogo.Checked ? "1" : "0") + "\t" + TX_Gsec.Text + "\t" + lbc);
+                        var logoNames = "";
+                        for (int i = 0; i < LxB_G.Items.Count; i++) logoNames = logoNames + LxB_G.Items[i].ToString() + ",";
+                        sw.WriteLine("RowC\t" + (CK_MsgLogo.Checked ? "1" : "0") + "\t" + TX_Gsec.Text + "\t" + logoNames);
                     }
                 }
                 // True for KH104T_AB, KH194T_AB, KH332I, KH336I, KH376I and KH400H.
