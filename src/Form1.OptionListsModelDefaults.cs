@@ -177,7 +177,7 @@ namespace VFD_Setup
             {
                 // Here values map to items by position, so this path assumes the combobox holds
                 // every split entry in reply order.
-                var readCurrentBaudID = RD[0];
+                var currentValue = RD[0];
                 //find value divide
                 {
                     int i2, t;
@@ -189,7 +189,7 @@ namespace VFD_Setup
                 }
                 //set current select item, unless the first reply byte already chose it above
                 for (int i2 = 0; i2 < iCBValue.Length && CB.SelectedIndex < 0; i2++)
-                    if (iCBValue[i2] == readCurrentBaudID)
+                    if (iCBValue[i2] == currentValue)
                     {
                         CB.SelectedIndex = i2;
                         break;
