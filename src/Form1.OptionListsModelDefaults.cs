@@ -433,7 +433,6 @@ namespace VFD_Setup
                 string[] sTarget4 = new string[] { "BAUD RATE", "CLEAR MODE", "INTERCHARACTER SET", "ANSI", "P9990", "STANDBY MODE" };
                 CK_MsgLogo.Checked = false;
                 // string data setting source.
-                bool Query;
                 bool[] bFind = new bool[cbList.Length];
                 // Each combobox takes the first item that contains the target text from set 1, and
                 // sets 2, 3 and 4 are tried in turn only when no match is found. A help list holds
@@ -493,8 +492,7 @@ namespace VFD_Setup
                     }
                 }
 
-                Query = Model_CB.SelectedItem.ToString() == "LM780CP";
-                if (Query)
+                if (Model_CB.SelectedItem.ToString() == "LM780CP")
                 {
                     SetMessage(false, false, false, false, "FULU", "START NOW !", "For explanation", "PLEASE WAIT");
                 }
