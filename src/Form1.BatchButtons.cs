@@ -10,12 +10,12 @@ namespace VFD_Setup
         /// Forwards the click to ButtonClick; the sender and event arguments are dropped.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleButtonClick(object b, EventArgs c) { this.ButtonClick(); }
+        private void HandleButtonClick(object sender, EventArgs e) { this.ButtonClick(); }
 
         /// <summary>
         /// Forwards the click to ButtonClick2; the sender and event arguments are dropped.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleButtonClick2(object b, EventArgs c) { this.ButtonClick2(); }
+        private void HandleButtonClick2(object sender, EventArgs e) { this.ButtonClick2(); }
     }
 }
