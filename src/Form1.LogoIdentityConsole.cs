@@ -139,19 +139,19 @@ namespace VFD_Setup
             // Builds "VID\tPID\tdescription\tname\tserial\t". An unchecked field leaves an empty
             // slot, which Down_advSet skips. VID and PID keep only their last four characters, so
             // "0x0B4D" becomes "0B4D", and shorter text fails the write as a refused one does.
-            string stmp = string.Empty;
+            string identity = string.Empty;
             try
             {
                 //vender ID
-                stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
+                identity += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
                 //PID
-                stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
+                identity += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
                 for (int i = 2; i < ckb.Length; i++)
                 {//vender driver-version-description-DeviceName-SerialNumber
-                    if (ckb[i].Checked) stmp += txtb[i].Text;
-                    stmp += "\t";
+                    if (ckb[i].Checked) identity += txtb[i].Text;
+                    identity += "\t";
                 }
-                if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
+                if (!Down_advSet(identity) && RDmode) MessageBox.Show("Fail");
             }
             catch { if (RDmode) MessageBox.Show("Fail"); }
             finally { AllEnabled(true); }
