@@ -288,17 +288,17 @@ namespace VFD_Setup
                     if (!CK_TEXTmode.Checked)
                     {//Byte String
                         // For example, "1b, 40" becomes "1B40" and is shown back as "1B 40".
-                        string tmp = TX_CMD.Text.ToUpper().Replace("＋", "").Replace(",", "").Replace(" ", "");
-                        for (int i = 0; i < tmp.Length; i++)
-                            if (!(Uri.IsHexDigit(tmp[i]) | tmp[i] == ' '))
+                        string hex = TX_CMD.Text.ToUpper().Replace("＋", "").Replace(",", "").Replace(" ", "");
+                        for (int i = 0; i < hex.Length; i++)
+                            if (!(Uri.IsHexDigit(hex[i]) | hex[i] == ' '))
                             {
-                                tmp = tmp.Substring(0, i) + tmp.Substring(i + 1);
+                                hex = hex.Substring(0, i) + hex.Substring(i + 1);
                                 i--;
                             }
                         // Fewer than two hex digits sends nothing, and break leaves the loop even
                         // in repeat mode.
-                        if (tmp.Length < 2) { TX_CMD.Text = tmp; break; }
-                        byte[] bdata = tmp.ToByteArray();
+                        if (hex.Length < 2) { TX_CMD.Text = hex; break; }
+                        byte[] bdata = hex.ToByteArray();
                         TX_CMD.Text = BitConverter.ToString(bdata).Replace("-", " ");//Align Byte String
                         //record
                         Record_TX.AppendText("CMD:" + TX_CMD.Text + "\r\n");
