@@ -528,7 +528,7 @@ namespace VFD_Setup
                         serialPort1.SendData(scmd, false);
                         // Each line is a 256-byte block read with an 800 ms timeout. It is decoded
                         // as UTF-16 big-endian with the padding nulls removed.
-                        byte[] sget = serialPort1.ReadByte(256, 800, 0);
+                        byte[] sget = serialPort1.ReadByte(256, 800, RT.NONE);
                         if (sget.Length < 1) break;
                         textboxy[i].Text = Encoding.BigEndianUnicode.GetString(sget).Replace("\0", "");
                     }
