@@ -49,9 +49,9 @@ namespace VFD_Setup
                         if (!File.Exists(filename)) continue;
                         // Copying into oBitmap and then disposing the file-based bitmap releases
                         // the lock GDI+ holds on the source file.
-                        Bitmap bObmap = new Bitmap(filename);
-                        oBitmap = new Bitmap(bObmap);//set image
-                        bObmap.Dispose();
+                        Bitmap fileBitmap = new Bitmap(filename);
+                        oBitmap = new Bitmap(fileBitmap);//set image
+                        fileBitmap.Dispose();
                         Bt_LoadImage_Click(null, null);//preview image
                         GetBW2();//get BWcode
                         serial.SendData(new byte[] { (byte)(sn + 1) }, false);//page 1-4
@@ -95,9 +95,9 @@ namespace VFD_Setup
                         Application.DoEvents();
                         string filename = Path.Combine(Application.StartupPath, "tmp", LxB_G.SelectedItem.ToString() + ".bmp");
                         if (!File.Exists(filename)) continue;
-                        Bitmap bObmap = new Bitmap(filename);
-                        oBitmap = new Bitmap(bObmap);//set image
-                        bObmap.Dispose();
+                        Bitmap fileBitmap = new Bitmap(filename);
+                        oBitmap = new Bitmap(fileBitmap);//set image
+                        fileBitmap.Dispose();
                         Bt_LoadImage_Click(null, null);//preview image
                         GetBW2();//get BWcode
                         // Both commands carry the same number. After the loop, setMsgLogo keeps the
