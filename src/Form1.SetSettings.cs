@@ -266,9 +266,7 @@ namespace VFD_Setup
                         for (int i = 0; i < 4; i++)
                         {
                             setmsg[4] = (byte)(i + 1);
-                            string L4data = string.Empty; string txt = string.Empty;
-                            txt = L4text[i].Text;
-                            L4data = BitConverter.ToString(Encoding.GetEncoding(CodePage).GetBytes(txt)).Replace("-", "");
+                            string L4data = BitConverter.ToString(Encoding.GetEncoding(CodePage).GetBytes(L4text[i].Text)).Replace("-", "");
                             ckscroll[0] = (byte)(L4scroll[i].Checked ? 1 : 0);
                             comport.SendData(ByteConverter.ToByteArray("\x1b+\x1f"), false);
                             if (!comport.Check_return(setmsg, 0xaa, 1)) throw new Exception("傳送資料無回傳無法設定!");
