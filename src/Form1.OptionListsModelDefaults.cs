@@ -133,8 +133,8 @@ namespace VFD_Setup
             #region LCM-9899URL use new value pattern
             if ((Firmware_type == 9 || Firmware_type == 10) && CMD_S[3] == 0x01)
             {
-                var hex = new int[separatorVar.Length];
-                hex[0] = (separatorVar.Length > 1 ? RD[1] : RD[0]);
+                var values = new int[separatorVar.Length];
+                values[0] = (separatorVar.Length > 1 ? RD[1] : RD[0]);
                 // RD[0] is compared against the parsed values to decide which item starts
                 // selected.
                 var readCurrentBaudID = RD[0];
@@ -142,12 +142,12 @@ namespace VFD_Setup
                 {
                     int i2, t;
                     // Each 0x0A in the reply is taken to be followed by that item's value byte, so
-                    // hex[t] is the byte after the t-th line feed. The pre-increment skips that
+                    // values[t] is the byte after the t-th line feed. The pre-increment skips that
                     // byte so it is not itself tested as a separator, and t stops at the item
                     // count even if the reply holds more line feeds.
-                    for (i2 = 0, t = 1; i2 < RD.Length && t < hex.Length; i2++)
+                    for (i2 = 0, t = 1; i2 < RD.Length && t < values.Length; i2++)
                         if (i2 != 0 && RD[i2] == (char)0x0a)
-                            hex[t++] = RD[++i2];
+                            values[t++] = RD[++i2];
                 }
 
                 // For firmware types 9 and 10 the combobox may hold fewer items than the reply,
@@ -155,11 +155,11 @@ namespace VFD_Setup
                 // rather than by position.
                 for (int CB_Look = 0; CB_Look < CB.Items.Count; CB_Look++)
                 {
-                    for (int serial_Look = 0; serial_Look < hex.Length; serial_Look++)
+                    for (int serial_Look = 0; serial_Look < values.Length; serial_Look++)
                     {
                         if (CB.Items[CB_Look].ToString() == separatorVar[serial_Look].ToString())
                         {
-                            iCBValue[CB_Look] = hex[serial_Look];
+                            iCBValue[CB_Look] = values[serial_Look];
                             break;
                         }
                     }
