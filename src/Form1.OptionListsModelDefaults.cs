@@ -146,7 +146,7 @@ namespace VFD_Setup
                     // byte so it is not itself tested as a separator, and t stops at the item
                     // count even if the reply holds more line feeds.
                     for (i2 = 0, t = 1; i2 < RD.Length && t < values.Length; i2++)
-                        if (i2 != 0 && RD[i2] == (char)0x0a)
+                        if (i2 != 0 && RD[i2] == 0x0a)
                             values[t++] = RD[++i2];
                 }
 
@@ -184,7 +184,7 @@ namespace VFD_Setup
                     // Same layout as above: the value for item t is the byte after the t-th 0x0A,
                     // starting the scan past byte 0, which holds the current value.
                     for (i2 = 0, t = 1; i2 < RD.Length && t < iCBValue.Length; i2++)
-                        if (i2 != 0 && RD[i2] == (char)0x0a)
+                        if (i2 != 0 && RD[i2] == 0x0a)
                             iCBValue[t++] = RD[++i2];
                 }
                 //set current select item, unless the first reply byte already chose it above
