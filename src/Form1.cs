@@ -293,13 +293,13 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ButtonClick()
         {
-            Control[] controlsToRemove = Controls.Find("myButton", true);
+            Control[] batchButtons = Controls.Find("myButton", true);
             int clickMeIndex = 0;
-            for (int i = 0; i < controlsToRemove.Length; i++)
+            for (int i = 0; i < batchButtons.Length; i++)
             {
-                if (controlsToRemove[i].Text == "Click Me")
+                if (batchButtons[i].Text == "Click Me")
                 {
-                    controlsToRemove[i].Enabled = false;
+                    batchButtons[i].Enabled = false;
                     clickMeIndex = i;
                 }
             }
@@ -365,7 +365,7 @@ namespace VFD_Setup
                 // The "Click Me" button is enabled again even when the batch fails; if none was
                 // found, clickMeIndex stays 0 and the inner catch absorbs an empty array.
                 try {
-                    controlsToRemove[clickMeIndex].Enabled = true;
+                    batchButtons[clickMeIndex].Enabled = true;
                 }
                 catch { }
             }
