@@ -414,7 +414,7 @@ namespace VFD_Setup
             try
             {
                 AllEnabled(false);
-                string[] fo = { "", "", "", "", "" };
+                string[] fontFiles = { "", "", "", "", "" };
                 bool bFolderExists = Directory.Exists(Application.StartupPath + "\\ASC");
                 // & binds tighter than ||, so the picker opens when auto mode is off and an ASC
                 // folder exists, or whenever the program folder holds any .asc file; otherwise the
@@ -430,7 +430,7 @@ namespace VFD_Setup
                     // which re-enables the controls without a failure message.
                     if (of.FileName.Length > 0)
                     {
-                        fo[0] = of.FileName;
+                        fontFiles[0] = of.FileName;
                         string sFolder = of.FileName.Substring(0, of.FileName.LastIndexOf(of.SafeFileName));
                         string[] files = Directory.GetFiles(sFolder, "*.asc");//All files 
                     }
@@ -440,7 +440,7 @@ namespace VFD_Setup
                 double sbar = 0;
                 // 108 blocks are sent for a chosen file and 62 for the built-in font. For a file,
                 // sendnum is recounted below.
-                int Num_object = fo[0].Length > 0 ? 108 : 62;
+                int Num_object = fontFiles[0].Length > 0 ? 108 : 62;
                 FUprogressBar.Maximum = DownCW_CK.Checked ? Num_object : 768 + Num_object;
                 FUprogressBar.Minimum = FUprogressBar.Value = 0;
                 byte[] cmd = { 0x1C, 0xBD, 0xF1 }, aCK = { 0xAA };
@@ -451,13 +451,13 @@ namespace VFD_Setup
                 sendnum = Num_object;
                 cmd = new byte[] { 0x1D, 0x49, 0xE0, 0x00 };
                 sStatus = "Initial";
-                bFont = fo[0].Length > 0 ? File.ReadAllBytes(fo[0]) : Properties.Resources.Codepage_107;
+                bFont = fontFiles[0].Length > 0 ? File.ReadAllBytes(fontFiles[0]) : Properties.Resources.Codepage_107;
                 serial.Open(sCOM, SetupHelpers.ToInt(Baudselect_CB.Text));
                 serial.Close();
                 // The upload always runs at 115200 baud, whatever speed is selected.
                 serial.Open(sCOM, 115200);
                 serial.SendData(cmd, false);
-                if (fo[0].Length > 0)
+                if (fontFiles[0].Length > 0)
                 {
                     sendnum = 0;
                     // Counts blocks in pairs from the start and stops at the first pair whose
