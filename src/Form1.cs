@@ -128,7 +128,7 @@ namespace VFD_Setup
                 iComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
                 iComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
                 iComboBox.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-                iComboBox.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(102)))), ((int)(((byte)(153)))));
+                iComboBox.ForeColor = System.Drawing.Color.FromArgb(51, 102, 153);
                 iComboBox.FormattingEnabled = true;
                 iComboBox.Items.AddRange(new object[] {
                     "LM100",
@@ -173,9 +173,8 @@ namespace VFD_Setup
                 GB_LM730.Controls.Add(iComboBox);
             }
             #endregion
-            string pname = Process.GetCurrentProcess().MainModule.ModuleName;
             // A tilde in the running module's file name is what turns on RD mode.
-            RDmode = pname.Contains("~");
+            RDmode = Process.GetCurrentProcess().MainModule.ModuleName.Contains("~");
 
             MsgL1 = new TextBox[] {
                 MsgL1_01 ,  MsgL1_02 ,  MsgL1_03 ,  MsgL1_04 ,  MsgL1_05 ,  MsgL1_06 ,  MsgL1_07 ,  MsgL1_08 ,  MsgL1_09 ,  MsgL1_10,
@@ -230,10 +229,10 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Form1_DragDrop(object sender, DragEventArgs e)
         {
-            String[] f = (string[])e.Data.GetData(DataFormats.FileDrop);
-            for (int i = 0; i < f.Length; i++)
+            String[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            for (int i = 0; i < files.Length; i++)
             {
-                string name = f[i];
+                string name = files[i];
                 if (name.EndsWith(".bio") || name.EndsWith(".oxi"))//ISP檔或離線檔設定
                 {
                     // The ISP page is opened first so that the file path is shown in its textbox.
@@ -294,14 +293,14 @@ namespace VFD_Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ButtonClick()
         {
-            Control[] controlsToRemove = Controls.Find("myButton", true);
-            int j = 0;
-            for (int i = 0; i < controlsToRemove.Length; i++)
+            Control[] batchButtons = Controls.Find("myButton", true);
+            int clickMeIndex = 0;
+            for (int i = 0; i < batchButtons.Length; i++)
             {
-                if (controlsToRemove[i].Text == "Click Me")
+                if (batchButtons[i].Text == "Click Me")
                 {
-                    controlsToRemove[i].Enabled = false;
-                    j = i;
+                    batchButtons[i].Enabled = false;
+                    clickMeIndex = i;
                 }
             }
             try
@@ -354,8 +353,7 @@ namespace VFD_Setup
                         case 'P':
                             // A 'P' line pauses the batch on the UI thread for the number read
                             // from that line, taken as milliseconds by Thread.Sleep.
-                            int x = SetupHelpers.ToInt(CommandLines[i]);
-                            Thread.Sleep(x);
+                            Thread.Sleep(SetupHelpers.ToInt(CommandLines[i]));
                             break;
                     }
                 }
@@ -365,9 +363,9 @@ namespace VFD_Setup
             catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally {
                 // The "Click Me" button is enabled again even when the batch fails; if none was
-                // found, j stays 0 and the inner catch absorbs an empty array.
+                // found, clickMeIndex stays 0 and the inner catch absorbs an empty array.
                 try {
-                    controlsToRemove[j].Enabled = true;
+                    batchButtons[clickMeIndex].Enabled = true;
                 }
                 catch { }
             }
@@ -396,7 +394,6 @@ namespace VFD_Setup
             CK_Auto_C_F.Visible = DownCW_CK.Visible = Acp_TB.Visible = Bt_aSet.Visible = Bt_CMD.Visible = _RDmode;
 
             label11.Visible = Model_CB.Visible = label14.Visible = menuStrip1.Visible = _RDmode;
-            double[] d = new double[] { 1.667, 1.390, 1.340, 1.337 };
             Bt_GRead.Visible = CB_fix.Visible =
             KeyPreview = _RDmode;
             panel2.Visible = _RDmode;

@@ -133,8 +133,8 @@ namespace VFD_Setup
             #region LCM-9899URL use new value pattern
             if ((Firmware_type == 9 || Firmware_type == 10) && CMD_S[3] == 0x01)
             {
-                var hex = new int[separatorVar.Length];
-                hex[0] = (separatorVar.Length > 1 ? RD[1] : RD[0]);
+                var values = new int[separatorVar.Length];
+                values[0] = (separatorVar.Length > 1 ? RD[1] : RD[0]);
                 // RD[0] is compared against the parsed values to decide which item starts
                 // selected.
                 var readCurrentBaudID = RD[0];
@@ -142,12 +142,12 @@ namespace VFD_Setup
                 {
                     int i2, t;
                     // Each 0x0A in the reply is taken to be followed by that item's value byte, so
-                    // hex[t] is the byte after the t-th line feed. The pre-increment skips that
+                    // values[t] is the byte after the t-th line feed. The pre-increment skips that
                     // byte so it is not itself tested as a separator, and t stops at the item
                     // count even if the reply holds more line feeds.
-                    for (i2 = 0, t = 1; i2 < RD.Length && t < hex.Length; i2++)
-                        if (i2 != 0 && RD[i2] == (char)0x0a)
-                            hex[t++] = RD[++i2];
+                    for (i2 = 0, t = 1; i2 < RD.Length && t < values.Length; i2++)
+                        if (i2 != 0 && RD[i2] == 0x0a)
+                            values[t++] = RD[++i2];
                 }
 
                 // For firmware types 9 and 10 the combobox may hold fewer items than the reply,
@@ -155,11 +155,11 @@ namespace VFD_Setup
                 // rather than by position.
                 for (int CB_Look = 0; CB_Look < CB.Items.Count; CB_Look++)
                 {
-                    for (int serial_Look = 0; serial_Look < hex.Length; serial_Look++)
+                    for (int serial_Look = 0; serial_Look < values.Length; serial_Look++)
                     {
                         if (CB.Items[CB_Look].ToString() == separatorVar[serial_Look].ToString())
                         {
-                            iCBValue[CB_Look] = hex[serial_Look];
+                            iCBValue[CB_Look] = values[serial_Look];
                             break;
                         }
                     }
@@ -177,19 +177,19 @@ namespace VFD_Setup
             {
                 // Here values map to items by position, so this path assumes the combobox holds
                 // every split entry in reply order.
-                var readCurrentBaudID = RD[0];
+                var currentValue = RD[0];
                 //find value divide
                 {
                     int i2, t;
                     // Same layout as above: the value for item t is the byte after the t-th 0x0A,
                     // starting the scan past byte 0, which holds the current value.
                     for (i2 = 0, t = 1; i2 < RD.Length && t < iCBValue.Length; i2++)
-                        if (i2 != 0 && RD[i2] == (char)0x0a)
+                        if (i2 != 0 && RD[i2] == 0x0a)
                             iCBValue[t++] = RD[++i2];
                 }
                 //set current select item, unless the first reply byte already chose it above
                 for (int i2 = 0; i2 < iCBValue.Length && CB.SelectedIndex < 0; i2++)
-                    if (iCBValue[i2] == readCurrentBaudID)
+                    if (iCBValue[i2] == currentValue)
                     {
                         CB.SelectedIndex = i2;
                         break;
@@ -433,7 +433,6 @@ namespace VFD_Setup
                 string[] sTarget4 = new string[] { "BAUD RATE", "CLEAR MODE", "INTERCHARACTER SET", "ANSI", "P9990", "STANDBY MODE" };
                 CK_MsgLogo.Checked = false;
                 // string data setting source.
-                bool Query;
                 bool[] bFind = new bool[cbList.Length];
                 // Each combobox takes the first item that contains the target text from set 1, and
                 // sets 2, 3 and 4 are tried in turn only when no match is found. A help list holds
@@ -493,8 +492,7 @@ namespace VFD_Setup
                     }
                 }
 
-                Query = Model_CB.SelectedItem.ToString() == "LM780CP";
-                if (Query)
+                if (Model_CB.SelectedItem.ToString() == "LM780CP")
                 {
                     SetMessage(false, false, false, false, "FULU", "START NOW !", "For explanation", "PLEASE WAIT");
                 }

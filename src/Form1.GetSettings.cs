@@ -37,8 +37,8 @@ namespace VFD_Setup
                 // The combo text starts with the port name followed by a space and a description,
                 // e.g. "COM3 (USB ...)" gives "COM3". Text with no space makes IndexOf return -1,
                 // and Substring then throws into the catch.
-                string SerialPort = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
-                serialPort1.Open(SerialPort, SetupHelpers.ToInt(Baudselect_CB.Text));
+                string portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+                serialPort1.Open(portName, SetupHelpers.ToInt(Baudselect_CB.Text));
                 serialPort1.ClearComPortBuff();
                 // Type 0 gets CMD.Reset, and every other type gets the raw 1A 02 7D sequence. The
                 // 300 ms sleep after it gives the device time to settle before the first query.
@@ -126,19 +126,19 @@ namespace VFD_Setup
 
                         // The reply becomes a hex string with two characters per byte, so all
                         // offsets below count hex characters, not bytes.
-                        String s1 = BitConverter.ToString(msg).Replace("-", ""), s1tmep;
+                        String replyHex = BitConverter.ToString(msg).Replace("-", ""), lineText;
                         // The message body starts 4 hex characters (2 bytes) after the first "FF".
                         // When a later "FF" exists, the body length is its position minus iMsgL.
                         // Otherwise it is the whole string minus 6 characters.
-                        int e1 = (s1.LastIndexOf("FF") > 0) ? s1.LastIndexOf("FF") - iMsgL : s1.Length - 6;
+                        int bodyLength = (replyHex.LastIndexOf("FF") > 0) ? replyHex.LastIndexOf("FF") - iMsgL : replyHex.Length - 6;
                         // The message is padded to 160 hex characters, which is 80 bytes, so the
                         // text box always receives a full-width field.
-                        s1tmep = s1.Substring(s1.IndexOf("FF") + 4, e1).PadRight(160, '0');
+                        lineText = replyHex.Substring(replyHex.IndexOf("FF") + 4, bodyLength).PadRight(160, '0');
 
                         // With brev set, the hex is converted by Text2Unicode. Otherwise the box
                         // shows the raw hex.
-                        s1tmep = brev ? SetupHelpers.Text2Unicode(s1tmep) : s1tmep;
-                        Set_Boxs[10 + i].Text = s1tmep;
+                        lineText = brev ? SetupHelpers.Text2Unicode(lineText) : lineText;
+                        Set_Boxs[10 + i].Text = lineText;
                     }
                     // Calling the Leave handlers directly refreshes anything that depends on the
                     // two message boxes, since setting Text programmatically does not raise Leave.
@@ -233,7 +233,6 @@ namespace VFD_Setup
                     if (Display_mode.Length != 0) Set_Lists[5].SelectedIndex = Display_mode[0];
 
                     //Get 4Lines Message
-                    int iMax = Set_Lists[1].Text.IndexOf(':') +1, Msg_Lint = Set_Lists[1].Text.ToUpper().IndexOf('X');
                     int iCMD_Len = 4;
                     byte[] CMD_Read = CMD.GetWelcomemessage1;
                     CheckBox[] checkboxy = { Scroll4_CK1, Scroll4_CK2, Scroll4_CK3, Scroll4_CK4, Scroll4_CK5, Scroll4_CK6, Scroll4_CK7, Scroll4_CK8 };
@@ -529,7 +528,7 @@ namespace VFD_Setup
                         serialPort1.SendData(scmd, false);
                         // Each line is a 256-byte block read with an 800 ms timeout. It is decoded
                         // as UTF-16 big-endian with the padding nulls removed.
-                        byte[] sget = serialPort1.ReadByte(256, 800, 0);
+                        byte[] sget = serialPort1.ReadByte(256, 800, RT.NONE);
                         if (sget.Length < 1) break;
                         textboxy[i].Text = Encoding.BigEndianUnicode.GetString(sget).Replace("\0", "");
                     }
@@ -715,22 +714,22 @@ namespace VFD_Setup
                 else LB_FW.Text = "Not Support Function";
 
                 //** Graphic Paramerts Setting
-                bool Bt_Graphic_flag = Bt_Graphic.Visible;
+                bool graphicWasShown = Bt_Graphic.Visible;
                 // The graphic tab is offered only for LD-300 from firmware 16270 (except 657300),
                 // LM-761 and LD-591.
-                bool Bt_Graphic_flag2 = (Model_CB.SelectedItem.ToString() == "LD-300" && iModelID >= 16270 && iModelID != 657300) || Model_CB.SelectedItem.ToString() == "LM-761" || Model_CB.SelectedItem.ToString() == "LD-591";
+                bool graphicSupported = (Model_CB.SelectedItem.ToString() == "LD-300" && iModelID >= 16270 && iModelID != 657300) || Model_CB.SelectedItem.ToString() == "LM-761" || Model_CB.SelectedItem.ToString() == "LD-591";
 
 
-                Bt_Graphic.Visible = Bt_Graphic_flag2;
-                bool Bt_TDGraphic_flag2 = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
+                Bt_Graphic.Visible = graphicSupported;
+                bool mediaSupported = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T");
                 BT_avd.Visible = (Model_CB.SelectedItem.ToString() == "LD-591" || Model_CB.SelectedItem.ToString() == "LD-591T" || Firmware_type == 13);
-                if (Bt_TDGraphic_flag2) { TP_TDGraphic_Init(); checkFileStatus(); }
+                if (mediaSupported) { TP_TDGraphic_Init(); checkFileStatus(); }
 
 
                 // If the graphic tab was showing and this device does not support it, the view
                 // switches back to the basic tab.
-                if (Bt_Graphic_flag && !Bt_Graphic_flag2) Bt_Basic_Click(Bt_Basic, null);
-                else if (Bt_Graphic_flag2)
+                if (graphicWasShown && !graphicSupported) Bt_Basic_Click(Bt_Basic, null);
+                else if (graphicSupported)
                 {
                     serialPort1.SendData(CMD.GetMsgType, false);//1A 55
                     byte[] RVal = serialPort1.TransferComplete(170, 999);

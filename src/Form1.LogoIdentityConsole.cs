@@ -49,9 +49,9 @@ namespace VFD_Setup
                         if (!File.Exists(filename)) continue;
                         // Copying into oBitmap and then disposing the file-based bitmap releases
                         // the lock GDI+ holds on the source file.
-                        Bitmap bObmap = new Bitmap(filename);
-                        oBitmap = new Bitmap(bObmap);//set image
-                        bObmap.Dispose();
+                        Bitmap fileBitmap = new Bitmap(filename);
+                        oBitmap = new Bitmap(fileBitmap);//set image
+                        fileBitmap.Dispose();
                         Bt_LoadImage_Click(null, null);//preview image
                         GetBW2();//get BWcode
                         serial.SendData(new byte[] { (byte)(sn + 1) }, false);//page 1-4
@@ -83,27 +83,27 @@ namespace VFD_Setup
                 {
                     // The timing and type commands are filled in before the download but sent only
                     // after all images.
-                    byte[] tmp2 = CMD.SetLogo;
-                    byte[] tmp3 = CMD.SetMsgLogo;
-                    byte[] tmp5 = CMD.SetMsgLogoSec;
-                    tmp5[4] = (byte)SetupHelpers.ToInt(TX_Gsec.Text);//time to turn picture (0.1 sec)
-                    byte[] tmp4 = CMD.SetMsgType;
-                    tmp4[4] = (byte)(CK_MsgLogo.Checked ? 1 : 0);//message or logo display
+                    byte[] setLogo = CMD.SetLogo;
+                    byte[] setMsgLogo = CMD.SetMsgLogo;
+                    byte[] setMsgLogoSec = CMD.SetMsgLogoSec;
+                    setMsgLogoSec[4] = (byte)SetupHelpers.ToInt(TX_Gsec.Text);//time to turn picture (0.1 sec)
+                    byte[] setMsgType = CMD.SetMsgType;
+                    setMsgType[4] = (byte)(CK_MsgLogo.Checked ? 1 : 0);//message or logo display
                     for (int r = 0, sn = 0; r < LxB_G.Items.Count; r++)
                     {//Download to LED display
                         LxB_G.SelectedIndex = r;
                         Application.DoEvents();
                         string filename = Path.Combine(Application.StartupPath, "tmp", LxB_G.SelectedItem.ToString() + ".bmp");
                         if (!File.Exists(filename)) continue;
-                        Bitmap bObmap = new Bitmap(filename);
-                        oBitmap = new Bitmap(bObmap);//set image
-                        bObmap.Dispose();
+                        Bitmap fileBitmap = new Bitmap(filename);
+                        oBitmap = new Bitmap(fileBitmap);//set image
+                        fileBitmap.Dispose();
                         Bt_LoadImage_Click(null, null);//preview image
                         GetBW2();//get BWcode
-                        // Both commands carry the same number. After the loop, tmp3 keeps the
+                        // Both commands carry the same number. After the loop, setMsgLogo keeps the
                         // number of the last image sent, and that is what gets written at the end.
-                        tmp3[6] = tmp2[4] = (byte)(sn + 1);//logo 1-4
-                        serial.SendData(tmp2, false);//stand by to get logo
+                        setMsgLogo[6] = setLogo[4] = (byte)(sn + 1);//logo 1-4
+                        serial.SendData(setLogo, false);//stand by to get logo
                         serial.ReadByte(1, 800);
                         for (int aj = 0; aj < 1280; aj += 256)
                         {
@@ -113,9 +113,9 @@ namespace VFD_Setup
                         }
                         sn++;
                     }
-                    if (!serial.Check_return(tmp3)) throw new Exception("Setting message fail");
-                    if (!serial.Check_return(tmp5)) throw new Exception("Setting message fail");
-                    if (!serial.Check_return(tmp4)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgLogo)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgLogoSec)) throw new Exception("Setting message fail");
+                    if (!serial.Check_return(setMsgType)) throw new Exception("Setting message fail");
                     if (bRestart) serial.SendData(CMD.ReStart, false);//restart
                 }
                 return true;
@@ -139,19 +139,19 @@ namespace VFD_Setup
             // Builds "VID\tPID\tdescription\tname\tserial\t". An unchecked field leaves an empty
             // slot, which Down_advSet skips. VID and PID keep only their last four characters, so
             // "0x0B4D" becomes "0B4D", and shorter text fails the write as a refused one does.
-            string stmp = string.Empty;
+            string identity = string.Empty;
             try
             {
                 //vender ID
-                stmp += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
+                identity += (checkBox01.Checked ? textBox01.Text.Substring(textBox01.Text.Length - 4) : "") + "\t";
                 //PID
-                stmp += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
+                identity += (checkBox02.Checked ? textBox02.Text.Substring(textBox02.Text.Length - 4) : "") + "\t";
                 for (int i = 2; i < ckb.Length; i++)
                 {//vender driver-version-description-DeviceName-SerialNumber
-                    if (ckb[i].Checked) stmp += txtb[i].Text;
-                    stmp += "\t";
+                    if (ckb[i].Checked) identity += txtb[i].Text;
+                    identity += "\t";
                 }
-                if (!Down_advSet(stmp) && RDmode) MessageBox.Show("Fail");
+                if (!Down_advSet(identity) && RDmode) MessageBox.Show("Fail");
             }
             catch { if (RDmode) MessageBox.Show("Fail"); }
             finally { AllEnabled(true); }
@@ -169,46 +169,43 @@ namespace VFD_Setup
         }//default ID
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool Down_advSet(string sSeting)
+        private bool Down_advSet(string identity)
         {//To write Vender ID&Product ID
             byte[][] cmdList = { CMD.SetVID, CMD.SetPID, CMD.Setdescription, CMD.SetDeviceName };
             CSerial serial = new CSerial();
             string tmpModel = Model_CB.SelectedItem.ToString();
             try
             {
-                string[] stmp = { "\t" };
                 // Slots are 0 VID, 1 PID, 2 description, 3 device name and 4 serial number.
-                string[] tmp = sSeting.Split(stmp, StringSplitOptions.None);
+                string[] fields = identity.Split(new[] { "\t" }, StringSplitOptions.None);
                 //open
                 string sCOM = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
                 if (!serial.Open(sCOM, SetupHelpers.ToInt(Baudselect_CB.Text))) return false;
                 serial.ClearComPortBuff();
                 // Every field uses the same framing: leader, ASCII text and terminator, then one
                 // reply byte that must be 0xAA.
-                if (tmp[0].Length > 0)
+                if (fields[0].Length > 0)
                 {
                     serial.SendData(cmdList[0], false);//set leader
-                    byte[] tmp2 = Encoding.ASCII.GetBytes(tmp[0]);
-                    serial.SendData(tmp2, false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[0]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
                 }
-                if (tmp[1].Length > 0)
+                if (fields[1].Length > 0)
                 {
                     serial.SendData(cmdList[1], false);//set leader
-                    byte[] tmp2 = Encoding.ASCII.GetBytes(tmp[1]);
-                    serial.SendData(tmp2, false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[1]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
                 }
                 for (int i = 2; i < cmdList.Length; i++)
                 {//Driver,Ver and other
-                    if (tmp[i].Length > 0)
+                    if (fields[i].Length > 0)
                     {
                         serial.SendData(cmdList[i], false);
-                        serial.SendData(Encoding.ASCII.GetBytes(tmp[i]), false);
+                        serial.SendData(Encoding.ASCII.GetBytes(fields[i]), false);
                         serial.SendData("\0".ToByteArray(), false);//end
                         serial.CheckComPortBuffSize(1, 1000);
                         if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
@@ -220,7 +217,7 @@ namespace VFD_Setup
                 {//S/N
                     if (tmpModel == "VFD41R" || tmpModel == "VFD41RD") serial.SendData(CMD.SetSerial_R, false);//set leader
                     else serial.SendData(CMD.SetSerial, false);//set
-                    serial.SendData(Encoding.ASCII.GetBytes(tmp[4]), false);
+                    serial.SendData(Encoding.ASCII.GetBytes(fields[4]), false);
                     serial.SendData("\0".ToByteArray(), false);//end
                     serial.CheckComPortBuffSize(1, 1000);
                     if (serial.ReadByte(1, 800)[0] != 0xAA) throw new Exception("Setting message fail");
@@ -242,22 +239,22 @@ namespace VFD_Setup
         }//To write Vender ID&Product ID
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ChangeModel(string swit)//Check and to change Model combobox
+        private void ChangeModel(string name)//Check and to change Model combobox
         {
             string now = Model_CB.SelectedItem.ToString();
-            if (swit == "" || swit == now) return;
+            if (name == "" || name == now) return;
             // Falls back from the given text to a recheck, then to the selected COM port text.
             // Nothing changes when all three come back empty or name the current model.
-            string sR = SetupHelpers.CheckDeviceModel(swit);
-            sR = sR == "" ? SetupHelpers.ReCheckDeviceModel(swit) : sR;
-            sR = sR == "" ? SetupHelpers.ReCheckDeviceModel(COMselect_CB.SelectedItem.ToString()) : sR;
-            if (sR == now) return;
-            if (sR.Length > 0) swit = sR;
+            string detected = SetupHelpers.CheckDeviceModel(name);
+            detected = detected == "" ? SetupHelpers.ReCheckDeviceModel(name) : detected;
+            detected = detected == "" ? SetupHelpers.ReCheckDeviceModel(COMselect_CB.SelectedItem.ToString()) : detected;
+            if (detected == now) return;
+            if (detected.Length > 0) name = detected;
             else return;
             // The first DevicesModel entry contained in the detected name wins, so a shorter name
             // listed before a longer one containing it is chosen instead. The index is used
             // directly as the Model_CB index.
-            for (int i = 0; i < DevicesModel.Length; i++) if (swit.Contains(DevicesModel[i])) { Model_CB.SelectedIndex = i; return; }
+            for (int i = 0; i < DevicesModel.Length; i++) if (name.Contains(DevicesModel[i])) { Model_CB.SelectedIndex = i; return; }
         }//Check and to change Model combobox
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -291,17 +288,17 @@ namespace VFD_Setup
                     if (!CK_TEXTmode.Checked)
                     {//Byte String
                         // For example, "1b, 40" becomes "1B40" and is shown back as "1B 40".
-                        string tmp = TX_CMD.Text.ToUpper().Replace("＋", "").Replace(",", "").Replace(" ", "");
-                        for (int i = 0; i < tmp.Length; i++)
-                            if (!(Uri.IsHexDigit(tmp[i]) | tmp[i] == ' '))
+                        string hex = TX_CMD.Text.ToUpper().Replace("＋", "").Replace(",", "").Replace(" ", "");
+                        for (int i = 0; i < hex.Length; i++)
+                            if (!(Uri.IsHexDigit(hex[i]) | hex[i] == ' '))
                             {
-                                tmp = tmp.Substring(0, i) + tmp.Substring(i + 1);
+                                hex = hex.Substring(0, i) + hex.Substring(i + 1);
                                 i--;
                             }
                         // Fewer than two hex digits sends nothing, and break leaves the loop even
                         // in repeat mode.
-                        if (tmp.Length < 2) { TX_CMD.Text = tmp; break; }
-                        byte[] bdata = tmp.ToByteArray();
+                        if (hex.Length < 2) { TX_CMD.Text = hex; break; }
+                        byte[] bdata = hex.ToByteArray();
                         TX_CMD.Text = BitConverter.ToString(bdata).Replace("-", " ");//Align Byte String
                         //record
                         Record_TX.AppendText("CMD:" + TX_CMD.Text + "\r\n");
@@ -417,7 +414,7 @@ namespace VFD_Setup
             try
             {
                 AllEnabled(false);
-                string[] fo = { "", "", "", "", "" };
+                string[] fontFiles = { "", "", "", "", "" };
                 bool bFolderExists = Directory.Exists(Application.StartupPath + "\\ASC");
                 // & binds tighter than ||, so the picker opens when auto mode is off and an ASC
                 // folder exists, or whenever the program folder holds any .asc file; otherwise the
@@ -433,7 +430,7 @@ namespace VFD_Setup
                     // which re-enables the controls without a failure message.
                     if (of.FileName.Length > 0)
                     {
-                        fo[0] = of.FileName;
+                        fontFiles[0] = of.FileName;
                         string sFolder = of.FileName.Substring(0, of.FileName.LastIndexOf(of.SafeFileName));
                         string[] files = Directory.GetFiles(sFolder, "*.asc");//All files 
                     }
@@ -443,7 +440,7 @@ namespace VFD_Setup
                 double sbar = 0;
                 // 108 blocks are sent for a chosen file and 62 for the built-in font. For a file,
                 // sendnum is recounted below.
-                int Num_object = fo[0].Length > 0 ? 108 : 62;
+                int Num_object = fontFiles[0].Length > 0 ? 108 : 62;
                 FUprogressBar.Maximum = DownCW_CK.Checked ? Num_object : 768 + Num_object;
                 FUprogressBar.Minimum = FUprogressBar.Value = 0;
                 byte[] cmd = { 0x1C, 0xBD, 0xF1 }, aCK = { 0xAA };
@@ -454,13 +451,13 @@ namespace VFD_Setup
                 sendnum = Num_object;
                 cmd = new byte[] { 0x1D, 0x49, 0xE0, 0x00 };
                 sStatus = "Initial";
-                bFont = fo[0].Length > 0 ? File.ReadAllBytes(fo[0]) : Properties.Resources.Codepage_107;
+                bFont = fontFiles[0].Length > 0 ? File.ReadAllBytes(fontFiles[0]) : Properties.Resources.Codepage_107;
                 serial.Open(sCOM, SetupHelpers.ToInt(Baudselect_CB.Text));
                 serial.Close();
                 // The upload always runs at 115200 baud, whatever speed is selected.
                 serial.Open(sCOM, 115200);
                 serial.SendData(cmd, false);
-                if (fo[0].Length > 0)
+                if (fontFiles[0].Length > 0)
                 {
                     sendnum = 0;
                     // Counts blocks in pairs from the start and stops at the first pair whose

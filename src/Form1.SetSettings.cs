@@ -30,7 +30,7 @@ namespace VFD_Setup
             CSerial comport = new CSerial();
             // Stays true only on full success. It gates the completion message in finally, so
             // every early exit must clear it.
-            bool bcb = true;
+            bool succeeded = true;
             try
             {
                 // Controls are disabled for the whole exchange, and DoEvents lets the form repaint
@@ -40,11 +40,11 @@ namespace VFD_Setup
                 string model = Model_CB.SelectedItem.ToString();
                 // CKBuad_Firmware sets Firmware_type, which chooses the protocol branch below. A
                 // result of -1 stops the run before anything is written.
-                if (CKBuad_Firmware(false) == -1) { MessageBox.Show("Firmware讀取失敗,無法設定!"); bcb = false; return; }
+                if (CKBuad_Firmware(false) == -1) { MessageBox.Show("Firmware讀取失敗,無法設定!"); succeeded = false; return; }
                 // The firmware check can change the selected model. The model captured before the
                 // check must still match, or settings meant for one model would be sent to
                 // another.
-                if (model != Model_CB.SelectedItem.ToString()) { MessageBox.Show("產品型號不一致,無法設定!"); bcb = false; return; }
+                if (model != Model_CB.SelectedItem.ToString()) { MessageBox.Show("產品型號不一致,無法設定!"); succeeded = false; return; }
                 // The port name is the text before the first space in the combo text. Text with no
                 // space makes Substring throw, and the catch block reports it as a failed setting.
                 string comno = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
@@ -190,8 +190,7 @@ namespace VFD_Setup
                         comport.SendData(ByteConverter.ToByteArray(stra.PadRight(256, '0')), false);
                         // This family sends no acknowledgement, so the code waits a fixed time
                         // instead: 3.5 s for model index 4 and 2 s for the rest.
-                        int senddelay = (Model_CB.SelectedIndex == 4) ? 3500 : 2000;
-                        Thread.Sleep(senddelay);
+                        Thread.Sleep((Model_CB.SelectedIndex == 4) ? 3500 : 2000);
                         break;
                     case 4: //LCM 
                         comport.SendData(CMD.SetSetting_LCM, false);
@@ -267,9 +266,7 @@ namespace VFD_Setup
                         for (int i = 0; i < 4; i++)
                         {
                             setmsg[4] = (byte)(i + 1);
-                            string L4data = string.Empty; string txt = string.Empty;
-                            txt = L4text[i].Text;
-                            L4data = BitConverter.ToString(Encoding.GetEncoding(CodePage).GetBytes(txt)).Replace("-", "");
+                            string L4data = BitConverter.ToString(Encoding.GetEncoding(CodePage).GetBytes(L4text[i].Text)).Replace("-", "");
                             ckscroll[0] = (byte)(L4scroll[i].Checked ? 1 : 0);
                             comport.SendData(ByteConverter.ToByteArray("\x1b+\x1f"), false);
                             if (!comport.Check_return(setmsg, 0xaa, 1)) throw new Exception("傳送資料無回傳無法設定!");
@@ -313,32 +310,28 @@ namespace VFD_Setup
                         else if (cbbase[3].SelectedIndex == 1) cmd[3][4] = 0xf4;
                         comport.SendData(cmd[3], false);
                         if (comport.ReadByte(1, 1000)[0] != 0xaa) throw new Exception("傳送資料無回傳無法設定!");
-                        string L4M = TX_Msg4_01.Text;
                         // Code page 1200 is UTF-16 little-endian, so each character is sent as 2
                         // bytes. The header, then the text, then the ESC '+' 0x1F marker are sent,
                         // and the marker must be answered with two 0xAA bytes.
-                        byte[] L4MB = Encoding.GetEncoding(1200).GetBytes(L4M);
+                        byte[] line1Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_01.Text);
                         cmd[5][5] = (byte)(Scroll4_CK1.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[5], false);
-                        comport.SendData(L4MB, false);
+                        comport.SendData(line1Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L3M = TX_Msg4_02.Text;
-                        byte[] L3MB = Encoding.GetEncoding(1200).GetBytes(L3M);
+                        byte[] line2Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_02.Text);
                         cmd[6][5] = (byte)(Scroll4_CK2.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[6], false);
-                        comport.SendData(L3MB, false);
+                        comport.SendData(line2Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L2M = TX_Msg4_03.Text;
-                        byte[] L2MB = Encoding.GetEncoding(1200).GetBytes(L2M);
+                        byte[] line3Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_03.Text);
                         cmd[7][5] = (byte)(Scroll4_CK3.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[7], false);
-                        comport.SendData(L2MB, false);
+                        comport.SendData(line3Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L1M = TX_Msg4_04.Text;
-                        byte[] L1MB = Encoding.GetEncoding(1200).GetBytes(L1M);
+                        byte[] line4Bytes = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_04.Text);
                         cmd[8][5] = (byte)(Scroll4_CK4.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[8], false);
-                        comport.SendData(L1MB, false);
+                        comport.SendData(line4Bytes, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         //send command "Reset" 
                         if ((RDmode || bDownload) && (checkBox01.Checked || checkBox02.Checked || checkBox03.Checked || checkBox05.Checked || checkBox08.Checked))
@@ -469,9 +462,9 @@ namespace VFD_Setup
                         // The line count is the number between ':' and the first 'X' in the
                         // screen-mode text. For example, "A:4X20" gives 4. Text without ':' or 'X'
                         // makes this throw.
-                        int ieq = cbbase[1].SelectedItem.ToString().IndexOf(':') + 1;
-                        int jeq = cbbase[1].SelectedItem.ToString().ToUpper().IndexOf('X');
-                        int iq = Convert.ToInt32(cbbase[1].SelectedItem.ToString().Substring(ieq, jeq - ieq));
+                        int countStart = cbbase[1].SelectedItem.ToString().IndexOf(':') + 1;
+                        int countEnd = cbbase[1].SelectedItem.ToString().ToUpper().IndexOf('X');
+                        int lineCount = Convert.ToInt32(cbbase[1].SelectedItem.ToString().Substring(countStart, countEnd - countStart));
                         int[][] baseitem13 = { iBaudRateList, iScreenModeList, iInterCharList, iCodePageList, iCommandModeList };
                         cmd[0][4] = (byte)baseitem13[0][cbbase[0].SelectedIndex];
                         comport.SendData(cmd[0], false);
@@ -494,32 +487,28 @@ namespace VFD_Setup
                             setstandby13[6] = (byte)(standbytime13 < 256 ? 0 : (standbytime13 / 256));
                         }
                         if (!comport.Check_return(setstandby13, 0xaa, 1)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L1M13 = TX_Msg4_01.Text;
-                        byte[] L1MB13 = Encoding.GetEncoding(1200).GetBytes(L1M13);
+                        byte[] L1MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_01.Text);
                         cmd[5][5] = (byte)(Scroll4_CK1.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[5], false);
                         comport.SendData(L1MB13, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
-                        string L2M13 = TX_Msg4_02.Text;
-                        byte[] L2MB13 = Encoding.GetEncoding(1200).GetBytes(L2M13);
+                        byte[] L2MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_02.Text);
                         cmd[6][5] = (byte)(Scroll4_CK2.Checked ? 1 : 0);//是否滾動
                         comport.SendData(cmd[6], false);
                         comport.SendData(L2MB13, false);
                         if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         // Lines 3 and 4 are sent only when the screen has at least that many rows.
-                        if (iq >= 3)
+                        if (lineCount >= 3)
                         {
-                            string L3M13 = TX_Msg4_03.Text;
-                            byte[] L3MB13 = Encoding.GetEncoding(1200).GetBytes(L3M13);
+                            byte[] L3MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_03.Text);
                             cmd[7][5] = (byte)(Scroll4_CK3.Checked ? 1 : 0);//是否滾動
                             comport.SendData(cmd[7], false);
                             comport.SendData(L3MB13, false);
                             if (!comport.Check_return(ByteConverter.ToByteArray("\x1b+\x1f"), 0xaa, 2)) throw new Exception("傳送資料無回傳無法設定!");
                         }
-                        if (iq >= 4)
+                        if (lineCount >= 4)
                         {
-                            string L4M13 = TX_Msg4_04.Text;
-                            byte[] L4MB13 = Encoding.GetEncoding(1200).GetBytes(L4M13);
+                            byte[] L4MB13 = Encoding.GetEncoding(1200).GetBytes(TX_Msg4_04.Text);
                             cmd[8][5] = (byte)(Scroll4_CK4.Checked ? 1 : 0);//是否滾動
                             comport.SendData(cmd[8], false);
                             comport.SendData(L4MB13, false);
@@ -573,7 +562,7 @@ namespace VFD_Setup
                 // message is suppressed.
                 bError = true;
                 MessageBox.Show("設定失敗!");
-                bcb = false;
+                succeeded = false;
             }
             finally
             {
@@ -581,7 +570,7 @@ namespace VFD_Setup
                 AllEnabled(true);
                 // A null sender, as in a call from code, never shows the completion message. Type
                 // 0 also tells the user to reset the module.
-                if (sender != null & bcb) MessageBox.Show(Firmware_type == 0 ? "設定完成! 需重新Reset模組方可顯示!" : "設定完成!");
+                if (sender != null & succeeded) MessageBox.Show(Firmware_type == 0 ? "設定完成! 需重新Reset模組方可顯示!" : "設定完成!");
             }
         }
     }
