@@ -48,7 +48,7 @@ namespace self
         public static byte[] GetMsgType = { 0x1A, 0x24, 0x62, 0x55 };           // op from "//1A 55" (Form1.3.cs:735); "[1E 55]" (Form1.3.cs:229) disagrees on 1A/1E
         public static byte[] GetMsgLogoNo = { 0x1A, 0x24, 0x62, 0x0C };         // op CHOSEN from the "0c-09" label (Form1.3.cs:751,753,763); reply: enable, start, end
         public static byte[] GetMsgLogoSec = { 0x1A, 0x24, 0x62, 0x0D };        // CHOSEN op 0x0D; reply: seconds, ?, bmp count (Form1.3.cs:743-750)
-        public static byte[] GetMsgLogoData = { 0x1A, 0x24, 0x62, 0x0E, 0x01 }; // byte 4 = logo no. (Form1_B.cs:556); op 0x0E CHOSEN; reply 1280 bytes
+        public static byte[] GetMsgLogoData = { 0x1A, 0x24, 0x62, 0x0E, 0x01 }; // byte 4 = logo no. (Form1.TestPageAndGraphicLogos.cs:556); op 0x0E CHOSEN; reply 1280 bytes
         public static byte[] GetSetting_LM930 = { 0x1A, 0x24, 0x62, 0x72, 0x00, 0x00 }; // tail from "//72 00 00 -- 258+16" (Form1.3.cs:352); reply AA + 256 bytes
 
         // ---- 5A 5A F0 : setters, value in byte 4 (sibling literal "5A5AF0A5"+bits, Form1.5.cs:143) ----
@@ -69,11 +69,11 @@ namespace self
         public static byte[] SetMsg = { 0x5A, 0x5A, 0xF0, 0x21, 0x01 };         // [4]=line 1..4, acked before a separate scroll byte (Form1.5.cs:259-277); op 0x21 CHOSEN
         public static byte[] SetColor = { 0x5A, 0x5A, 0xF0, 0x2C };             // op of the colour query "1A 24 62 2C" (Form1.3.cs:285); then 46/42 B G R frames (Form1.5.cs:531-538)
         public static byte[] SetBrightness = { 0x5A, 0x5A, 0xF0, 0x2A, 0x00 };  // [4]=(idx+1)*10 (Form1.5.cs:549-552); op = GetBrightness's 0x2A
-        public static byte[] SetMsgType = { 0x5A, 0x5A, 0xF0, 0x55, 0x00 };     // [4]=type (Form1.5.cs:124,545; Form1.13.cs:91; Form1.16.cs:318); op = GetMsgType's 0x55
+        public static byte[] SetMsgType = { 0x5A, 0x5A, 0xF0, 0x55, 0x00 };     // [4]=type (Form1.5.cs:124,545; Form1.13.cs:91; Form1.MediaDownload.cs:318); op = GetMsgType's 0x55
         public static byte[] SetMsgLogo = { 0x5A, 0x5A, 0xF0, 0x0C, 0x00, 0x00, 0x00 }; // [4]=enable, [5]=start, [6]=end/last logo (Form1.13.cs:70-73,105); op = GetMsgLogoNo's
         public static byte[] SetMsgLogoSec = { 0x5A, 0x5A, 0xF0, 0x0D, 0x00 };  // [4]=units of 0.1 s (Form1.13.cs:78,89); op = GetMsgLogoSec's
         public static byte[] SetLogo = { 0x5A, 0x5A, 0xF0, 0x0E, 0x01 };        // [4]=logo no., then 1280 bytes (Form1.13.cs:105-113); op = GetMsgLogoData's
-        public static byte[] ShowMsgLogNo = { 0x5A, 0x5A, 0xF0, 0x0F, 0x01 };   // [4]=logo no. from 1 (Form1_B.cs:523-525); op 0x0F CHOSEN
+        public static byte[] ShowMsgLogNo = { 0x5A, 0x5A, 0xF0, 0x0F, 0x01 };   // [4]=logo no. from 1 (Form1.TestPageAndGraphicLogos.cs:523-525); op 0x0F CHOSEN
         public static byte[] SetVID = { 0x5A, 0x5A, 0xF0, 0x10 };               // leader + ASCII + 00, ack AA (Form1.13.cs:171,187); op = GetVID's
         public static byte[] SetPID = { 0x5A, 0x5A, 0xF0, 0x11 };               // leader (Form1.13.cs:196); op = GetPID's
         public static byte[] Setdescription = { 0x5A, 0x5A, 0xF0, 0x12 };       // leader (Form1.13.cs:207); op = Getdescription's
