@@ -477,16 +477,16 @@ namespace VFD_Setup {
             serial.SendData(ByteConverter.ToByteArray("35034576"), false);
             serial.SendData(btArrayName, false);
 
-            byte[] dt = serial.ReadByte(1, 800, 0xff);
+            byte[] reply = serial.ReadByte(1, 800, 0xff);
             byte[] sendbyte = { 0xaa };
             string[] splitstr = { "," };
-            string[] headColmunsstr = VFD_Setup.Properties.Settings.Default.playListTitle.Split(splitstr, StringSplitOptions.RemoveEmptyEntries);
-            int vf = headColmunsstr.GetLength(0);
-            // Columns are built once from the comma-split title. The named columns below must be
+            string[] columnNames = VFD_Setup.Properties.Settings.Default.playListTitle.Split(splitstr, StringSplitOptions.RemoveEmptyEntries);
+            int columnCount = columnNames.GetLength(0);
+            // Columns are built once from the splitstr-split title. The named columns below must be
             // present in that title, or the indexer returns null and setting MaxLength throws.
-            if (devicedt.Columns.Count != vf) {
-                for (int i = 0; i < vf; i++)
-                    devicedt.Columns.Add(headColmunsstr[i], typeof(string));
+            if (devicedt.Columns.Count != columnCount) {
+                for (int i = 0; i < columnCount; i++)
+                    devicedt.Columns.Add(columnNames[i], typeof(string));
                 devicedt.Columns["MediaID"].MaxLength = 3;
                 devicedt.Columns["MediaID"].AllowDBNull = false;
                 devicedt.Columns["FileName"].MaxLength = 255;
@@ -499,43 +499,43 @@ namespace VFD_Setup {
 
             devicedt.Clear();
 
-            if (dt[0] == 0) {
-                byte[] lendata = serial.ReadByte(4, 800, 0);
+            if (reply[0] == 0) {
+                byte[] crcData = serial.ReadByte(4, 800, 0);
                 // Only the five bytes after the first four are decoded as the length,
                 // little-endian. The fifth byte's factor is a long, so a non-zero value there
                 // makes the cast to uint truncate.
-                byte[] crcdata = serial.ReadByte(5, 800, 0);
-                uint sizelen = (uint)(crcdata[0] + crcdata[1] * 0x100 + crcdata[2] * 0x10000 + crcdata[3] * 0x1000000 + crcdata[4] * 0x100000000);
+                byte[] lengthData = serial.ReadByte(5, 800, 0);
+                uint sizelen = (uint)(lengthData[0] + lengthData[1] * 0x100 + lengthData[2] * 0x10000 + lengthData[3] * 0x1000000 + lengthData[4] * 0x100000000);
                 int readlen = 0;
                 int pkgsize = 8192;
                 // Every 0xAA sent acknowledges one block; the device sends the next block only
                 // after it.
                 serial.SendData(sendbyte, false);
-                byte[] cfgDataArrary = new byte[sizelen];
+                byte[] listData = new byte[sizelen];
 
                 while (readlen < sizelen) {
                     if ((sizelen - readlen) < pkgsize) {
-                        serial.ReadData(ref cfgDataArrary, (int)sizelen - readlen, readlen, 1000);
+                        serial.ReadData(ref listData, (int)sizelen - readlen, readlen, 1000);
                         readlen += (int)sizelen - readlen;
                     }
                     else {
-                        serial.ReadData(ref cfgDataArrary, pkgsize, readlen, 1000);
+                        serial.ReadData(ref listData, pkgsize, readlen, 1000);
                         readlen += pkgsize;
                     }
                     serial.SendData(sendbyte, false);
                 }
-                string[] pk = { "\n" };
-                string cfgStr = System.Text.Encoding.UTF8.GetString(cfgDataArrary);
-                string[] ssss = cfgStr.Split(pk, StringSplitOptions.RemoveEmptyEntries);
+                string[] lineBreak = { "\n" };
+                string listText = System.Text.Encoding.UTF8.GetString(listData);
+                string[] lines = listText.Split(lineBreak, StringSplitOptions.RemoveEmptyEntries);
                 // Line 0 is the title and is skipped. Fields end at the first ':', the last '#' and
                 // the last '-', so a name holding any of these stays whole; more columns than the
                 // four fields throws.
-                for (int i = 1; i < ssss.GetLength(0); i++) {
-                    int c = ssss[i].IndexOf(':'), h = ssss[i].LastIndexOf('#'), m = ssss[i].LastIndexOf('-');
-                    string[] sssm = { ssss[i].Substring(0, c), ssss[i].Substring(c + 1, h - c - 1), ssss[i].Substring(h + 1, m - h - 1), ssss[i].Substring(m + 1) };
+                for (int i = 1; i < lines.GetLength(0); i++) {
+                    int c = lines[i].IndexOf(':'), h = lines[i].LastIndexOf('#'), m = lines[i].LastIndexOf('-');
+                    string[] fields = { lines[i].Substring(0, c), lines[i].Substring(c + 1, h - c - 1), lines[i].Substring(h + 1, m - h - 1), lines[i].Substring(m + 1) };
                     DataRow newRow = devicedt.NewRow();
-                    for (int j = 0; j < vf; j++)
-                        newRow[headColmunsstr[j]] = sssm[j];
+                    for (int j = 0; j < columnCount; j++)
+                        newRow[columnNames[j]] = fields[j];
                     devicedt.Rows.Add(newRow);
                 }
             }
