@@ -21,7 +21,7 @@ namespace VFD_Setup {
             List<object> arg = e.Argument as List<object>;
             string COM = (string)arg[0];
             int nSpeed = (int)arg[1];
-            int mcount = (int)arg[2];
+            int uploadCount = (int)arg[2];
             bool isVFD7200 = false;
             string VFDportname = "";
             if (!serial.Open(COM, nSpeed)) {
@@ -42,7 +42,7 @@ namespace VFD_Setup {
                 VFDportname = COM;
             }
             serial.Close();
-            int num4 = 0;
+            int pollCount = 0;
             DateTime now = DateTime.Now;
             if (isVFD7200) {
                 // Polls the port list up to 10 times, 500 ms apart (about 5 s in all), waiting for
@@ -51,12 +51,12 @@ namespace VFD_Setup {
                 do {
                     Thread.Sleep(500);
                     string[] pInfDatas = OPOSReg.GetPortInf();
-                    int num5 = pInfDatas.Length;
+                    int portCount = pInfDatas.Length;
                     rePortPV = reCOMport = rePortName = rePortSN = null;
-                    reCOMport = new string[num5];
-                    rePortPV = new string[num5];
-                    rePortSN = new string[num5];
-                    for (int i = 0; i < num5; i++) {
+                    reCOMport = new string[portCount];
+                    rePortPV = new string[portCount];
+                    rePortSN = new string[portCount];
+                    for (int i = 0; i < portCount; i++) {
                         // Each entry is parsed as text before '#', then 8 characters, then the
                         // port name up to the first space; an entry without '#' or a space throws
                         // here.
@@ -69,9 +69,9 @@ namespace VFD_Setup {
                             break;
                         }
                     }
-                    num4++;
+                    pollCount++;
                 }
-                while (VFDportname.Length == 0 && num4 < 10);
+                while (VFDportname.Length == 0 && pollCount < 10);
             }
             if (VFDportname.Length > 0) {
                 Thread.Sleep(100);
@@ -105,17 +105,17 @@ namespace VFD_Setup {
                 }
                 else {
                     // The delete count sits right after the N upload names, so it is read at
-                    // mcount + 3 and the names to delete start one slot after it.
-                    int num6 = (int)arg[mcount + 3];
-                    for (int j = 0; j < num6; j++) {
+                    // uploadCount + 3 and the names to delete start one slot after it.
+                    int deleteCount = (int)arg[uploadCount + 3];
+                    for (int j = 0; j < deleteCount; j++) {
                         string s = @"/ota0" +
-                            (string)arg[mcount + 3 + 1 + j];
+                            (string)arg[uploadCount + 3 + 1 + j];
                         mediaDeleteFile(serial, s);
                     }
                     mediaDownload_bgWorker.ReportProgress(0);
                     byte[] CMDHeadData = { 0x1D, 0x49, 0xB0, 0X02 };
 
-                    for (int i = 0; i < mcount; i++) {
+                    for (int i = 0; i < uploadCount; i++) {
                         string filename = "";
                         string fullPath = "";
 
@@ -275,7 +275,7 @@ namespace VFD_Setup {
                         serial.SendData(CMD.ReStart_R, false);
                         serial.Close();
                         // A zero upload count means only deletions and the playlist were sent.
-                        if (mcount == 0)
+                        if (uploadCount == 0)
                             MessageBox.Show("传输完成你可以制作新的播放列表");
                         else
                             MessageBox.Show("VFD2700");
@@ -288,7 +288,7 @@ namespace VFD_Setup {
                 MessageBox.Show("传输失败请按以下步骤再次尝试m连接设备退出传输界面重新进入节目单选择播放列表");
             }
             DateTime time2 = DateTime.Now;
-            double num7 = (time2 - now).TotalSeconds;
+            double elapsedSeconds = (time2 - now).TotalSeconds;
         }
         /// <summary>
         /// Runs on the UI thread. Percentage 0 may carry a file name to show; 100 carries the open
