@@ -8,11 +8,11 @@ namespace VFD_Setup
     internal static class FC_FileName
     {
         /// <summary>The converter that reads and converts videos.</summary>
-        public static string mediaInfo = Application.StartupPath + "\\ffmpeg.exe";
+        public static string ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
         /// <summary>The folder that converted media are written to.</summary>
-        public static string currentAppPath = Application.StartupPath + "\\(temp)";
+        public static string tempFolder = Application.StartupPath + "\\(temp)";
         /// <summary>Pictures of this type take the picture dialog; every converted file is saved under it.</summary>
-        public static string extVideo = ".JPG";
+        public static string extJpg = ".JPG";
         public static string extGif = ".GIF";
     }
 }

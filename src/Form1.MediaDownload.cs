@@ -131,7 +131,7 @@ namespace VFD_Setup {
                         try {
                             int nPKGsize = 8192;
                             int nTimeout = 6000;
-                            fullPath = FC_FileName.currentAppPath + "\\" + (string)arg[3 + i];
+                            fullPath = FC_FileName.tempFolder + "\\" + (string)arg[3 + i];
                             FileStream fs = new FileStream(fullPath, FileMode.Open);
                             Byte[] btArray = new Byte[fs.Length];
                             // Five-byte little-endian length. For a 70000-byte file this is 70 11

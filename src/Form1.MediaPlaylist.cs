@@ -37,7 +37,7 @@ namespace VFD_Setup
 				x.InitialDirectory = Application.StartupPath;
 			}
 
-			if (File.Exists(FC_FileName.mediaInfo))
+			if (File.Exists(FC_FileName.ffmpegPath))
 				x.Filter = 환영합니다.msgs[182];
 			else
 				x.Filter = 환영합니다.msgs[183];
@@ -46,7 +46,7 @@ namespace VFD_Setup
 			x.ShowDialog();
 
 			// Files picked from inside the app's own conversion folder are refused.
-			if (x.FileName.Contains(FC_FileName.currentAppPath))
+			if (x.FileName.Contains(FC_FileName.tempFolder))
 			{
 				MessageBox.Show(환영합니다.msgs[185]);
 			}
@@ -59,14 +59,14 @@ namespace VFD_Setup
 					Settings.Default.Save();
 					string ext_name = Path.GetFileNameWithoutExtension(x.FileName);
 
-					// The extVideo/extGif check routes to the picture dialog, which yields one JPG
+					// The extJpg/extGif check routes to the picture dialog, which yields one JPG
 					// with a default duration of 7; other files go through the video dialog, which
 					// reports the duration and size. Each row is named by its path under (temp).
-					if (x.SafeFileName.ToUpper().Contains(FC_FileName.extVideo) || x.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
+					if (x.SafeFileName.ToUpper().Contains(FC_FileName.extJpg) || x.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
 					{
-						if (!Directory.Exists(FC_FileName.currentAppPath))
+						if (!Directory.Exists(FC_FileName.tempFolder))
 						{
-							Directory.CreateDirectory(FC_FileName.currentAppPath);
+							Directory.CreateDirectory(FC_FileName.tempFolder);
 						}
 
 						string outputname = "";
@@ -102,7 +102,7 @@ namespace VFD_Setup
 							convertJpg.SaveJPG100(outputname);
 							FileInfo file_result = new FileInfo(outputname);
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
+							item.SubItems.Add(outputname.Substring(FC_FileName.tempFolder.Length + 1));
 							item.SubItems.Add("7");
 							item.SubItems.Add(file_result.Length.ToString());
 							item.SubItems.Add("Waiting");
@@ -129,9 +129,9 @@ namespace VFD_Setup
 					}
 					else
 					{
-						if (!Directory.Exists(FC_FileName.currentAppPath))
+						if (!Directory.Exists(FC_FileName.tempFolder))
 						{
-							Directory.CreateDirectory(FC_FileName.currentAppPath);
+							Directory.CreateDirectory(FC_FileName.tempFolder);
 						}
 
 						string outputname = "";
@@ -162,7 +162,7 @@ namespace VFD_Setup
 						if (r == DialogResult.OK)
 						{
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
+							item.SubItems.Add(outputname.Substring(FC_FileName.tempFolder.Length + 1));
 							item.SubItems.Add(newFm.returnTotalDuration);
 							item.SubItems.Add(newFm.returnOutputLength);
 							item.SubItems.Add("Waiting");
@@ -299,9 +299,9 @@ namespace VFD_Setup
 			}
 			else
 			{
-				// Only entries whose name contains extVideo get an editable duration; others show
+				// Only entries whose name contains extJpg get an editable duration; others show
 				// theirs read-only.
-				if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extVideo))
+				if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extJpg))
 				{
 					TX_duration.Text = mediaList.SelectedItems[0].SubItems[2].Text;
 					TX_duration.Enabled = true;
@@ -322,7 +322,7 @@ namespace VFD_Setup
 				if (mediaList.SelectedItems.Count == 0) return;
 				if (TX_duration.Text.Length > 0)
 				{
-					if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extVideo))
+					if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extJpg))
 					{
 						mediaList.BeginUpdate();
 						mediaList.SelectedItems[0].SubItems[2].Text = TX_duration.Text;
@@ -356,7 +356,7 @@ namespace VFD_Setup
 		{
 			// Entries in the list but no conversion folder on disk means the converted files
 			// cannot be found, so sending stops here.
-			if (mediaList.Items.Count > 0 && !Directory.Exists(FC_FileName.currentAppPath))
+			if (mediaList.Items.Count > 0 && !Directory.Exists(FC_FileName.tempFolder))
 			{
 				MessageBox.Show("추가된 파일이 없습니다.");
 				return;
