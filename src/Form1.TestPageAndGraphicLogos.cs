@@ -110,19 +110,19 @@ namespace VFD_Setup
             // lands in the empty catch.
             string comname = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
 
-            int iTemp = 0;
+            int baudRate = 0;
             // In sweep mode each call raises the baud rate in textBox1 by 100 and uses the new
             // value.
             if (checkBox2.Checked)
             {
-                iTemp += SetupHelpers.ToInt(textBox1.Text);
-                iTemp += 100;
-                textBox1.Text = iTemp.ToString();
+                baudRate += SetupHelpers.ToInt(textBox1.Text);
+                baudRate += 100;
+                textBox1.Text = baudRate.ToString();
             }
             else
-                iTemp = SetupHelpers.ToInt(Baudselect_CB.Text);
+                baudRate = SetupHelpers.ToInt(Baudselect_CB.Text);
 
-            if ( !objSerial.Open( comname , iTemp) )
+            if ( !objSerial.Open( comname , baudRate) )
             {
                 // The pause keeps repeat mode from retrying a port that will not open in a tight
                 // loop.
@@ -141,7 +141,7 @@ namespace VFD_Setup
                 objSerial.SendData(SetupHelpers.ToByteArray(data), false);
                 // Below 9600 baud, waits up to 1000 ms for the first byte before collecting the
                 // reply.
-                if (iTemp < 9600)
+                if (baudRate < 9600)
                     objSerial.CheckComPortBuffSize(1, 1000);
                 receive = objSerial.TransferComplete(0x0B, 999);
             }
@@ -238,7 +238,7 @@ namespace VFD_Setup
 
     private void Text_T_KeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyValue == 13)
+        if (e.KeyValue == (int)Keys.Enter)
             Bt_Test_Click(Bt_Text01, null);
     }
     private void Bt_LoadImage_Click(object sender, EventArgs e)
