@@ -243,7 +243,7 @@ namespace VFD_Setup
     }
     private void Bt_LoadImage_Click(object sender, EventArgs e)
     {
-        Bitmap loaBitmap = null;
+        Bitmap loadedBitmap = null;
 
         // CB_ImageSetting01 calls this with another sender, which reuses oBitmap.
         if (sender == Bt_LoadImage)
@@ -255,16 +255,16 @@ namespace VFD_Setup
             opnfd.ShowDialog();
             // A cancelled dialog leaves FileName empty and keeps the previous picture.
             if (opnfd.FileName.Length > 0)
-                loaBitmap = new Bitmap(opnfd.FileName);
+                loadedBitmap = new Bitmap(opnfd.FileName);
         }
 
-        if (loaBitmap != null)
+        if (loadedBitmap != null)
         {
             // Copying and then disposing the loaded Bitmap releases the lock GDI+ keeps on the
             // source file.
             if (oBitmap != null) oBitmap.Dispose();
-            oBitmap = new Bitmap(loaBitmap);
-            loaBitmap.Dispose();
+            oBitmap = new Bitmap(loadedBitmap);
+            loadedBitmap.Dispose();
         }
 
         if (oBitmap != null)
@@ -319,8 +319,8 @@ namespace VFD_Setup
             byte[] pixel = new byte[stride * HBitmap];
             Marshal.Copy(bitmapData.Scan0, pixel, 0, pixel.Length);
 
-            int iHeight = 0, iWidth = 0;
-            int position = 0, position2 = 0, width2 = 0;
+            int topMargin = 0, leftMargin = 0;
+            int position = 0, position2 = 0, rowWidth = 0;
 
             // A picture that fills one side but is short on the other is centred on white. For
             // example, 100 px wide gives a left margin of (320-100)/2 = 110.
@@ -329,19 +329,19 @@ namespace VFD_Setup
                 for (int x = 0; x < GrayImage.Length; x++)
                     GrayImage[x] = (byte)0xFF;
                 if (size.Width == 320)
-                    iHeight = (32 - size.Height) / 2;
+                    topMargin = (32 - size.Height) / 2;
                 else
-                    iWidth = (320 - size.Width) / 2;
+                    leftMargin = (320 - size.Width) / 2;
             }
 
             // Rows are stored at least 320 wide so that a narrow picture can sit inside a full
             // display row.
-            width2 = (WBitmap < 320) ? 320 : WBitmap;
+            rowWidth = (WBitmap < 320) ? 320 : WBitmap;
             for (int row = 0; row < HBitmap; row++)
             {
                 // Rows start at row*stride because GDI+ pads each row to a multiple of 4 bytes.
                 position = row * stride;
-                position2 = (iHeight + row) * width2 + iWidth;
+                position2 = (topMargin + row) * rowWidth + leftMargin;
 
                 for (int col = 0; col < WBitmap; col++, position += 3, position2++)
                 {
@@ -390,14 +390,14 @@ namespace VFD_Setup
         for (int x = 0; x < BWShow.Length; x++)
             BWShow[x] = 0xFF;
         
-        int width2;
-        width2 = (WBitmap < 320) ? 320 : WBitmap;
-        // index5 runs on across rows, so BWShow fills row by row and the copy stops once it is
+        int rowWidth;
+        rowWidth = (WBitmap < 320) ? 320 : WBitmap;
+        // showIndex runs on across rows, so BWShow fills row by row and the copy stops once it is
         // full.
-        for (int row = VV, index4 = HV + 320, index5 = 0; row < HBitmap; row++)
+        for (int row = VV, endCol = HV + 320, showIndex = 0; row < HBitmap; row++)
         {
-            for (int col = HV, index6 = row * width2; col < index4 && index5 < BWShow.Length; col ++, index5++)
-                BWShow[index5] =  (byte)((BWImage[index6 + col] == reverse) ? 0x00 : 0xFF);
+            for (int col = HV, rowStart = row * rowWidth; col < endCol && showIndex < BWShow.Length; col ++, showIndex++)
+                BWShow[showIndex] =  (byte)((BWImage[rowStart + col] == reverse) ? 0x00 : 0xFF);
 
         }
 
@@ -415,9 +415,9 @@ namespace VFD_Setup
     /// </summary>
     private void GetBW2()
     {
-        byte[] flashBuffer = new byte[8];
-        for (int x = 0; x < flashBuffer.Length; x++)
-            flashBuffer[x] = (byte)(0x01 << x);
+        byte[] bitMasks = new byte[8];
+        for (int x = 0; x < bitMasks.Length; x++)
+            bitMasks[x] = (byte)(0x01 << x);
 
         int width = 320;
         // 9920 = 31*320, the first pixel of the bottom row.
@@ -432,7 +432,7 @@ namespace VFD_Setup
                 // left after a column also starts the next column on a new byte.
                 if (i < 0) { i = 7; j++; if (j == 40 * 32) break; }
                 if(BWShow[row] == 0)
-                    BWcode[j] |= flashBuffer[i];
+                    BWcode[j] |= bitMasks[i];
             }
         }
     }
@@ -442,9 +442,9 @@ namespace VFD_Setup
     /// </summary>
     void SetBW2(byte[] BWin)
     {
-            byte[] flashBuffer = new byte[8];
-            for (int x = 0; x < flashBuffer.Length; x++)
-                flashBuffer[x] = (byte)(0x01 << x);
+            byte[] bitMasks = new byte[8];
+            for (int x = 0; x < bitMasks.Length; x++)
+                bitMasks[x] = (byte)(0x01 << x);
 
             int width = 320;
         int index = 9320 + 600;
@@ -459,7 +459,7 @@ namespace VFD_Setup
             for (int row = index + col; row >= 0; row -= width, i--)
             {
                 if (i < 0) { i = 7; j++; if (j == 40 * 32) break; }                
-                BWShow[row] = ((BWin[j] & flashBuffer[i]) > 0) ? (byte)0x00 : (byte)0xFF;
+                BWShow[row] = ((BWin[j] & bitMasks[i]) > 0) ? (byte)0x00 : (byte)0xFF;
             }
         }
 
