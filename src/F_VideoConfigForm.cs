@@ -140,7 +140,7 @@ namespace VFD_Setup
             PB_videoShow.Enabled = false;
             // The task is not awaited, so the click handler returns at once; results arrive
             // through the engine events.
-            var Task = StartConverting(inputfilePath, outputfilePath, videoConverType, cropWidth, cropHeight, rectX, rectY);
+            _ = StartConverting(inputfilePath, outputfilePath, videoConverType, cropWidth, cropHeight, rectX, rectY);
         }
 
         private void CB_CropRectPosition_SelectedIndexChanged(object sender, EventArgs e)
@@ -266,8 +266,8 @@ namespace VFD_Setup
         {
             this.Text = "檔案:" + this.fileName;
 
-            var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
-            var ffmpeg = new Engine(inputPath);
+            var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
+            var ffmpeg = new Engine(ffmpegPath);
             var inputFile = new InputFile(inputfilePath);
             var metaData = await ffmpeg.GetMetaDataAsync(inputFile);
 
@@ -285,11 +285,11 @@ namespace VFD_Setup
             var thumbnail = Path.Combine(Path.GetTempPath(), "vfdtool" + rnd.Next().ToString() + ".jpg");
 
             Process process = new Process();
-            if (File.Exists(inputPath))
+            if (File.Exists(ffmpegPath))
             {
                 process.StartInfo.WorkingDirectory = Path.GetDirectoryName(Application.StartupPath);
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                process.StartInfo.FileName = inputPath;
+                process.StartInfo.FileName = ffmpegPath;
                 // One frame is grabbed with ffmpeg. WaitForExit(3000) returns after at most 3 s,
                 // and if the file is not there by then the previous frame is kept.
                 process.StartInfo.Arguments = "-ss "+videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \""+thumbnail +  "\" ";
@@ -465,7 +465,7 @@ namespace VFD_Setup
             }
             // objBitmap has the chosen preview size. Its pixels are copied into cloneImage, and
             // refreshPic renders from that copy rather than from the bitmap.
-            Bitmap objBitmap = new Bitmap(oBitmap, (Size)scaleSize);
+            Bitmap objBitmap = new Bitmap(oBitmap, scaleSize);
 
             BitmapData lockBitmap = objBitmap.LockBits(new Rectangle(0, 0,
               objBitmap.Width, objBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
@@ -908,8 +908,8 @@ namespace VFD_Setup
             var inputFile = new InputFile(inputfilePath);
             var outFile = new OutputFile(outputfilePath);
 
-            var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
-            var ffmpeg = new Engine(inputPath);
+            var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
+            var ffmpeg = new Engine(ffmpegPath);
             var conversionOptions = new ConversionOptions
             {
                 VideoCodecProfile = VideoCodecProfile.Default,
@@ -982,7 +982,7 @@ namespace VFD_Setup
         {
             if (e.Type == ScrollEventType.EndScroll)
             {
-                var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
+                var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
 
                 TimeSpan videoTime = new TimeSpan(0, 0, e.NewValue);
                 LB_videoTimespan.Text = videoTime.ToString();
@@ -992,11 +992,11 @@ namespace VFD_Setup
                 var thumbnail = Path.Combine(Path.GetTempPath(), "vfdtool" + rnd.Next().ToString() + ".jpg");
 
                 Process process = new Process();
-                if (File.Exists(inputPath))
+                if (File.Exists(ffmpegPath))
                 {
                     process.StartInfo.WorkingDirectory = Path.GetDirectoryName(Application.StartupPath);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    process.StartInfo.FileName = inputPath;
+                    process.StartInfo.FileName = ffmpegPath;
                     process.StartInfo.Arguments = "-ss " + videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \"" + thumbnail + "\" ";
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.CreateNoWindow = true;
