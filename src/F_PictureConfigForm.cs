@@ -20,7 +20,7 @@ namespace VFD_Setup
         public String fileName { get; set; }
 
         Bitmap oBitmap;
-        String mdName;
+        String modelName;
 
         private byte[] BWShow;           //mid-var contain of returnImage
         private byte[] cloneImage;      //clone of input image
@@ -60,7 +60,7 @@ namespace VFD_Setup
             showX = 0;
             showY = 0;
             oBitmap = null;
-            mdName = modelName;
+            this.modelName = modelName;
         }
 
         #region event-handle of form
@@ -72,14 +72,14 @@ namespace VFD_Setup
 
             // M108 outputs 1280x400, every other model 1280x480. BWShow must hold exactly
             // Width * Height * 3 bytes of returnPicture.
-            if(mdName != "M108")
+            if(modelName != "M108")
             {
                 returnPicture = new Bitmap(1280, 480);
                 BWShow = new byte[1280 * 480 * 3];
 
                 LB_note.Text = "(影片尺寸需為長方形或正方形)";
             }
-            else if (mdName == "M108")
+            else if (modelName == "M108")
             {
                 returnPicture = new Bitmap(1280, 400);
                 BWShow = new byte[1280 * 400 * 3];
@@ -213,18 +213,18 @@ namespace VFD_Setup
             Int32 widthShow_Value = (WBitmap < returnPicture.Width) ? WBitmap : returnPicture.Width;                   //showing on iput width
             // Centres a narrow image: a 1000 px wide input on a 1280 output gives (1280 - 1000) /
             // 2 = 140 black pixels on each side. Wider inputs start at column 0.
-            Int32 skip_y = ((widthShow_Value != returnPicture.Width) ? (returnPicture.Width - WBitmap) / 2 : 0);      //if show width cant cover output co-width
+            Int32 skipX = ((widthShow_Value != returnPicture.Width) ? (returnPicture.Width - WBitmap) / 2 : 0);      //if show width cant cover output co-width
             Int32 heightShow_Value = (HBitmap < returnPicture.Height) ? HBitmap : returnPicture.Height;
 
             for (Int32 j = 0; j < heightShow_Value; j++)
             {
                 // Source offset is row (j + showY) of the padded copy plus showX pixels;
-                // destination rows are unpadded, 3 bytes per output pixel, shifted right by skip_y
+                // destination rows are unpadded, 3 bytes per output pixel, shifted right by skipX
                 // to centre narrow images.
                 Buffer.BlockCopy(cloneImage,
                                  (WBitmap * 3 + skipstride) * (j + showY) + (3 * showX),        //input stride+skip(bitmap) + first + showdata
                                  BWShow,
-                                 skip_y * 3 + (returnPicture.Width * 3) * j,              //skip center show
+                                 skipX * 3 + (returnPicture.Width * 3) * j,              //skip center show
                                  widthShow_Value * 3);
             }
 
