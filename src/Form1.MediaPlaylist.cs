@@ -199,8 +199,8 @@ namespace VFD_Setup
 			// The size is taken from the file on disk, so the total drops only when the converted
 			// file still exists under (temp).
 			FileInfo deleteResult = new FileInfo(tempp + mediaList.SelectedItems[0].SubItems[1].Text);
-			string COMList = COMselect_CB.Text.Split(' ')[0];
-			int BaudList = ByteConverter.ToInt(Baudselect_CB.Text);
+			string portName = COMselect_CB.Text.Split(' ')[0];
+			int baudRate = ByteConverter.ToInt(Baudselect_CB.Text);
 
 			string deletemsg = "media" + mediaList.SelectedItems[0].SubItems[1].Text;
 			if (deleteResult.Exists)
@@ -252,7 +252,7 @@ namespace VFD_Setup
 			serial.SendData(send_Byte, false);
 
 			// Waits up to 800 for a one-byte reply; the reply is not inspected.
-			byte[] backByte = serial.ReadByte(1, 800, RT.NONE);
+			serial.ReadByte(1, 800, RT.NONE);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -370,14 +370,14 @@ namespace VFD_Setup
 
 			AllEnabled(false);
 
-			string COMList = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
-			int BaudList = ByteConverter.ToInt(Baudselect_CB.Text);
+			string portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+			int baudRate = ByteConverter.ToInt(Baudselect_CB.Text);
 			List<object> downInfo = new List<object>();
-			downInfo.Add(COMList);
-			downInfo.Add(BaudList);
+			downInfo.Add(portName);
+			downInfo.Add(baudRate);
 
 			CSerial serial = new CSerial();
-			if (!serial.Open(COMList, BaudList))
+			if (!serial.Open(portName, baudRate))
 			{
 				MessageBox.Show(환영합니다.msgs[72]);
 				AllEnabled(true);
