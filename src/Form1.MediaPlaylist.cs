@@ -57,7 +57,7 @@ namespace VFD_Setup
 				{
 					Settings.Default.mediaOFdPath = Path.GetDirectoryName(x.FileName);
 					Settings.Default.Save();
-					string ext_name = Path.GetFileNameWithoutExtension(x.FileName);
+					string baseName = Path.GetFileNameWithoutExtension(x.FileName);
 
 					// The extJpg/extGif check routes to the picture dialog, which yields one JPG
 					// with a default duration of 7; other files go through the video dialog, which
@@ -74,13 +74,13 @@ namespace VFD_Setup
 						// Each source name gets a folder under (temp); when switch.jpg already
 						// exists there, numbered subfolders 1 to 98 are tried in turn. If all are
 						// taken, outputname stays empty.
-						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\switch.jpg"))
+						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\switch.jpg"))
 						{
 							for (int i = 1; i < 99; i++)
 							{
-								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\switch.jpg"))
+								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\switch.jpg"))
 								{
-									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\switch.jpg";
+									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\switch.jpg";
 									break;
 								}
 							}
@@ -88,11 +88,11 @@ namespace VFD_Setup
 						}
 						else
 						{
-							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\switch.jpg";
+							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\switch.jpg";
 						}
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_PictureConfigForm newFm = new F_PictureConfigForm(x.FileName, ext_name, p, Model_CB.SelectedItem.ToString());
+						F_PictureConfigForm newFm = new F_PictureConfigForm(x.FileName, baseName, p, Model_CB.SelectedItem.ToString());
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
@@ -136,13 +136,13 @@ namespace VFD_Setup
 
 						string outputname = "";
 
-						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\output.jpg"))
+						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\output.jpg"))
 						{
 							for (int i = 1; i < 99; i++)
 							{
-								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\output.jpg"))
+								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\output.jpg"))
 								{
-									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\output.jpg";
+									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\output.jpg";
 									break;
 								}
 							}
@@ -150,12 +150,12 @@ namespace VFD_Setup
 						}
 						else
 						{
-							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\output.jpg";
+							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\output.jpg";
 						}
 						Directory.CreateDirectory(outputname.Remove(outputname.LastIndexOf('\\')));
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_VideoConfigForm newFm = new F_VideoConfigForm(x.FileName, ext_name, outputname, p);
+						F_VideoConfigForm newFm = new F_VideoConfigForm(x.FileName, baseName, outputname, p);
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
