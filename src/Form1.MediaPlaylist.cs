@@ -26,43 +26,43 @@ namespace VFD_Setup
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void mediaAdd_click(object sender, EventArgs e)
 		{
-			OpenFileDialog x = new OpenFileDialog();
+			OpenFileDialog openDialog = new OpenFileDialog();
 
 			if (Settings.Default.mediaOFdPath != null && Directory.Exists(Settings.Default.mediaOFdPath))
 			{
-				x.InitialDirectory = Settings.Default.mediaOFdPath;
+				openDialog.InitialDirectory = Settings.Default.mediaOFdPath;
 			}
 			else
 			{
-				x.InitialDirectory = Application.StartupPath;
+				openDialog.InitialDirectory = Application.StartupPath;
 			}
 
 			if (File.Exists(FC_FileName.ffmpegPath))
-				x.Filter = 환영합니다.msgs[182];
+				openDialog.Filter = 환영합니다.msgs[182];
 			else
-				x.Filter = 환영합니다.msgs[183];
+				openDialog.Filter = 환영합니다.msgs[183];
 
-			x.Title = 환영합니다.msgs[184];
-			x.ShowDialog();
+			openDialog.Title = 환영합니다.msgs[184];
+			openDialog.ShowDialog();
 
 			// Files picked from inside the app's own conversion folder are refused.
-			if (x.FileName.Contains(FC_FileName.tempFolder))
+			if (openDialog.FileName.Contains(FC_FileName.tempFolder))
 			{
 				MessageBox.Show(환영합니다.msgs[185]);
 			}
 			else
 			{
 				// FileName is empty when the dialog is cancelled.
-				if (x.FileName.Length > 0)
+				if (openDialog.FileName.Length > 0)
 				{
-					Settings.Default.mediaOFdPath = Path.GetDirectoryName(x.FileName);
+					Settings.Default.mediaOFdPath = Path.GetDirectoryName(openDialog.FileName);
 					Settings.Default.Save();
-					string baseName = Path.GetFileNameWithoutExtension(x.FileName);
+					string baseName = Path.GetFileNameWithoutExtension(openDialog.FileName);
 
 					// The extJpg/extGif check routes to the picture dialog, which yields one JPG
 					// with a default duration of 7; other files go through the video dialog, which
 					// reports the duration and size. Each row is named by its path under (temp).
-					if (x.SafeFileName.ToUpper().Contains(FC_FileName.extJpg) || x.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
+					if (openDialog.SafeFileName.ToUpper().Contains(FC_FileName.extJpg) || openDialog.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
 					{
 						if (!Directory.Exists(FC_FileName.tempFolder))
 						{
@@ -92,7 +92,7 @@ namespace VFD_Setup
 						}
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_PictureConfigForm newFm = new F_PictureConfigForm(x.FileName, baseName, p, Model_CB.SelectedItem.ToString());
+						F_PictureConfigForm newFm = new F_PictureConfigForm(openDialog.FileName, baseName, p, Model_CB.SelectedItem.ToString());
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
@@ -155,7 +155,7 @@ namespace VFD_Setup
 						Directory.CreateDirectory(outputname.Remove(outputname.LastIndexOf('\\')));
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_VideoConfigForm newFm = new F_VideoConfigForm(x.FileName, baseName, outputname, p);
+						F_VideoConfigForm newFm = new F_VideoConfigForm(openDialog.FileName, baseName, outputname, p);
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
