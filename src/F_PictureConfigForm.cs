@@ -47,12 +47,12 @@ namespace VFD_Setup
         private System.Windows.Forms.Label LB_note;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public F_PictureConfigForm(String Path,String Name,Point startP,String modelName)
+        public F_PictureConfigForm(String path,String name,Point startP,String modelName)
         {
             components = null;
             InitializeComponent();
-            filePath = Path;
-            fileName = Name;
+            filePath = path;
+            fileName = name;
             base.Location = startP;
 
             WBitmap = 0;

@@ -81,12 +81,12 @@ namespace VFD_Setup
         private System.Drawing.Rectangle doubleClickRectangle;
 
 
-        public F_VideoConfigForm(string Path, string Name, string outPath, Point startP)
+        public F_VideoConfigForm(string path, string name, string outPath, Point startP)
         {
             InitializeComponent();
             //video信息
-            this.inputfilePath = Path;
-            this.fileName = Name;
+            this.inputfilePath = path;
+            this.fileName = name;
             this.outputfilePath = outPath;
             this.Location = startP;
             this.videoWidth = 0;
