@@ -22,7 +22,7 @@ namespace VFD_Setup
         Bitmap oBitmap;
         String modelName;
 
-        private byte[] BWShow;           //mid-var contain of returnImage
+        private byte[] frameBuffer;           //mid-var contain of returnImage
         private byte[] cloneImage;      //clone of input image
 
         /// <summary>
@@ -70,19 +70,19 @@ namespace VFD_Setup
             Text = "顯示設定 " + fileName;
 
 
-            // M108 outputs 1280x400, every other model 1280x480. BWShow must hold exactly
+            // M108 outputs 1280x400, every other model 1280x480. frameBuffer must hold exactly
             // Width * Height * 3 bytes of returnPicture.
             if(modelName != "M108")
             {
                 returnPicture = new Bitmap(1280, 480);
-                BWShow = new byte[1280 * 480 * 3];
+                frameBuffer = new byte[1280 * 480 * 3];
 
                 LB_note.Text = "(影片尺寸需為長方形或正方形)";
             }
             else if (modelName == "M108")
             {
                 returnPicture = new Bitmap(1280, 400);
-                BWShow = new byte[1280 * 400 * 3];
+                frameBuffer = new byte[1280 * 400 * 3];
 
                 LB_note.Text = "(影片尺寸需為長方形)";
             }
@@ -207,8 +207,8 @@ namespace VFD_Setup
                                    ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             // Clears the previous frame so areas the image does not cover stay black.
-            for (int i = 0; i < BWShow.Length; i++)
-                BWShow[i] = 0;
+            for (int i = 0; i < frameBuffer.Length; i++)
+                frameBuffer[i] = 0;
 
             Int32 widthShow_Value = (WBitmap < returnPicture.Width) ? WBitmap : returnPicture.Width;                   //showing on iput width
             // Centres a narrow image: a 1000 px wide input on a 1280 output gives (1280 - 1000) /
@@ -223,15 +223,15 @@ namespace VFD_Setup
                 // to centre narrow images.
                 Buffer.BlockCopy(cloneImage,
                                  (WBitmap * 3 + skipstride) * (j + showY) + (3 * showX),        //input stride+skip(bitmap) + first + showdata
-                                 BWShow,
+                                 frameBuffer,
                                  skipX * 3 + (returnPicture.Width * 3) * j,              //skip center show
                                  widthShow_Value * 3);
             }
 
-            // BWShow is copied as one block, so this assumes the locked stride equals Width * 3.
+            // frameBuffer is copied as one block, so this assumes the locked stride equals Width * 3.
             // For 1280 px at 24 bpp that is 3840, already a multiple of 4, so there is no row
             // padding.
-            Marshal.Copy(BWShow, 0, data.Scan0, BWShow.Length);
+            Marshal.Copy(frameBuffer, 0, data.Scan0, frameBuffer.Length);
 
             returnPicture.UnlockBits(data);
 

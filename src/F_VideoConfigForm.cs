@@ -53,7 +53,7 @@ namespace VFD_Setup
         private Bitmap drawBmp;
         private Graphics g;
 
-        private byte[] BWShow;
+        private byte[] frameBuffer;
         private byte[] cloneImage;
 
         private bool cropFlag;
@@ -96,7 +96,7 @@ namespace VFD_Setup
 
             // 1843200 = 1280 * 480 * 3, one 24bpp frame of the display size; refreshPic copies
             // this buffer into drawBmp's locked bits as one block, so it must match drawBmp.
-            BWShow = new byte[1843200];
+            frameBuffer = new byte[1843200];
             drawBmp = new Bitmap(1280, 480);
             mouseDown = false;
             mouseUp = true;
@@ -790,7 +790,7 @@ namespace VFD_Setup
 
             // The whole frame is cleared first so columns and rows that the current image does not
             // cover stay black instead of showing the previous image.
-            for (int i = 0; i < BWShow.Length; i++) BWShow[i] = 0;
+            for (int i = 0; i < frameBuffer.Length; i++) frameBuffer[i] = 0;
 
             if (WBitmap < 1280)
             {
@@ -820,9 +820,9 @@ namespace VFD_Setup
                 // Each output row is 1280*3 bytes with no padding, since 1280*3 is already a
                 // multiple of 4; narrower images are centred by skipBlackside pixels. Example:
                 // WBitmap 960 gives skipBlackside 160, so the row starts at byte 480.
-                Buffer.BlockCopy(cloneImage, ((WBitmap * 3) + skipstride) * (height + showY) + (3 * showX), BWShow, (skipBlackside * 3) + 1280 * 3 * height, displayWidth * 3);
+                Buffer.BlockCopy(cloneImage, ((WBitmap * 3) + skipstride) * (height + showY) + (3 * showX), frameBuffer, (skipBlackside * 3) + 1280 * 3 * height, displayWidth * 3);
             }
-            System.Runtime.InteropServices.Marshal.Copy(BWShow, 0, lockBitmap.Scan0, BWShow.Length);
+            System.Runtime.InteropServices.Marshal.Copy(frameBuffer, 0, lockBitmap.Scan0, frameBuffer.Length);
 
             // Unlock the bits
             drawBmp.UnlockBits(lockBitmap);
