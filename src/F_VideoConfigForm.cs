@@ -630,18 +630,18 @@ namespace VFD_Setup
         {
             int Rectradius = 5;
 
-            Rectangle cursorCenter = new Rectangle(cursorX2 - Rectradius,
+            Rectangle handleRect = new Rectangle(cursorX2 - Rectradius,
                 cursorY2 - Rectradius, 2 * Rectradius, 2 * Rectradius);
 
-            Rectangle cursor = new Rectangle(cursorX1, cursorY1,
+            Rectangle cropRect = new Rectangle(cursorX1, cursorY1,
                                 Math.Abs(cursorX2 - cursorX1), Math.Abs(cursorY2 - cursorY1));
 
             // The handle is tested first, so a press on the corner always resizes and never moves.
-            if (cursorCenter.Contains(x, y))
+            if (handleRect.Contains(x, y))
             {
                 MouseOverRectangle = 2;
             }
-            else if (cursor.Contains(x, y))
+            else if (cropRect.Contains(x, y))
             {
                 MouseOverRectangle = 1;
             }
