@@ -313,11 +313,11 @@ namespace VFD_Setup {
                         if (devicedt.Rows.Count > 0)
                             CB_Basic07.SelectedIndex = 1;
                         else { CB_Basic07.SelectedIndex = 0; tabControl1.SelectedIndex = 0; }
-                        byte[] dt = CMD.SetMsgType;
+                        byte[] msgTypeCmd = CMD.SetMsgType;
                         // Writes the selected index into byte 4 of the shared SetMsgType array;
                         // this changes that array for every later use.
-                        dt[4] = (byte)CB_Basic07.SelectedIndex;
-                        serial.SendData(dt, false);
+                        msgTypeCmd[4] = (byte)CB_Basic07.SelectedIndex;
+                        serial.SendData(msgTypeCmd, false);
 
 
                         serial.TransferComplete(170, 999);
