@@ -153,13 +153,13 @@ namespace VFD_Setup
                     imgSize.Width = oBitmap.Width;
                 }
 
-                Bitmap encapsulateImage = new Bitmap(oBitmap, imgSize);
+                Bitmap scaledImage = new Bitmap(oBitmap, imgSize);
 
-                BitmapData data = encapsulateImage.LockBits(new Rectangle(0, 0, encapsulateImage.Width, encapsulateImage.Height),
+                BitmapData data = scaledImage.LockBits(new Rectangle(0, 0, scaledImage.Width, scaledImage.Height),
                                    ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
-                WBitmap = encapsulateImage.Width;
-                HBitmap = encapsulateImage.Height;
+                WBitmap = scaledImage.Width;
+                HBitmap = scaledImage.Height;
                 System.Int32 stride = data.Stride;
 
                 #region filling cloneData img_graphics to graphics
@@ -171,16 +171,16 @@ namespace VFD_Setup
 
                 Marshal.Copy(data.Scan0, cloneImage, 0, cloneImage.Length);
                 #endregion
-                encapsulateImage.UnlockBits(data);
+                scaledImage.UnlockBits(data);
                 // The values are reset before Maximum shrinks, so the old Value is never outside
                 // the new range.
                 VSB_picVscroll.Value = HSB_picHScroll.Value = 0;
 
                 // The scroll range is the overflow in pixels. With LargeChange set to 1, Value can
                 // reach Maximum, so the last window ends exactly at the image edge.
-                HSB_picHScroll.Maximum = encapsulateImage.Width > returnPicture.Width ? encapsulateImage.Width - returnPicture.Width : 0;
-                VSB_picVscroll.Maximum = encapsulateImage.Height > returnPicture.Height ? encapsulateImage.Height - returnPicture.Height : 0;
-                encapsulateImage.Dispose();
+                HSB_picHScroll.Maximum = scaledImage.Width > returnPicture.Width ? scaledImage.Width - returnPicture.Width : 0;
+                VSB_picVscroll.Maximum = scaledImage.Height > returnPicture.Height ? scaledImage.Height - returnPicture.Height : 0;
+                scaledImage.Dispose();
 
                 // Redraws at the reset scroll position; the null arguments are not read.
                 ScrollBar_Scroll(null, null);
