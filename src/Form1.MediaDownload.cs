@@ -350,9 +350,9 @@ namespace VFD_Setup {
                 StringBuilder mybuilder = new StringBuilder();
                 mybuilder.AppendLine(VFD_Setup.Properties.Settings.Default.playListTitle);
                 for (int i = 0; i < mediaList.Items.Count; i++) {
-                    string ss = mediaList.Items[i].SubItems[0].Text + ":" + mediaList.Items[i].SubItems[1].Text + "#" +
+                    string line = mediaList.Items[i].SubItems[0].Text + ":" + mediaList.Items[i].SubItems[1].Text + "#" +
                         mediaList.Items[i].SubItems[2].Text + "-" + mediaList.Items[i].SubItems[3].Text;
-                    mybuilder.AppendLine(ss);
+                    mybuilder.AppendLine(line);
                 }
                 byte[] btArray = Encoding.UTF8.GetBytes(mybuilder.ToString());
                 // Fifth length byte is fixed at zero because the length here is an int.
