@@ -482,7 +482,7 @@ namespace VFD_Setup {
             string[] splitstr = { "," };
             string[] columnNames = VFD_Setup.Properties.Settings.Default.playListTitle.Split(splitstr, StringSplitOptions.RemoveEmptyEntries);
             int columnCount = columnNames.GetLength(0);
-            // Columns are built once from the splitstr-split title. The named columns below must be
+            // Columns are built once from the comma-split title. The named columns below must be
             // present in that title, or the indexer returns null and setting MaxLength throws.
             if (devicedt.Columns.Count != columnCount) {
                 for (int i = 0; i < columnCount; i++)
