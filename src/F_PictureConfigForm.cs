@@ -20,9 +20,9 @@ namespace VFD_Setup
         public String fileName { get; set; }
 
         Bitmap oBitmap;
-        String mdName;
+        String modelName;
 
-        private byte[] BWShow;           //mid-var contain of returnImage
+        private byte[] frameBuffer;           //mid-var contain of returnImage
         private byte[] cloneImage;      //clone of input image
 
         /// <summary>
@@ -47,12 +47,12 @@ namespace VFD_Setup
         private System.Windows.Forms.Label LB_note;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public F_PictureConfigForm(String Path,String Name,Point startP,String modelName)
+        public F_PictureConfigForm(String path,String name,Point startP,String modelName)
         {
             components = null;
             InitializeComponent();
-            filePath = Path;
-            fileName = Name;
+            filePath = path;
+            fileName = name;
             base.Location = startP;
 
             WBitmap = 0;
@@ -60,7 +60,7 @@ namespace VFD_Setup
             showX = 0;
             showY = 0;
             oBitmap = null;
-            mdName = modelName;
+            this.modelName = modelName;
         }
 
         #region event-handle of form
@@ -70,19 +70,19 @@ namespace VFD_Setup
             Text = "顯示設定 " + fileName;
 
 
-            // M108 outputs 1280x400, every other model 1280x480. BWShow must hold exactly
+            // M108 outputs 1280x400, every other model 1280x480. frameBuffer must hold exactly
             // Width * Height * 3 bytes of returnPicture.
-            if(mdName != "M108")
+            if(modelName != "M108")
             {
                 returnPicture = new Bitmap(1280, 480);
-                BWShow = new byte[1280 * 480 * 3];
+                frameBuffer = new byte[1280 * 480 * 3];
 
                 LB_note.Text = "(影片尺寸需為長方形或正方形)";
             }
-            else if (mdName == "M108")
+            else if (modelName == "M108")
             {
                 returnPicture = new Bitmap(1280, 400);
-                BWShow = new byte[1280 * 400 * 3];
+                frameBuffer = new byte[1280 * 400 * 3];
 
                 LB_note.Text = "(影片尺寸需為長方形)";
             }
@@ -153,13 +153,13 @@ namespace VFD_Setup
                     imgSize.Width = oBitmap.Width;
                 }
 
-                Bitmap encapsulateImage = new Bitmap(oBitmap, imgSize);
+                Bitmap scaledImage = new Bitmap(oBitmap, imgSize);
 
-                BitmapData data = encapsulateImage.LockBits(new Rectangle(0, 0, encapsulateImage.Width, encapsulateImage.Height),
+                BitmapData data = scaledImage.LockBits(new Rectangle(0, 0, scaledImage.Width, scaledImage.Height),
                                    ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
-                WBitmap = encapsulateImage.Width;
-                HBitmap = encapsulateImage.Height;
+                WBitmap = scaledImage.Width;
+                HBitmap = scaledImage.Height;
                 System.Int32 stride = data.Stride;
 
                 #region filling cloneData img_graphics to graphics
@@ -171,16 +171,16 @@ namespace VFD_Setup
 
                 Marshal.Copy(data.Scan0, cloneImage, 0, cloneImage.Length);
                 #endregion
-                encapsulateImage.UnlockBits(data);
+                scaledImage.UnlockBits(data);
                 // The values are reset before Maximum shrinks, so the old Value is never outside
                 // the new range.
                 VSB_picVscroll.Value = HSB_picHScroll.Value = 0;
 
                 // The scroll range is the overflow in pixels. With LargeChange set to 1, Value can
                 // reach Maximum, so the last window ends exactly at the image edge.
-                HSB_picHScroll.Maximum = encapsulateImage.Width > returnPicture.Width ? encapsulateImage.Width - returnPicture.Width : 0;
-                VSB_picVscroll.Maximum = encapsulateImage.Height > returnPicture.Height ? encapsulateImage.Height - returnPicture.Height : 0;
-                encapsulateImage.Dispose();
+                HSB_picHScroll.Maximum = scaledImage.Width > returnPicture.Width ? scaledImage.Width - returnPicture.Width : 0;
+                VSB_picVscroll.Maximum = scaledImage.Height > returnPicture.Height ? scaledImage.Height - returnPicture.Height : 0;
+                scaledImage.Dispose();
 
                 // Redraws at the reset scroll position; the null arguments are not read.
                 ScrollBar_Scroll(null, null);
@@ -207,31 +207,31 @@ namespace VFD_Setup
                                    ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             // Clears the previous frame so areas the image does not cover stay black.
-            for (int i = 0; i < BWShow.Length; i++)
-                BWShow[i] = 0;
+            for (int i = 0; i < frameBuffer.Length; i++)
+                frameBuffer[i] = 0;
 
             Int32 widthShow_Value = (WBitmap < returnPicture.Width) ? WBitmap : returnPicture.Width;                   //showing on iput width
             // Centres a narrow image: a 1000 px wide input on a 1280 output gives (1280 - 1000) /
             // 2 = 140 black pixels on each side. Wider inputs start at column 0.
-            Int32 skip_y = ((widthShow_Value != returnPicture.Width) ? (returnPicture.Width - WBitmap) / 2 : 0);      //if show width cant cover output co-width
+            Int32 skipX = ((widthShow_Value != returnPicture.Width) ? (returnPicture.Width - WBitmap) / 2 : 0);      //if show width cant cover output co-width
             Int32 heightShow_Value = (HBitmap < returnPicture.Height) ? HBitmap : returnPicture.Height;
 
             for (Int32 j = 0; j < heightShow_Value; j++)
             {
                 // Source offset is row (j + showY) of the padded copy plus showX pixels;
-                // destination rows are unpadded, 3 bytes per output pixel, shifted right by skip_y
+                // destination rows are unpadded, 3 bytes per output pixel, shifted right by skipX
                 // to centre narrow images.
                 Buffer.BlockCopy(cloneImage,
                                  (WBitmap * 3 + skipstride) * (j + showY) + (3 * showX),        //input stride+skip(bitmap) + first + showdata
-                                 BWShow,
-                                 skip_y * 3 + (returnPicture.Width * 3) * j,              //skip center show
+                                 frameBuffer,
+                                 skipX * 3 + (returnPicture.Width * 3) * j,              //skip center show
                                  widthShow_Value * 3);
             }
 
-            // BWShow is copied as one block, so this assumes the locked stride equals Width * 3.
+            // frameBuffer is copied as one block, so this assumes the locked stride equals Width * 3.
             // For 1280 px at 24 bpp that is 3840, already a multiple of 4, so there is no row
             // padding.
-            Marshal.Copy(BWShow, 0, data.Scan0, BWShow.Length);
+            Marshal.Copy(frameBuffer, 0, data.Scan0, frameBuffer.Length);
 
             returnPicture.UnlockBits(data);
 

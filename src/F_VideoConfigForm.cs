@@ -53,7 +53,7 @@ namespace VFD_Setup
         private Bitmap drawBmp;
         private Graphics g;
 
-        private byte[] BWShow;
+        private byte[] frameBuffer;
         private byte[] cloneImage;
 
         private bool cropFlag;
@@ -81,12 +81,12 @@ namespace VFD_Setup
         private System.Drawing.Rectangle doubleClickRectangle;
 
 
-        public F_VideoConfigForm(string Path, string Name, string outPath, Point startP)
+        public F_VideoConfigForm(string path, string name, string outPath, Point startP)
         {
             InitializeComponent();
             //video信息
-            this.inputfilePath = Path;
-            this.fileName = Name;
+            this.inputfilePath = path;
+            this.fileName = name;
             this.outputfilePath = outPath;
             this.Location = startP;
             this.videoWidth = 0;
@@ -96,7 +96,7 @@ namespace VFD_Setup
 
             // 1843200 = 1280 * 480 * 3, one 24bpp frame of the display size; refreshPic copies
             // this buffer into drawBmp's locked bits as one block, so it must match drawBmp.
-            BWShow = new byte[1843200];
+            frameBuffer = new byte[1843200];
             drawBmp = new Bitmap(1280, 480);
             mouseDown = false;
             mouseUp = true;
@@ -140,7 +140,7 @@ namespace VFD_Setup
             PB_videoShow.Enabled = false;
             // The task is not awaited, so the click handler returns at once; results arrive
             // through the engine events.
-            var Task = StartConverting(inputfilePath, outputfilePath, videoConverType, cropWidth, cropHeight, rectX, rectY);
+            _ = StartConverting(inputfilePath, outputfilePath, videoConverType, cropWidth, cropHeight, rectX, rectY);
         }
 
         private void CB_CropRectPosition_SelectedIndexChanged(object sender, EventArgs e)
@@ -266,8 +266,8 @@ namespace VFD_Setup
         {
             this.Text = "檔案:" + this.fileName;
 
-            var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
-            var ffmpeg = new Engine(inputPath);
+            var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
+            var ffmpeg = new Engine(ffmpegPath);
             var inputFile = new InputFile(inputfilePath);
             var metaData = await ffmpeg.GetMetaDataAsync(inputFile);
 
@@ -285,11 +285,11 @@ namespace VFD_Setup
             var thumbnail = Path.Combine(Path.GetTempPath(), "vfdtool" + rnd.Next().ToString() + ".jpg");
 
             Process process = new Process();
-            if (File.Exists(inputPath))
+            if (File.Exists(ffmpegPath))
             {
                 process.StartInfo.WorkingDirectory = Path.GetDirectoryName(Application.StartupPath);
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                process.StartInfo.FileName = inputPath;
+                process.StartInfo.FileName = ffmpegPath;
                 // One frame is grabbed with ffmpeg. WaitForExit(3000) returns after at most 3 s,
                 // and if the file is not there by then the previous frame is kept.
                 process.StartInfo.Arguments = "-ss "+videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \""+thumbnail +  "\" ";
@@ -465,7 +465,7 @@ namespace VFD_Setup
             }
             // objBitmap has the chosen preview size. Its pixels are copied into cloneImage, and
             // refreshPic renders from that copy rather than from the bitmap.
-            Bitmap objBitmap = new Bitmap(oBitmap, (Size)scaleSize);
+            Bitmap objBitmap = new Bitmap(oBitmap, scaleSize);
 
             BitmapData lockBitmap = objBitmap.LockBits(new Rectangle(0, 0,
               objBitmap.Width, objBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
@@ -630,18 +630,18 @@ namespace VFD_Setup
         {
             int Rectradius = 5;
 
-            Rectangle cursorCenter = new Rectangle(cursorX2 - Rectradius,
+            Rectangle handleRect = new Rectangle(cursorX2 - Rectradius,
                 cursorY2 - Rectradius, 2 * Rectradius, 2 * Rectradius);
 
-            Rectangle cursor = new Rectangle(cursorX1, cursorY1,
+            Rectangle cropRect = new Rectangle(cursorX1, cursorY1,
                                 Math.Abs(cursorX2 - cursorX1), Math.Abs(cursorY2 - cursorY1));
 
             // The handle is tested first, so a press on the corner always resizes and never moves.
-            if (cursorCenter.Contains(x, y))
+            if (handleRect.Contains(x, y))
             {
                 MouseOverRectangle = 2;
             }
-            else if (cursor.Contains(x, y))
+            else if (cropRect.Contains(x, y))
             {
                 MouseOverRectangle = 1;
             }
@@ -790,7 +790,7 @@ namespace VFD_Setup
 
             // The whole frame is cleared first so columns and rows that the current image does not
             // cover stay black instead of showing the previous image.
-            for (int i = 0; i < BWShow.Length; i++) BWShow[i] = 0;
+            for (int i = 0; i < frameBuffer.Length; i++) frameBuffer[i] = 0;
 
             if (WBitmap < 1280)
             {
@@ -820,9 +820,9 @@ namespace VFD_Setup
                 // Each output row is 1280*3 bytes with no padding, since 1280*3 is already a
                 // multiple of 4; narrower images are centred by skipBlackside pixels. Example:
                 // WBitmap 960 gives skipBlackside 160, so the row starts at byte 480.
-                Buffer.BlockCopy(cloneImage, ((WBitmap * 3) + skipstride) * (height + showY) + (3 * showX), BWShow, (skipBlackside * 3) + 1280 * 3 * height, displayWidth * 3);
+                Buffer.BlockCopy(cloneImage, ((WBitmap * 3) + skipstride) * (height + showY) + (3 * showX), frameBuffer, (skipBlackside * 3) + 1280 * 3 * height, displayWidth * 3);
             }
-            System.Runtime.InteropServices.Marshal.Copy(BWShow, 0, lockBitmap.Scan0, BWShow.Length);
+            System.Runtime.InteropServices.Marshal.Copy(frameBuffer, 0, lockBitmap.Scan0, frameBuffer.Length);
 
             // Unlock the bits
             drawBmp.UnlockBits(lockBitmap);
@@ -908,8 +908,8 @@ namespace VFD_Setup
             var inputFile = new InputFile(inputfilePath);
             var outFile = new OutputFile(outputfilePath);
 
-            var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
-            var ffmpeg = new Engine(inputPath);
+            var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
+            var ffmpeg = new Engine(ffmpegPath);
             var conversionOptions = new ConversionOptions
             {
                 VideoCodecProfile = VideoCodecProfile.Default,
@@ -982,7 +982,7 @@ namespace VFD_Setup
         {
             if (e.Type == ScrollEventType.EndScroll)
             {
-                var inputPath = Convert.ToString(Application.StartupPath) + "\\ffmpeg.exe";
+                var ffmpegPath = Application.StartupPath + "\\ffmpeg.exe";
 
                 TimeSpan videoTime = new TimeSpan(0, 0, e.NewValue);
                 LB_videoTimespan.Text = videoTime.ToString();
@@ -992,11 +992,11 @@ namespace VFD_Setup
                 var thumbnail = Path.Combine(Path.GetTempPath(), "vfdtool" + rnd.Next().ToString() + ".jpg");
 
                 Process process = new Process();
-                if (File.Exists(inputPath))
+                if (File.Exists(ffmpegPath))
                 {
                     process.StartInfo.WorkingDirectory = Path.GetDirectoryName(Application.StartupPath);
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    process.StartInfo.FileName = inputPath;
+                    process.StartInfo.FileName = ffmpegPath;
                     process.StartInfo.Arguments = "-ss " + videoTime + " -i \"" + this.inputfilePath + "\" -f image2 -vframes 1 \"" + thumbnail + "\" ";
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.CreateNoWindow = true;

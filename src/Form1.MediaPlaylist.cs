@@ -26,47 +26,47 @@ namespace VFD_Setup
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void mediaAdd_click(object sender, EventArgs e)
 		{
-			OpenFileDialog x = new OpenFileDialog();
+			OpenFileDialog openDialog = new OpenFileDialog();
 
 			if (Settings.Default.mediaOFdPath != null && Directory.Exists(Settings.Default.mediaOFdPath))
 			{
-				x.InitialDirectory = Settings.Default.mediaOFdPath;
+				openDialog.InitialDirectory = Settings.Default.mediaOFdPath;
 			}
 			else
 			{
-				x.InitialDirectory = Application.StartupPath;
+				openDialog.InitialDirectory = Application.StartupPath;
 			}
 
-			if (File.Exists(FC_FileName.mediaInfo))
-				x.Filter = 환영합니다.msgs[182];
+			if (File.Exists(FC_FileName.ffmpegPath))
+				openDialog.Filter = 환영합니다.msgs[182];
 			else
-				x.Filter = 환영합니다.msgs[183];
+				openDialog.Filter = 환영합니다.msgs[183];
 
-			x.Title = 환영합니다.msgs[184];
-			x.ShowDialog();
+			openDialog.Title = 환영합니다.msgs[184];
+			openDialog.ShowDialog();
 
 			// Files picked from inside the app's own conversion folder are refused.
-			if (x.FileName.Contains(FC_FileName.currentAppPath))
+			if (openDialog.FileName.Contains(FC_FileName.tempFolder))
 			{
 				MessageBox.Show(환영합니다.msgs[185]);
 			}
 			else
 			{
 				// FileName is empty when the dialog is cancelled.
-				if (x.FileName.Length > 0)
+				if (openDialog.FileName.Length > 0)
 				{
-					Settings.Default.mediaOFdPath = Path.GetDirectoryName(x.FileName);
+					Settings.Default.mediaOFdPath = Path.GetDirectoryName(openDialog.FileName);
 					Settings.Default.Save();
-					string ext_name = Path.GetFileNameWithoutExtension(x.FileName);
+					string baseName = Path.GetFileNameWithoutExtension(openDialog.FileName);
 
-					// The extVideo/extGif check routes to the picture dialog, which yields one JPG
+					// The extJpg/extGif check routes to the picture dialog, which yields one JPG
 					// with a default duration of 7; other files go through the video dialog, which
 					// reports the duration and size. Each row is named by its path under (temp).
-					if (x.SafeFileName.ToUpper().Contains(FC_FileName.extVideo) || x.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
+					if (openDialog.SafeFileName.ToUpper().Contains(FC_FileName.extJpg) || openDialog.SafeFileName.ToUpper().Contains(FC_FileName.extGif))
 					{
-						if (!Directory.Exists(FC_FileName.currentAppPath))
+						if (!Directory.Exists(FC_FileName.tempFolder))
 						{
-							Directory.CreateDirectory(FC_FileName.currentAppPath);
+							Directory.CreateDirectory(FC_FileName.tempFolder);
 						}
 
 						string outputname = "";
@@ -74,13 +74,13 @@ namespace VFD_Setup
 						// Each source name gets a folder under (temp); when switch.jpg already
 						// exists there, numbered subfolders 1 to 98 are tried in turn. If all are
 						// taken, outputname stays empty.
-						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\switch.jpg"))
+						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\switch.jpg"))
 						{
 							for (int i = 1; i < 99; i++)
 							{
-								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\switch.jpg"))
+								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\switch.jpg"))
 								{
-									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\switch.jpg";
+									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\switch.jpg";
 									break;
 								}
 							}
@@ -88,11 +88,11 @@ namespace VFD_Setup
 						}
 						else
 						{
-							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\switch.jpg";
+							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\switch.jpg";
 						}
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_PictureConfigForm newFm = new F_PictureConfigForm(x.FileName, ext_name, p, Model_CB.SelectedItem.ToString());
+						F_PictureConfigForm newFm = new F_PictureConfigForm(openDialog.FileName, baseName, p, Model_CB.SelectedItem.ToString());
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
@@ -102,7 +102,7 @@ namespace VFD_Setup
 							convertJpg.SaveJPG100(outputname);
 							FileInfo file_result = new FileInfo(outputname);
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
+							item.SubItems.Add(outputname.Substring(FC_FileName.tempFolder.Length + 1));
 							item.SubItems.Add("7");
 							item.SubItems.Add(file_result.Length.ToString());
 							item.SubItems.Add("Waiting");
@@ -129,20 +129,20 @@ namespace VFD_Setup
 					}
 					else
 					{
-						if (!Directory.Exists(FC_FileName.currentAppPath))
+						if (!Directory.Exists(FC_FileName.tempFolder))
 						{
-							Directory.CreateDirectory(FC_FileName.currentAppPath);
+							Directory.CreateDirectory(FC_FileName.tempFolder);
 						}
 
 						string outputname = "";
 
-						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\output.jpg"))
+						if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\output.jpg"))
 						{
 							for (int i = 1; i < 99; i++)
 							{
-								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\output.jpg"))
+								if (!File.Exists(System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\output.jpg"))
 								{
-									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\" + i.ToString() + "\\output.jpg";
+									outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\" + i.ToString() + "\\output.jpg";
 									break;
 								}
 							}
@@ -150,19 +150,19 @@ namespace VFD_Setup
 						}
 						else
 						{
-							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + ext_name + "\\output.jpg";
+							outputname = System.Windows.Forms.Application.StartupPath + "\\(temp)\\" + baseName + "\\output.jpg";
 						}
 						Directory.CreateDirectory(outputname.Remove(outputname.LastIndexOf('\\')));
 
 						Point p = new Point(this.Location.X + 10, this.Location.Y + 50);
-						F_VideoConfigForm newFm = new F_VideoConfigForm(x.FileName, ext_name, outputname, p);
+						F_VideoConfigForm newFm = new F_VideoConfigForm(openDialog.FileName, baseName, outputname, p);
 						newFm.StartPosition = FormStartPosition.Manual;
 						newFm.ShowInTaskbar = false;
 						var r = newFm.ShowDialog();
 						if (r == DialogResult.OK)
 						{
 							ListViewItem item = new ListViewItem((mediaList.Items.Count + 1).ToString());
-							item.SubItems.Add(outputname.Substring(FC_FileName.currentAppPath.Length + 1));
+							item.SubItems.Add(outputname.Substring(FC_FileName.tempFolder.Length + 1));
 							item.SubItems.Add(newFm.returnTotalDuration);
 							item.SubItems.Add(newFm.returnOutputLength);
 							item.SubItems.Add("Waiting");
@@ -199,8 +199,8 @@ namespace VFD_Setup
 			// The size is taken from the file on disk, so the total drops only when the converted
 			// file still exists under (temp).
 			FileInfo deleteResult = new FileInfo(tempp + mediaList.SelectedItems[0].SubItems[1].Text);
-			string COMList = COMselect_CB.Text.Split(' ')[0];
-			int BaudList = ByteConverter.ToInt(Baudselect_CB.Text);
+			string portName = COMselect_CB.Text.Split(' ')[0];
+			int baudRate = ByteConverter.ToInt(Baudselect_CB.Text);
 
 			string deletemsg = "media" + mediaList.SelectedItems[0].SubItems[1].Text;
 			if (deleteResult.Exists)
@@ -252,7 +252,7 @@ namespace VFD_Setup
 			serial.SendData(send_Byte, false);
 
 			// Waits up to 800 for a one-byte reply; the reply is not inspected.
-			byte[] backByte = serial.ReadByte(1, 800, RT.NONE);
+			serial.ReadByte(1, 800, RT.NONE);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -299,9 +299,9 @@ namespace VFD_Setup
 			}
 			else
 			{
-				// Only entries whose name contains extVideo get an editable duration; others show
+				// Only entries whose name contains extJpg get an editable duration; others show
 				// theirs read-only.
-				if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extVideo))
+				if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extJpg))
 				{
 					TX_duration.Text = mediaList.SelectedItems[0].SubItems[2].Text;
 					TX_duration.Enabled = true;
@@ -322,7 +322,7 @@ namespace VFD_Setup
 				if (mediaList.SelectedItems.Count == 0) return;
 				if (TX_duration.Text.Length > 0)
 				{
-					if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extVideo))
+					if (mediaList.SelectedItems[0].SubItems[1].Text.ToUpper().Contains(FC_FileName.extJpg))
 					{
 						mediaList.BeginUpdate();
 						mediaList.SelectedItems[0].SubItems[2].Text = TX_duration.Text;
@@ -356,7 +356,7 @@ namespace VFD_Setup
 		{
 			// Entries in the list but no conversion folder on disk means the converted files
 			// cannot be found, so sending stops here.
-			if (mediaList.Items.Count > 0 && !Directory.Exists(FC_FileName.currentAppPath))
+			if (mediaList.Items.Count > 0 && !Directory.Exists(FC_FileName.tempFolder))
 			{
 				MessageBox.Show("추가된 파일이 없습니다.");
 				return;
@@ -370,14 +370,14 @@ namespace VFD_Setup
 
 			AllEnabled(false);
 
-			string COMList = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
-			int BaudList = ByteConverter.ToInt(Baudselect_CB.Text);
+			string portName = COMselect_CB.Text.Substring(0, COMselect_CB.Text.IndexOf(' '));
+			int baudRate = ByteConverter.ToInt(Baudselect_CB.Text);
 			List<object> downInfo = new List<object>();
-			downInfo.Add(COMList);
-			downInfo.Add(BaudList);
+			downInfo.Add(portName);
+			downInfo.Add(baudRate);
 
 			CSerial serial = new CSerial();
-			if (!serial.Open(COMList, BaudList))
+			if (!serial.Open(portName, baudRate))
 			{
 				MessageBox.Show(환영합니다.msgs[72]);
 				AllEnabled(true);

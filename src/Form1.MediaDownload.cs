@@ -21,7 +21,7 @@ namespace VFD_Setup {
             List<object> arg = e.Argument as List<object>;
             string COM = (string)arg[0];
             int nSpeed = (int)arg[1];
-            int mcount = (int)arg[2];
+            int uploadCount = (int)arg[2];
             bool isVFD7200 = false;
             string VFDportname = "";
             if (!serial.Open(COM, nSpeed)) {
@@ -42,7 +42,7 @@ namespace VFD_Setup {
                 VFDportname = COM;
             }
             serial.Close();
-            int num4 = 0;
+            int pollCount = 0;
             DateTime now = DateTime.Now;
             if (isVFD7200) {
                 // Polls the port list up to 10 times, 500 ms apart (about 5 s in all), waiting for
@@ -51,12 +51,12 @@ namespace VFD_Setup {
                 do {
                     Thread.Sleep(500);
                     string[] pInfDatas = OPOSReg.GetPortInf();
-                    int num5 = pInfDatas.Length;
+                    int portCount = pInfDatas.Length;
                     rePortPV = reCOMport = rePortName = rePortSN = null;
-                    reCOMport = new string[num5];
-                    rePortPV = new string[num5];
-                    rePortSN = new string[num5];
-                    for (int i = 0; i < num5; i++) {
+                    reCOMport = new string[portCount];
+                    rePortPV = new string[portCount];
+                    rePortSN = new string[portCount];
+                    for (int i = 0; i < portCount; i++) {
                         // Each entry is parsed as text before '#', then 8 characters, then the
                         // port name up to the first space; an entry without '#' or a space throws
                         // here.
@@ -69,9 +69,9 @@ namespace VFD_Setup {
                             break;
                         }
                     }
-                    num4++;
+                    pollCount++;
                 }
-                while (VFDportname.Length == 0 && num4 < 10);
+                while (VFDportname.Length == 0 && pollCount < 10);
             }
             if (VFDportname.Length > 0) {
                 Thread.Sleep(100);
@@ -105,17 +105,17 @@ namespace VFD_Setup {
                 }
                 else {
                     // The delete count sits right after the N upload names, so it is read at
-                    // mcount + 3 and the names to delete start one slot after it.
-                    int num6 = (int)arg[mcount + 3];
-                    for (int j = 0; j < num6; j++) {
+                    // uploadCount + 3 and the names to delete start one slot after it.
+                    int deleteCount = (int)arg[uploadCount + 3];
+                    for (int j = 0; j < deleteCount; j++) {
                         string s = @"/ota0" +
-                            (string)arg[mcount + 3 + 1 + j];
+                            (string)arg[uploadCount + 3 + 1 + j];
                         mediaDeleteFile(serial, s);
                     }
                     mediaDownload_bgWorker.ReportProgress(0);
                     byte[] CMDHeadData = { 0x1D, 0x49, 0xB0, 0X02 };
 
-                    for (int i = 0; i < mcount; i++) {
+                    for (int i = 0; i < uploadCount; i++) {
                         string filename = "";
                         string fullPath = "";
 
@@ -131,7 +131,7 @@ namespace VFD_Setup {
                         try {
                             int nPKGsize = 8192;
                             int nTimeout = 6000;
-                            fullPath = FC_FileName.currentAppPath + "\\" + (string)arg[3 + i];
+                            fullPath = FC_FileName.tempFolder + "\\" + (string)arg[3 + i];
                             FileStream fs = new FileStream(fullPath, FileMode.Open);
                             Byte[] btArray = new Byte[fs.Length];
                             // Five-byte little-endian length. For a 70000-byte file this is 70 11
@@ -275,7 +275,7 @@ namespace VFD_Setup {
                         serial.SendData(CMD.ReStart_R, false);
                         serial.Close();
                         // A zero upload count means only deletions and the playlist were sent.
-                        if (mcount == 0)
+                        if (uploadCount == 0)
                             MessageBox.Show("传输完成你可以制作新的播放列表");
                         else
                             MessageBox.Show("VFD2700");
@@ -288,7 +288,7 @@ namespace VFD_Setup {
                 MessageBox.Show("传输失败请按以下步骤再次尝试m连接设备退出传输界面重新进入节目单选择播放列表");
             }
             DateTime time2 = DateTime.Now;
-            double num7 = (time2 - now).TotalSeconds;
+            double elapsedSeconds = (time2 - now).TotalSeconds;
         }
         /// <summary>
         /// Runs on the UI thread. Percentage 0 may carry a file name to show; 100 carries the open
@@ -313,11 +313,11 @@ namespace VFD_Setup {
                         if (devicedt.Rows.Count > 0)
                             CB_Basic07.SelectedIndex = 1;
                         else { CB_Basic07.SelectedIndex = 0; tabControl1.SelectedIndex = 0; }
-                        byte[] dt = CMD.SetMsgType;
+                        byte[] msgTypeCmd = CMD.SetMsgType;
                         // Writes the selected index into byte 4 of the shared SetMsgType array;
                         // this changes that array for every later use.
-                        dt[4] = (byte)CB_Basic07.SelectedIndex;
-                        serial.SendData(dt, false);
+                        msgTypeCmd[4] = (byte)CB_Basic07.SelectedIndex;
+                        serial.SendData(msgTypeCmd, false);
 
 
                         serial.TransferComplete(170, 999);
@@ -350,9 +350,9 @@ namespace VFD_Setup {
                 StringBuilder mybuilder = new StringBuilder();
                 mybuilder.AppendLine(VFD_Setup.Properties.Settings.Default.playListTitle);
                 for (int i = 0; i < mediaList.Items.Count; i++) {
-                    string ss = mediaList.Items[i].SubItems[0].Text + ":" + mediaList.Items[i].SubItems[1].Text + "#" +
+                    string line = mediaList.Items[i].SubItems[0].Text + ":" + mediaList.Items[i].SubItems[1].Text + "#" +
                         mediaList.Items[i].SubItems[2].Text + "-" + mediaList.Items[i].SubItems[3].Text;
-                    mybuilder.AppendLine(ss);
+                    mybuilder.AppendLine(line);
                 }
                 byte[] btArray = Encoding.UTF8.GetBytes(mybuilder.ToString());
                 // Fifth length byte is fixed at zero because the length here is an int.
@@ -477,16 +477,16 @@ namespace VFD_Setup {
             serial.SendData(ByteConverter.ToByteArray("35034576"), false);
             serial.SendData(btArrayName, false);
 
-            byte[] dt = serial.ReadByte(1, 800, 0xff);
+            byte[] reply = serial.ReadByte(1, 800, 0xff);
             byte[] sendbyte = { 0xaa };
             string[] splitstr = { "," };
-            string[] headColmunsstr = VFD_Setup.Properties.Settings.Default.playListTitle.Split(splitstr, StringSplitOptions.RemoveEmptyEntries);
-            int vf = headColmunsstr.GetLength(0);
+            string[] columnNames = VFD_Setup.Properties.Settings.Default.playListTitle.Split(splitstr, StringSplitOptions.RemoveEmptyEntries);
+            int columnCount = columnNames.GetLength(0);
             // Columns are built once from the comma-split title. The named columns below must be
             // present in that title, or the indexer returns null and setting MaxLength throws.
-            if (devicedt.Columns.Count != vf) {
-                for (int i = 0; i < vf; i++)
-                    devicedt.Columns.Add(headColmunsstr[i], typeof(string));
+            if (devicedt.Columns.Count != columnCount) {
+                for (int i = 0; i < columnCount; i++)
+                    devicedt.Columns.Add(columnNames[i], typeof(string));
                 devicedt.Columns["MediaID"].MaxLength = 3;
                 devicedt.Columns["MediaID"].AllowDBNull = false;
                 devicedt.Columns["FileName"].MaxLength = 255;
@@ -499,43 +499,43 @@ namespace VFD_Setup {
 
             devicedt.Clear();
 
-            if (dt[0] == 0) {
-                byte[] lendata = serial.ReadByte(4, 800, 0);
+            if (reply[0] == 0) {
+                byte[] crcData = serial.ReadByte(4, 800, 0);
                 // Only the five bytes after the first four are decoded as the length,
                 // little-endian. The fifth byte's factor is a long, so a non-zero value there
                 // makes the cast to uint truncate.
-                byte[] crcdata = serial.ReadByte(5, 800, 0);
-                uint sizelen = (uint)(crcdata[0] + crcdata[1] * 0x100 + crcdata[2] * 0x10000 + crcdata[3] * 0x1000000 + crcdata[4] * 0x100000000);
+                byte[] lengthData = serial.ReadByte(5, 800, 0);
+                uint sizelen = (uint)(lengthData[0] + lengthData[1] * 0x100 + lengthData[2] * 0x10000 + lengthData[3] * 0x1000000 + lengthData[4] * 0x100000000);
                 int readlen = 0;
                 int pkgsize = 8192;
                 // Every 0xAA sent acknowledges one block; the device sends the next block only
                 // after it.
                 serial.SendData(sendbyte, false);
-                byte[] cfgDataArrary = new byte[sizelen];
+                byte[] listData = new byte[sizelen];
 
                 while (readlen < sizelen) {
                     if ((sizelen - readlen) < pkgsize) {
-                        serial.ReadData(ref cfgDataArrary, (int)sizelen - readlen, readlen, 1000);
+                        serial.ReadData(ref listData, (int)sizelen - readlen, readlen, 1000);
                         readlen += (int)sizelen - readlen;
                     }
                     else {
-                        serial.ReadData(ref cfgDataArrary, pkgsize, readlen, 1000);
+                        serial.ReadData(ref listData, pkgsize, readlen, 1000);
                         readlen += pkgsize;
                     }
                     serial.SendData(sendbyte, false);
                 }
-                string[] pk = { "\n" };
-                string cfgStr = System.Text.Encoding.UTF8.GetString(cfgDataArrary);
-                string[] ssss = cfgStr.Split(pk, StringSplitOptions.RemoveEmptyEntries);
+                string[] lineBreak = { "\n" };
+                string listText = System.Text.Encoding.UTF8.GetString(listData);
+                string[] lines = listText.Split(lineBreak, StringSplitOptions.RemoveEmptyEntries);
                 // Line 0 is the title and is skipped. Fields end at the first ':', the last '#' and
                 // the last '-', so a name holding any of these stays whole; more columns than the
                 // four fields throws.
-                for (int i = 1; i < ssss.GetLength(0); i++) {
-                    int c = ssss[i].IndexOf(':'), h = ssss[i].LastIndexOf('#'), m = ssss[i].LastIndexOf('-');
-                    string[] sssm = { ssss[i].Substring(0, c), ssss[i].Substring(c + 1, h - c - 1), ssss[i].Substring(h + 1, m - h - 1), ssss[i].Substring(m + 1) };
+                for (int i = 1; i < lines.GetLength(0); i++) {
+                    int c = lines[i].IndexOf(':'), h = lines[i].LastIndexOf('#'), m = lines[i].LastIndexOf('-');
+                    string[] fields = { lines[i].Substring(0, c), lines[i].Substring(c + 1, h - c - 1), lines[i].Substring(h + 1, m - h - 1), lines[i].Substring(m + 1) };
                     DataRow newRow = devicedt.NewRow();
-                    for (int j = 0; j < vf; j++)
-                        newRow[headColmunsstr[j]] = sssm[j];
+                    for (int j = 0; j < columnCount; j++)
+                        newRow[columnNames[j]] = fields[j];
                     devicedt.Rows.Add(newRow);
                 }
             }
